@@ -1,0 +1,27 @@
+using ServerUtils.VO;
+
+public class BaseGameEndRespVO : BaseBackpackRespVO
+{
+	public GameVO GameVO;
+
+	public BaseGameEndRespVO() : base()
+	{
+	}
+
+	/// <summary>
+	/// Reads GameVO after all the backpack fields. A missing key sets it to null.
+	/// </summary>
+	public new JsonObject FromJSON(string jsonText)
+	{
+		JsonObject jsonObject = base.FromJSON(jsonText);
+		JsonObject json1 = jsonObject.OptJsonObject("GameVO");
+		if (json1 == null)
+			GameVO = null;
+		else
+			GameVO = new GameVO(json1);
+		return jsonObject;
+	}
+
+
+
+}

@@ -1,0 +1,38 @@
+using ServerUtils.VO;
+using System.Collections.Generic;
+
+public class BaseUserTeamPlayerRespVO : BaseUserTeamRespVO
+{
+	public List<PlayerVO> PlayerVoList;
+
+	public BaseUserTeamPlayerRespVO() : base()
+	{
+	}
+
+	/// <summary>
+	/// Same parse as BaseTeamPlayerRespVO, but on the user-team chain, so UserVO is filled too.
+	/// </summary>
+	public new JsonObject FromJSON(string jsonText)
+	{
+		JsonObject jsonObject = base.FromJSON(jsonText);
+		JsonArray jsonArray1 = jsonObject.OptJsonArray("PlayerVoList");
+		if (jsonArray1 == null)
+			PlayerVoList = null;
+		else
+		{
+			PlayerVoList = new List<PlayerVO>();
+			for (int i = 0; i < jsonArray1.Count; i++)
+			{
+				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
+				if (jsonObject2 == null)
+					continue;
+				PlayerVO playerVO1 = new PlayerVO(jsonObject2);
+				PlayerVoList.Add(playerVO1);
+			}
+		}
+		return jsonObject;
+	}
+
+
+
+}

@@ -1,0 +1,21 @@
+using ServerUtils.VO;
+
+public class BuffConfirmRespVO : BaseTeamPlayerRespVO
+{
+
+	public BuffConfirmRespVO() : base()
+	{
+	}
+
+	/// <summary>
+	/// Adds no fields beyond team and players.
+	/// </summary>
+	public new JsonObject FromJSON(string jsonText)
+	{
+		JsonObject jsonObject = base.FromJSON(jsonText);
+		return jsonObject;
+	}
+
+
+
+}

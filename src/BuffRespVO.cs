@@ -1,0 +1,21 @@
+using ServerUtils.VO;
+
+public class BuffRespVO : BaseTeamRespVO
+{
+
+	public BuffRespVO() : base()
+	{
+	}
+
+	/// <summary>
+	/// Only TeamVO is filled.
+	/// </summary>
+	public new JsonObject FromJSON(string jsonText)
+	{
+		JsonObject jsonObject = base.FromJSON(jsonText);
+		return jsonObject;
+	}
+
+
+
+}

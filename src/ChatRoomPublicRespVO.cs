@@ -1,0 +1,21 @@
+using ServerUtils.VO;
+
+public class ChatRoomPublicRespVO : BaseChatRespVO
+{
+
+	public ChatRoomPublicRespVO() : base()
+	{
+	}
+
+	/// <summary>
+	/// Same fields as ChatPublicRespVO.
+	/// </summary>
+	public new JsonObject FromJSON(string jsonText)
+	{
+		JsonObject jsonObject = base.FromJSON(jsonText);
+		return jsonObject;
+	}
+
+
+
+}

@@ -1,0 +1,21 @@
+using ServerUtils.VO;
+
+public class CupGameRespVO : BaseGameResultRespVO
+{
+
+	public CupGameRespVO() : base()
+	{
+	}
+
+	/// <summary>
+	/// Same fields as the base game result.
+	/// </summary>
+	public new JsonObject FromJSON(string jsonText)
+	{
+		JsonObject jsonObject = base.FromJSON(jsonText);
+		return jsonObject;
+	}
+
+
+
+}

@@ -1,0 +1,21 @@
+using ServerUtils.VO;
+
+public class DeleteMailRespVO : MailboxRespVO
+{
+
+	public DeleteMailRespVO() : base()
+	{
+	}
+
+	/// <summary>
+	/// Same fields as MailboxRespVO.
+	/// </summary>
+	public new JsonObject FromJSON(string jsonText)
+	{
+		JsonObject jsonObject = base.FromJSON(jsonText);
+		return jsonObject;
+	}
+
+
+
+}

@@ -1,0 +1,21 @@
+using ServerUtils.VO;
+
+public class EvolveRespVO : BaseTeamPlayerRespVO
+{
+
+	public EvolveRespVO() : base()
+	{
+	}
+
+	/// <summary>
+	/// Team and player fields only.
+	/// </summary>
+	public new JsonObject FromJSON(string jsonText)
+	{
+		JsonObject jsonObject = base.FromJSON(jsonText);
+		return jsonObject;
+	}
+
+
+
+}

@@ -1,0 +1,21 @@
+using ServerUtils.VO;
+
+public class GameSkipRespVO : BaseGameEndRespVO
+{
+
+	public GameSkipRespVO() : base()
+	{
+	}
+
+	/// <summary>
+	/// Game and backpack fields only.
+	/// </summary>
+	public new JsonObject FromJSON(string jsonText)
+	{
+		JsonObject jsonObject = base.FromJSON(jsonText);
+		return jsonObject;
+	}
+
+
+
+}

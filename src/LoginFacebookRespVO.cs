@@ -1,0 +1,13 @@
+using ServerUtils;
+
+public class LoginFacebookRespVO : AuthRespVO {
+
+	public LoginFacebookRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// All fields come from the base auth reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

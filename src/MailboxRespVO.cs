@@ -1,0 +1,37 @@
+using ServerUtils;
+using ServerUtils.VO;
+using System.Collections.Generic;
+
+/// <summary>
+/// 信箱列表
+/// </summary>
+public class MailboxRespVO : BaseBackpackRespVO {
+	/// <summary>
+	/// 信箱列表
+	/// </summary>
+	public List<MailVO> Mailbox;
+
+	public MailboxRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		var json = base.FromJSON(jsonText);
+		var jsonList = json.OptJsonArray("Mailbox");
+		// No array under this key leaves the list null; an empty array gives an empty list.
+		if (jsonList == null) {
+			Mailbox = null;
+		} else {
+			Mailbox = new List<MailVO>();
+			for (int i = 0; i < jsonList.Count; i++) {
+				var jsonItem = jsonList.OptJsonObject(i);
+				// Non-object entries are dropped, so list indexes may not match array indexes.
+				if (jsonItem ==  null) {
+					continue;
+				}
+				var item = new MailVO(jsonItem);
+				Mailbox.Add(item);
+			}
+		}
+		return json;
+	}
+}

@@ -1,0 +1,37 @@
+using ServerUtils;
+using ServerUtils.VO;
+using System.Collections.Generic;
+
+/// <summary>
+/// 跑马灯输出
+/// </summary>
+public class MarqueeRespVO : BaseBackpackRespVO {
+	/// <summary>
+	/// 跑马灯输出
+	/// </summary>
+	public List<MarqueeVO> Marquee;
+
+	public MarqueeRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		var json = base.FromJSON(jsonText);
+		var jsonList = json.OptJsonArray("Marquee");
+		// No array under this key leaves the list null; an empty array gives an empty list.
+		if (jsonList == null) {
+			Marquee = null;
+		} else {
+			Marquee = new List<MarqueeVO>();
+			for (int i = 0; i < jsonList.Count; i++) {
+				var jsonItem = jsonList.OptJsonObject(i);
+				// Non-object entries are dropped, so list indexes may not match array indexes.
+				if (jsonItem ==  null) {
+					continue;
+				}
+				var item = new MarqueeVO(jsonItem);
+				Marquee.Add(item);
+			}
+		}
+		return json;
+	}
+}

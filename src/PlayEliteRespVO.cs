@@ -1,0 +1,13 @@
+using ServerUtils;
+
+public class PlayEliteRespVO : BaseTeamRespVO {
+
+	public PlayEliteRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// Reads only the fields of the base team reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

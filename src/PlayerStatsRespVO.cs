@@ -1,0 +1,51 @@
+using ServerUtils;
+using ServerUtils.VO;
+using System.Collections.Generic;
+
+/// <summary>
+/// 选手战斗
+/// </summary>
+public class PlayerStatsRespVO : BaseTeamRespVO {
+	public List<HittingStatsVO> HittingStatsList;
+	public List<PitchingStatsVO> PitchingStatsList;
+
+	public PlayerStatsRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		var json = base.FromJSON(jsonText);
+		// The two lists are read on their own; a missing key nulls only that list.
+		var jsonList = json.OptJsonArray("HittingStatsList");
+		if (jsonList == null) {
+			HittingStatsList = null;
+		} else {
+			HittingStatsList = new List<HittingStatsVO>();
+			for (int i = 0; i < jsonList.Count; i++) {
+				var jsonItem = jsonList.OptJsonObject(i);
+				// Non-object entries are dropped, so the list can be shorter than the array.
+				if (jsonItem ==  null) {
+					continue;
+				}
+				var item = new HittingStatsVO(jsonItem);
+				HittingStatsList.Add(item);
+			}
+		}
+		// A separate variable keeps this array apart from the hitting list above.
+		var jsonList0 = json.OptJsonArray("PitchingStatsList");
+		if (jsonList0 == null) {
+			PitchingStatsList = null;
+		} else {
+			PitchingStatsList = new List<PitchingStatsVO>();
+			for (int i = 0; i < jsonList0.Count; i++) {
+				var jsonItem = jsonList0.OptJsonObject(i);
+				// Non-object entries are dropped; the two lists need not have the same length.
+				if (jsonItem ==  null) {
+					continue;
+				}
+				var item = new PitchingStatsVO(jsonItem);
+				PitchingStatsList.Add(item);
+			}
+		}
+		return json;
+	}
+}

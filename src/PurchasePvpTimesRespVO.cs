@@ -1,0 +1,16 @@
+using ServerUtils;
+
+/// <summary>
+/// 购买PVP战
+/// </summary>
+public class PurchasePvpTimesRespVO : BaseTeamRespVO {
+
+	public PurchasePvpTimesRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// Reads only the fields of the base team reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

@@ -1,0 +1,16 @@
+using ServerUtils;
+
+/// <summary>
+/// 购买球员
+/// </summary>
+public class PurchaseRespVO : BaseStoreRespVO {
+
+	public PurchaseRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// Reads only the fields of the base store reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

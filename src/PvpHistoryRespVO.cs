@@ -1,0 +1,37 @@
+using ServerUtils;
+using ServerUtils.VO;
+using System.Collections.Generic;
+
+/// <summary>
+/// PVP历史输出
+/// </summary>
+public class PvpHistoryRespVO : BaseTeamRespVO {
+	/// <summary>
+	/// PVP战斗记录列表
+	/// </summary>
+	public List<PvpLogVO> PvpLogList;
+
+	public PvpHistoryRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		var json = base.FromJSON(jsonText);
+		var jsonList = json.OptJsonArray("PvpLogList");
+		// No array under this key leaves the list null; an empty array gives an empty list.
+		if (jsonList == null) {
+			PvpLogList = null;
+		} else {
+			PvpLogList = new List<PvpLogVO>();
+			for (int i = 0; i < jsonList.Count; i++) {
+				var jsonItem = jsonList.OptJsonObject(i);
+				// Non-object entries are dropped, so list indexes may not match array indexes.
+				if (jsonItem ==  null) {
+					continue;
+				}
+				var item = new PvpLogVO(jsonItem);
+				PvpLogList.Add(item);
+			}
+		}
+		return json;
+	}
+}

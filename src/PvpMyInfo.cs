@@ -1,0 +1,19 @@
+using UnityEngine;
+using LitJson;
+using BelroLix.Utils;
+
+/// <summary>
+/// Has no behaviour; both lifecycle methods are empty.
+/// </summary>
+public class PvpMyInfo : MonoBehaviour
+{
+	// Use this for initialization
+    void Start()
+    {
+    }
+
+	// Update is called once per frame
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using ServerUtils;
+
+/// <summary>
+/// 挑战PVP
+/// </summary>
+public class PvpRespVO : BaseTeamRespVO {
+
+	public PvpRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// Reads only the fields of the base team reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

@@ -1,0 +1,16 @@
+using ServerUtils;
+
+/// <summary>
+/// 获取红币商店输出
+/// </summary>
+public class PvpStoreRespVO : BaseStoreRespVO {
+
+	public PvpStoreRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// Reads only the fields of the base store reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

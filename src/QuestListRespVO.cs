@@ -1,0 +1,37 @@
+using ServerUtils;
+using ServerUtils.VO;
+using System.Collections.Generic;
+
+/// <summary>
+/// 主线任務清單
+/// </summary>
+public class QuestListRespVO : BaseTeamRespVO {
+	/// <summary>
+	/// 主线任務清單
+	/// </summary>
+	public List<QuestVO> QuestList;
+
+	public QuestListRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		var json = base.FromJSON(jsonText);
+		var jsonList = json.OptJsonArray("QuestList");
+		// No array under this key leaves the list null; an empty array gives an empty list.
+		if (jsonList == null) {
+			QuestList = null;
+		} else {
+			QuestList = new List<QuestVO>();
+			for (int i = 0; i < jsonList.Count; i++) {
+				var jsonItem = jsonList.OptJsonObject(i);
+				// Non-object entries are dropped, so list indexes may not match array indexes.
+				if (jsonItem ==  null) {
+					continue;
+				}
+				var item = new QuestVO(jsonItem);
+				QuestList.Add(item);
+			}
+		}
+		return json;
+	}
+}

@@ -1,0 +1,13 @@
+using ServerUtils;
+
+public class RegisterAccountRespVO : AuthRespVO {
+
+	public RegisterAccountRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// All fields come from the base auth reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

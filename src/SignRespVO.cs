@@ -1,0 +1,37 @@
+using ServerUtils;
+using ServerUtils.VO;
+using System.Collections.Generic;
+
+/// <summary>
+/// 获取签到
+/// </summary>
+public class SignRespVO : BaseBackpackRespVO {
+	/// <summary>
+	/// 签到列表
+	/// </summary>
+	public List<SignVO> SignList;
+
+	public SignRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		var json = base.FromJSON(jsonText);
+		var jsonList = json.OptJsonArray("SignList");
+		// No array under this key leaves the list null; an empty array gives an empty list.
+		if (jsonList == null) {
+			SignList = null;
+		} else {
+			SignList = new List<SignVO>();
+			for (int i = 0; i < jsonList.Count; i++) {
+				var jsonItem = jsonList.OptJsonObject(i);
+				// Non-object entries are dropped, so list indexes may not match array indexes.
+				if (jsonItem ==  null) {
+					continue;
+				}
+				var item = new SignVO(jsonItem);
+				SignList.Add(item);
+			}
+		}
+		return json;
+	}
+}

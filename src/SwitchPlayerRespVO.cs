@@ -1,0 +1,13 @@
+using ServerUtils;
+
+public class SwitchPlayerRespVO : BaseTeamPlayerRespVO {
+
+	public SwitchPlayerRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// Reads only the fields of the base team and player reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

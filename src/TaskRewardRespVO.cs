@@ -1,0 +1,38 @@
+using ServerUtils;
+using ServerUtils.VO;
+using System.Collections.Generic;
+
+/// <summary>
+/// 领取日常任务奖励
+/// </summary>
+public class TaskRewardRespVO : TaskRespVO {
+	/// <summary>
+	/// 转成球员碎片
+	/// </summary>
+	public List<PlayerDebrisVO> ConvertPlayerDebris;
+
+	public TaskRewardRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// The task list is read by the parent first, then the converted debris list.
+		var json = base.FromJSON(jsonText);
+		var jsonList = json.OptJsonArray("ConvertPlayerDebris");
+		// No array under this key leaves the list null, so callers must check for null.
+		if (jsonList == null) {
+			ConvertPlayerDebris = null;
+		} else {
+			ConvertPlayerDebris = new List<PlayerDebrisVO>();
+			for (int i = 0; i < jsonList.Count; i++) {
+				var jsonItem = jsonList.OptJsonObject(i);
+				// Non-object entries are dropped, so the list can be shorter than the array.
+				if (jsonItem ==  null) {
+					continue;
+				}
+				var item = new PlayerDebrisVO(jsonItem);
+				ConvertPlayerDebris.Add(item);
+			}
+		}
+		return json;
+	}
+}

@@ -1,0 +1,37 @@
+using ServerUtils;
+using ServerUtils.VO;
+using System.Collections.Generic;
+
+/// <summary>
+/// 使用金字塔输出
+/// </summary>
+public class TradePlayerRespVO : BackpackRespVO {
+	/// <summary>
+	/// 奖励球员
+	/// </summary>
+	public List<PlayerVO> RewardPlayerList;
+
+	public TradePlayerRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		var json = base.FromJSON(jsonText);
+		var jsonList = json.OptJsonArray("RewardPlayerList");
+		// No array under this key leaves the list null; an empty array gives an empty list.
+		if (jsonList == null) {
+			RewardPlayerList = null;
+		} else {
+			RewardPlayerList = new List<PlayerVO>();
+			for (int i = 0; i < jsonList.Count; i++) {
+				var jsonItem = jsonList.OptJsonObject(i);
+				// Non-object entries are dropped, so list indexes may not match array indexes.
+				if (jsonItem ==  null) {
+					continue;
+				}
+				var item = new PlayerVO(jsonItem);
+				RewardPlayerList.Add(item);
+			}
+		}
+		return json;
+	}
+}

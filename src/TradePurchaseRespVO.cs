@@ -1,0 +1,13 @@
+using ServerUtils;
+
+public class TradePurchaseRespVO : BaseStoreRespVO {
+
+	public TradePurchaseRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// Reads only the fields of the base store reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

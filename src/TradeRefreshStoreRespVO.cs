@@ -1,0 +1,16 @@
+using ServerUtils;
+
+/// <summary>
+/// 刷新金币商店
+/// </summary>
+public class TradeRefreshStoreRespVO : BaseStoreRespVO {
+
+	public TradeRefreshStoreRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// Reads only the fields of the base store reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

@@ -1,0 +1,13 @@
+using ServerUtils;
+
+public class TradeStoreRespVO : BaseStoreRespVO {
+
+	public TradeStoreRespVO() {
+	}
+
+	public JsonObject FromJSON(string jsonText) {
+		// Reads only the fields of the base store reply.
+		var json = base.FromJSON(jsonText);
+		return json;
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour yet; Start and Update are empty.
+/// </summary>
+public class XTransactionBlackMarketPage : XPage
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}
