@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Soccer;
 
 /// <summary>
 /// Large player card for new-account selection; remembers the shown player for the selector to read

@@ -95,7 +95,7 @@ public class GameEventSkill : GameEventObject {
 		XQuestPagePrefab.Instance.SetLog(Desc);
 		GameEventObject.sceneController.DoorClose = false;
 		if(!GameEventObject.sceneController.Active) { return; }
-		ServerUtils.VO.PlayerVOExt playerVO;
+		PlayerVOExt playerVO;
 		playerVO = XMain.instance.usrMgr.GetPlayerVOByPlayerID (playerID);
 		bool isMyTeam = (playerVO.TeamID == XMain.instance.usrMgr.teamVO.TeamID) ? true : false;	// スキルが自分のチームのモノなのか
 		bool isAway = (isMyTeam == GameEventObject.isPlayerAwayTeam) ? true : false;				// スキルが自分がアウェイのときでたのか

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Orion;
 using Galtevio.Utils;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Soccer;
-using WebSocketResult;
 
 using System.Xml.Serialization;
 using ServerUtils.VO;

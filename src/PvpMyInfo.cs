@@ -1,6 +1,5 @@
 using UnityEngine;
 using LitJson;
-using BelroLix.Utils;
 
 /// <summary>
 /// Has no behaviour; both lifecycle methods are empty.

@@ -1,7 +1,6 @@
 using System;
 
 using UnityEngine;
-using Orion;
 
 /// <summary>
 /// In-match scoreboard: innings, team names and types, scores, current batter and pitcher, outs,

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SPOrm;
 
 public class SkillItem : MonoBehaviour {
 

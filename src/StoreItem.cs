@@ -2,7 +2,6 @@ using UnityEngine;
 using Galtevio.Utils;
 using System.Collections.Generic;
 using ServerUtils.VO;
-using Galtevio.VO;
 
 /// <summary>
 /// Shop row for one product; the purchase goes to the PVP store or the normal store depending on

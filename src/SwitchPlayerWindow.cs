@@ -1,6 +1,5 @@
 using UnityEngine;
 using ServerUtils.VO;
-using ServerUtils.VO.Ext;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ServerUtils.VO;
-using SPOrm;
-using SPProtocol;
 
 public class TaskItem : MonoBehaviour 
 {

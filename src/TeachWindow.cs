@@ -42,7 +42,7 @@ public class TeachWindow : MonoBehaviour
     private Mode _m_mode;
     private float bufferHeight;
 
-    public void Show(string title, string desc, System.Action endF, TeachMode tMode = TeachMode.Large)
+    public void Show(string title, string desc, System.Action endF = null, TeachMode tMode = TeachMode.Large)
     {
 		XMain.instance.SendAnalyticsEvent(XMain.AnalyticType.OnClick, "TeachWindowShow_" + title);
         // A call while the window is already active is ignored, so endFunc and the text keep their

@@ -1,8 +1,5 @@
 using UnityEngine;
 using ServerUtils.VO;
-using SPOrm;
-using SPProtocol;
-using SPProtocol.Team;
 
 public class TeamViewWindow : MonoBehaviour {
 

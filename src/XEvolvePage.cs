@@ -1,6 +1,4 @@
 using UnityEngine;
-using SPELL.VO;
-using SPELL.TalentRecord;
 
 /// <summary>
 /// Screen for raising one player's talent. SetDisplayPage must run before the evolve button is

@@ -3,7 +3,6 @@ using ServerUtils.VO;
 using UnityEngine;
 using Galtevio.Utils;
 
-using Orion;
 
 /// <summary>
 /// Store tab of the PVP screen: lays out exchangeable items in a fixed set of slots and shows the

@@ -312,7 +312,7 @@ public class XMain : MonoBehaviour
     {
         m_waitForServerWindow.Show();
 
-        if (type == XLoginWindow.Type.FB)
+        if (type == XLoginWindow.Type.Facebook)
         {
             Dictionary<string, string> param = new Dictionary<string, string>();
             param.Add("FBLogin", string.Empty);

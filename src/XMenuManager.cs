@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using DMStageDataManager;
-using Galtevio.DataManager;
 using Galtevio.Utils;
 
 /// <summary>

@@ -23,7 +23,7 @@ public class XOfflineDataWindow : MonoBehaviour
 	/// <summary>
 	/// An empty or null desc skips the window and calls the delegate right away.
 	/// </summary>
-	public void Show(WindowType title, string desc, OnOK del)
+	public void Show(WindowType title, string desc, OnOK del = null)
 	{
 		if (string.IsNullOrEmpty(desc))
 		{

@@ -105,7 +105,7 @@ public class XPageManager : MonoBehaviour
     /// </summary>
     /// <param name="name">Page name</param>
     /// <param name="arg">Page argument</param>
-    public void OnSwitchPage(string name, object arg, bool updateHistory)//變更頁面（GO NEXT or GO PREVIOUS
+    public void OnSwitchPage(string name, object arg = null, bool updateHistory = true)//變更頁面（GO NEXT or GO PREVIOUS
     {
         // While paused, the request is stored in tempPageName/tempArgs/tempHistory and replayed by
         // OnResumeSwithPage.

@@ -40,7 +40,7 @@ public class XPopUpWindow : MonoBehaviour
 	
 	//-----
 	
-	public void Show(string title, string desc, bool manuallyClose, OnAns del, object age)
+	public void Show(string title, string desc, bool manuallyClose, OnAns del, object age = null)
 	{
 		if (!gameObject.activeSelf)
 		{

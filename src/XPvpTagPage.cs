@@ -2,7 +2,6 @@ using ServerUtils.VO;
 using UnityEngine;
 using Galtevio.Utils;
 
-using Orion;
 
 /// <summary>
 /// Challenge tab: shows the user row and up to three opponents in high, mid and low slots.

@@ -7,7 +7,8 @@ using System.Collections.Generic;
 public class XQuestListPage : XPage {
 	public enum QuestType {
 		Normal,
-		Special
+		Special,
+		Challenge = Normal
 	}
 	
 	[SerializeField]

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameAssetName;
 using MiniJSON;
 using System.Collections.Generic;
 using System.Collections;

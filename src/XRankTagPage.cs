@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using ServerUtils.VO;
 
-using Orion;
 
 /// <summary>
 /// Ranking tab: adds one PvpRankRoll row per team in the server's ranking reply.

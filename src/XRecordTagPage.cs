@@ -3,7 +3,6 @@ using ServerUtils.VO;
 using UnityEngine;
 using Galtevio.Utils;
 
-using Orion;
 
 /// <summary>
 /// History tab: adds one PvpRecordRoll row per battle log entry.

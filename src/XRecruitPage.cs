@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using GameAssetName;
 using System.Collections.Generic;
 public class XRecruitPage : XPage {
 

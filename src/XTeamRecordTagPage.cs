@@ -1,5 +1,4 @@
 using UnityEngine;
-using Galtevio.VO;
 using Galtevio.Utils;
 using LitJson;
 using ServerUtils.VO;

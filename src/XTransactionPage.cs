@@ -1,5 +1,4 @@
 using UnityEngine;
-using Galtevio.VO;
 
 /// <summary>
 /// Trading screen holding the tab toggles and routing tab page lifecycle events through

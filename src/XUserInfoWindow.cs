@@ -1,5 +1,4 @@
 using UnityEngine;
-using Galtevio.DataManager;
 using Galtevio.Utils;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Galtevio.VO;
 
 namespace Galtevio.Utils
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System;
 using System.Text;
 using System.Collections.Generic;
-using Galtevio.VO;
 
 namespace Galtevio.Utils
 {

@@ -1,6 +1,4 @@
 using System;
-using UM.GameServer;
-using UM.GameServer.Comm;
 
 namespace ServerUtils.VO
 {

@@ -1,0 +1,23 @@
+using ServerUtils.VO;
+
+/// <summary>
+/// An item of the backpack as the client keeps it.
+/// </summary>
+public class ItemVOExt : ItemVO
+{
+	public ItemVOExt() : base()
+	{
+	}
+
+	public ItemVOExt(ItemVO vo) : base(vo)
+	{
+	}
+
+	/// <summary>
+	/// Takes over every value of vo, as Copy does.
+	/// </summary>
+	public void SetValue(ItemVO vo)
+	{
+		Copy(vo);
+	}
+}

@@ -1,0 +1,23 @@
+using ServerUtils.VO;
+
+/// <summary>
+/// A quest as the quest list keeps it.
+/// </summary>
+public class QuestVOExt : QuestVO
+{
+	public QuestVOExt() : base()
+	{
+	}
+
+	public QuestVOExt(QuestVO vo) : base(vo)
+	{
+	}
+
+	/// <summary>
+	/// Takes over every value of vo, as Copy does.
+	/// </summary>
+	public void SetValue(QuestVO vo)
+	{
+		Copy(vo);
+	}
+}

@@ -1,0 +1,23 @@
+using ServerUtils.VO;
+
+/// <summary>
+/// A team strategy (tactic) as the strategy page shows it.
+/// </summary>
+public class StrategyVOExt : StrategyVO
+{
+	public StrategyVOExt() : base()
+	{
+	}
+
+	public StrategyVOExt(StrategyVO vo) : base(vo)
+	{
+	}
+
+	/// <summary>
+	/// Takes over every value of vo, as Copy does.
+	/// </summary>
+	public void SetValue(StrategyVO vo)
+	{
+		Copy(vo);
+	}
+}

@@ -1,0 +1,154 @@
+// Replacement for MiniJSON (Json.Deserialize/Serialize): a small working stand-in written from this project's callers; parsing is handed to System.Text.Json.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using System.Text.Json;
+
+namespace MiniJSON
+{
+	public static class Json
+	{
+		// Objects come back as Dictionary<string,object>, arrays as List<object>, whole numbers as long,
+		// other numbers as double; null when the text is not valid JSON.
+		public static object Deserialize(string json)
+		{
+			if (json == null)
+				return null;
+			try
+			{
+				using (JsonDocument doc = JsonDocument.Parse(json))
+					return Convert(doc.RootElement);
+			}
+			catch (JsonException)
+			{
+				return null;
+			}
+		}
+
+		static object Convert(JsonElement e)
+		{
+			switch (e.ValueKind)
+			{
+				case JsonValueKind.Object:
+					var dict = new Dictionary<string, object>();
+					foreach (JsonProperty p in e.EnumerateObject())
+						dict[p.Name] = Convert(p.Value);
+					return dict;
+				case JsonValueKind.Array:
+					var list = new List<object>();
+					foreach (JsonElement item in e.EnumerateArray())
+						list.Add(Convert(item));
+					return list;
+				case JsonValueKind.String:
+					return e.GetString();
+				case JsonValueKind.Number:
+					string raw = e.GetRawText();
+					if (raw.IndexOfAny(new[] { '.', 'e', 'E' }) < 0 && e.TryGetInt64(out long l))
+						return l;
+					return e.GetDouble();
+				case JsonValueKind.True:
+					return true;
+				case JsonValueKind.False:
+					return false;
+				default:
+					return null;
+			}
+		}
+
+		public static string Serialize(object obj)
+		{
+			var sb = new StringBuilder();
+			Write(sb, obj);
+			return sb.ToString();
+		}
+
+		static void Write(StringBuilder sb, object value)
+		{
+			if (value == null)
+			{
+				sb.Append("null");
+			}
+			else if (value is string s)
+			{
+				WriteString(sb, s);
+			}
+			else if (value is bool b)
+			{
+				sb.Append(b ? "true" : "false");
+			}
+			else if (value is IDictionary dict)
+			{
+				sb.Append('{');
+				bool first = true;
+				foreach (DictionaryEntry entry in dict)
+				{
+					if (!first)
+						sb.Append(',');
+					first = false;
+					WriteString(sb, entry.Key.ToString());
+					sb.Append(':');
+					Write(sb, entry.Value);
+				}
+				sb.Append('}');
+			}
+			else if (value is IList list)
+			{
+				sb.Append('[');
+				for (int i = 0; i < list.Count; i++)
+				{
+					if (i > 0)
+						sb.Append(',');
+					Write(sb, list[i]);
+				}
+				sb.Append(']');
+			}
+			else if (value is char c)
+			{
+				WriteString(sb, c.ToString());
+			}
+			else if (value is float f)
+			{
+				sb.Append(f.ToString("R", CultureInfo.InvariantCulture));
+			}
+			else if (value is double d)
+			{
+				sb.Append(d.ToString("R", CultureInfo.InvariantCulture));
+			}
+			else if (value is IConvertible conv && !(value is Enum) && !(value is DateTime))
+			{
+				sb.Append(conv.ToString(CultureInfo.InvariantCulture));
+			}
+			else
+			{
+				WriteString(sb, value.ToString());
+			}
+		}
+
+		static void WriteString(StringBuilder sb, string s)
+		{
+			sb.Append('"');
+			foreach (char c in s)
+			{
+				switch (c)
+				{
+					case '"': sb.Append("\\\""); break;
+					case '\\': sb.Append("\\\\"); break;
+					case '\b': sb.Append("\\b"); break;
+					case '\f': sb.Append("\\f"); break;
+					case '\n': sb.Append("\\n"); break;
+					case '\r': sb.Append("\\r"); break;
+					case '\t': sb.Append("\\t"); break;
+					default:
+						if (c < ' ')
+							sb.Append("\\u").Append(((int)c).ToString("x4"));
+						else
+							sb.Append(c);
+						break;
+				}
+			}
+			sb.Append('"');
+		}
+	}
+}
