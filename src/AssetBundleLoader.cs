@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -39,14 +40,35 @@ public class AssetBundleLoader
 	private Dictionary<string, AssetBundle> m_bundles = new Dictionary<string, AssetBundle>();
 
 	/// <summary>
+	/// Carries the download coroutine, since the loader itself is not a component.
+	/// </summary>
+	private class Runner : MonoBehaviour
+	{
+	}
+
+	private Runner m_runner;
+
+	/// <summary>
 	/// Fetches the bundle list, then every bundle on it not loaded yet, reporting progress after
-	/// each; then calls onDone (may be null). A bundle that fails to download is logged and
-	/// skipped.
+	/// each; then calls onDone (may be null). Runs over the next frames; a bundle that fails to
+	/// download is logged and skipped.
 	/// </summary>
 	public void LoadAllBundle(Action onDone)
 	{
+		if (m_runner == null)
+		{
+			GameObject go = new GameObject("AssetBundleLoader");
+			UnityEngine.Object.DontDestroyOnLoad(go);
+			m_runner = go.AddComponent<Runner>();
+		}
+		m_runner.StartCoroutine(loadAllBundle(onDone));
+	}
+
+	private IEnumerator loadAllBundle(Action onDone)
+	{
 		List<string> names = new List<string>();
 		WWW listWWW = new WWW(UrlBase + BUNDLE_LIST);
+		yield return listWWW;
 		if (listWWW.isDone && string.IsNullOrEmpty(listWWW.error))
 		{
 			foreach (string line in listWWW.text.Split('\n'))
@@ -67,6 +89,7 @@ public class AssetBundleLoader
 			if (!m_bundles.ContainsKey(name))
 			{
 				WWW www = new WWW(UrlBase + name);
+				yield return www;
 				AssetBundle bundle = (www.isDone && string.IsNullOrEmpty(www.error)) ? www.assetBundle : null;
 				if (bundle != null)
 				{

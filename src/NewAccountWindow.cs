@@ -46,6 +46,10 @@ public class NewAccountWindow : MonoBehaviour
                     _m_instance.transform.localScale = Vector3.one;
                     _m_instance.transform.localPosition = Vector3.zero;
                 }
+                else
+                {
+                    _m_instance = findInstance;
+                }
 
                 _m_instance._m_scalePopUpAnimator =
                     _m_instance.transform.

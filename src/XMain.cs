@@ -244,7 +244,7 @@ public class XMain : MonoBehaviour
         // The weight is 10, so this task's share of TotalProgress depends on the weights of any
         // other tasks.
         taskM.AddTask("AssetBundle", 10);
-        AssetBundleLoader.UrlBase = "https://cdn.example/assetbundle/";
+        AssetBundleLoader.UrlBase = System.Environment.GetEnvironmentVariable("GAME_ASSET_URL") ?? "https://cdn.example/assetbundle/";
 
         AssetBundleLoader.Instance.AllBundleProgressListener = AllBundleProgressListener;
         AssetBundleLoader.Instance.LoadAllBundle(LoadAllBundleFinish);

@@ -223,7 +223,7 @@ public class XNetManager : MonoBehaviour
     public System.Action OnNewPlayer;
     void Awake()
     {
-        ApiUtils.Initial(SERVERIP);
+        ApiUtils.Initial(System.Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? SERVERIP);
         _loginMgr = gameObject.AddComponent<LoginManager>();
 
         // LoginProcess sends Login and then relays the result into LoginProcess's own response.

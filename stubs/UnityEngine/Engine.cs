@@ -153,6 +153,10 @@ namespace UnityEngine
                     bool serialized = f.IsPublic ? !f.IsDefined(typeof(NonSerializedAttribute), false) : f.IsDefined(typeof(SerializeField), false);
                     if (!serialized || f.IsInitOnly || f.IsDefined(typeof(HideInInspector), false)) continue;
                     Type ft = f.FieldType;
+                    // A null serializable class (or list) field gets a fresh instance, as the scene's serialized data would give.
+                    if (f.GetValue(c) == null && !typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null
+                        && (ft.IsDefined(typeof(SerializableAttribute), false) && ft.IsClass && !typeof(Delegate).IsAssignableFrom(ft) || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)))
+                    { f.SetValue(c, Activator.CreateInstance(ft)); continue; }
                     if (!(ft == typeof(GameObject) || ft == typeof(Transform) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))) continue;
                     if (Object.Alive(f.GetValue(c) as Object) || chain.Contains(ft)) continue;
                     GameObject go = new GameObject(f.Name);
@@ -612,6 +616,7 @@ namespace UnityEngine
                         ? Delegate.CreateDelegate(d.GetType(), nt, one.Method) : one);
                 return map[v] = r;
             }
+            if (v is Array m && m.Rank > 1) return map[v] = m.Clone();
             if (v is Array a)
             {
                 Array na = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
