@@ -488,8 +488,13 @@ public class UIGrid : MonoBehaviour
 
 	public List<Transform> GetChildList()
 	{
+		return ChildList(transform, hideInactive, sorting);
+	}
+
+	/// <summary>The children (active ones only when hideInactive) in the order the sorting gives.</summary>
+	internal static List<Transform> ChildList(Transform t, bool hideInactive, Sorting sorting)
+	{
 		List<Transform> list = new List<Transform>();
-		Transform t = transform;
 		for (int i = 0; i < t.childCount; i++)
 		{
 			Transform c = t.GetChild(i);
@@ -581,21 +586,7 @@ public class UITable : MonoBehaviour
 
 	public List<Transform> GetChildList()
 	{
-		List<Transform> list = new List<Transform>();
-		Transform t = transform;
-		for (int i = 0; i < t.childCount; i++)
-		{
-			Transform c = t.GetChild(i);
-			if (!hideInactive || c.gameObject.activeSelf)
-				list.Add(c);
-		}
-		if (sorting == UIGrid.Sorting.Alphabetic)
-			UIGrid.StableSort(list, (a, b) => string.CompareOrdinal(a.name, b.name));
-		else if (sorting == UIGrid.Sorting.Horizontal)
-			UIGrid.StableSort(list, (a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
-		else if (sorting == UIGrid.Sorting.Vertical)
-			UIGrid.StableSort(list, (a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
-		return list;
+		return UIGrid.ChildList(transform, hideInactive, sorting);
 	}
 
 	public void Reposition()
