@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): WWW (real HTTP, done when constructed), AssetBundle (plain text format),
+// Stand-in for the Unity engine (UnityEngine): WWW (real HTTP, made when constructed and done from the next frame), AssetBundle (plain text format),
 // PlayerPrefs (a file under persistentDataPath), Resources, and the Android Java bridge (not on Android: defaults).
 using System;
 using System.Collections;
