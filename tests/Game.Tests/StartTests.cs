@@ -109,6 +109,7 @@ public class StartTests
             Assert.Null(Session.Find("Lobby"));
             Assert.True(play.IsOpen("Main/m_loginWindow"));
             Assert.False(play.IsOpen("Main/m_waitForServerWindow"));
+            Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
         }
     }
 
@@ -121,6 +122,7 @@ public class StartTests
 
             Assert.True(play.IsOpen("Main/m_checkWindow"));
             Assert.Equal("api/marquee is not served", play.Label("Main/m_checkWindow/m_des"));
+            Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
         }
     }
 }
