@@ -2,6 +2,7 @@
 // protocol receivers on the lobby object (where XLobby sends the pages' life-cycle messages).
 using System.Collections.Generic;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 public static partial class Scenes
 {
@@ -58,6 +59,10 @@ public static partial class Scenes
         p.NeedsChipCountLabel.transform.parent = p.Needs.transform;
         p.OwnChipCountLabel.transform.parent = p.Needs.transform;
         p.SilverBallLabel.transform.parent = p.Silvers.transform;
+        // The evolve effect holds the page's card, which stays shown while the effect is hidden.
+        Object.DestroyImmediate(p.EPlayerCard.PlayerCard.gameObject);
+        p.CurrentCard.transform.parent = p.EPlayerCard.transform;
+        p.EPlayerCard.PlayerCard = p.CurrentCard;
         Clips(p.EPlayerCard.AnimObject, "levelupp_a");
         Add<UISprite>(p.EPlayerCard.gameObject, "Light");
     }
