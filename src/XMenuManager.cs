@@ -553,7 +553,8 @@ public class XMenuManager : MonoBehaviour
     public void OnPvpPage()
     {
         XMain.instance.SendAnalyticsEvent(XMain.AnalyticType.OnEnter, "Open_PvPPage");
-		XMain.instance.hintMessage.ShowHint(Localization.Get("game_construction"));
+        XMain.instance.usrMgr.RefreshPVPTeam(RefreshPVPTeamReply);
+        XMain.instance.m_waitForServerWindow.Show();
     }
 
     void RefreshPVPTeamReply(bool isSuccess, string resp, string error)

@@ -129,10 +129,10 @@ public class XPvpTagPage : XPage
 	/// <param name="errorText">Error text.</param>
 	public void PvpReply(bool isSuccess, string responseText, string errorText)
 	{
-		PvpRespVO pvpRespVO = new PvpRespVO();
-		pvpRespVO.FromJSON(responseText);
-		
 		if (isSuccess) {
+			PvpRespVO pvpRespVO = new PvpRespVO();
+			pvpRespVO.FromJSON(responseText);
+			
 			// Switching the quest toggle brings up the match page, where the tip shows the stored
 			// opponent name.
 			XLobby.instance.m_menuManager.m_questToggle.value = true;
