@@ -54,14 +54,12 @@ public static partial class Scenes
 
     static void PvpRankRollPrefab(GameObject row)
     {
-        row.AddComponent<UIWidget>();
         PvpPlayerRollParts(row);
         row.AddComponent<PvpRankRoll>();
     }
 
     static void PvpRecordRollPrefab(GameObject row)
     {
-        row.AddComponent<UIWidget>();
         Add<UITexture>(row, "TeamIcon");
         foreach (string label in new[] { "TeamID", "TeamLevel", "TeamPower", "WinLoseIcon", "RankPlace", "Time" })
             Add<UILabel>(row, label);
