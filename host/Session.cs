@@ -43,7 +43,7 @@ public class Session
             case "web": Web(rest); break;
             case "wait": Wait(float.Parse(rest, CultureInfo.InvariantCulture)); return true;
             case "show": Show(rest); return true;
-            case "quit": return false;
+            case "quit": Engine.Quit(); return false;
             default: _out.WriteLine("unknown command: " + words[0]); return true;
         }
         Engine.RunFrame();

@@ -31,7 +31,7 @@ public class XUserManager : MonoBehaviour
     public List<PlayerVO> NewPitcherList;
     public Dictionary<string, SkillVOExt> SkillData = new Dictionary<string, SkillVOExt>();
     public Dictionary<string, StrategyVOExt> StrategyData = new Dictionary<string, StrategyVOExt>();
-    public List<MarqueeVO> MarqueeVOList;
+    public List<MarqueeVO> MarqueeVOList = new List<MarqueeVO>();
     public List<SignVO> SignVOList;
 
     /// <summary>

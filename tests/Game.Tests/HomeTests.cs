@@ -1,0 +1,261 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Encodings.Web;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+// Step 6: the lobby's home page — header bar, marquee, tabs and page history, help, team
+// level-up, bulletin and profile — driven from the start.
+public class HomeTests
+{
+    const string Menu = "Lobby/UI Root/Camera/MenuManager";
+    const string Home = Menu + "/HomePage(Clone)";
+    const string Info = Home + "/infoWindow";
+
+    // Changes one data file as a JSON tree.
+    static void Edit(string data, string file, Action<JsonNode> change)
+    {
+        string path = Path.Combine(data, file);
+        JsonNode json = JsonNode.Parse(File.ReadAllText(path));
+        change(json);
+        File.WriteAllText(path, json.ToJsonString(new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
+    }
+
+    // The offline games' reply brings the team they grew: 3600 silver and a level more.
+    static void OfflineGains(string data)
+    {
+        JsonNode team = JsonNode.Parse(File.ReadAllText(Path.Combine(data, "registerfast.json")))["TeamVO"];
+        team["Level"] = 6;
+        team["Experience"] = 60;
+        team["GameMoney"] = 55600;
+        Edit(data, "api/offlinegame2.json", json => json["TeamVO"] = team.DeepClone());
+    }
+
+    // Today's sign-in reward is already taken, so closing the intro opens no sign-in window.
+    static void SignedIn(string data)
+    {
+        Edit(data, "registerfast.json", json =>
+        {
+            foreach (JsonNode sign in json["SignList"].AsArray())
+                sign["State"] = "02";
+        });
+    }
+
+    // Runs the steps with the engine's log (standard error) and standard output captured.
+    static string Captured(Action steps)
+    {
+        TextWriter err = System.Console.Error, outWriter = System.Console.Out;
+        StringWriter log = new StringWriter();
+        System.Console.SetError(log);
+        System.Console.SetOut(log);
+        try { steps(); }
+        finally { System.Console.SetError(err); System.Console.SetOut(outWriter); }
+        return log.ToString();
+    }
+
+    // Logged errors, but those of the quest page's game replay, which runs behind the lobby.
+    static string[] OwnErrors()
+    {
+        return Engine.Errors.Where(e => !e.Contains("XQuestPagePrefab.PlayGameLog")).ToArray();
+    }
+
+    [Fact]
+    public void HeaderBarShowsTheTeamAndFollowsALaterReply()
+    {
+        using (Play play = new Play(OfflineGains))
+        {
+            play.Do("send Main OnCocosPlayLogoFadeOutFinishedCallback", "wait 2", "send Main OnLogin", "wait 1",
+                "click Main/m_loginWindow/m_ui/Guest", "wait 1");
+
+            Assert.Equal("洛陽赤兔", play.Label(Home + "/m_playerInfo/TeamID/TeamID"));
+            Assert.Equal("1", play.Label(Home + "/m_playerInfo/TeamVip/TeamVip"));
+            Assert.Equal("150", play.Label(Home + "/m_playerInfo/Gold/GoldBall"));
+            Assert.Equal("11346", play.Label(Home + "/m_playerInfo/TeamPower/TeamPower"));
+            Assert.Equal("55600", play.Label(Home + "/m_playerInfo/Silver/SilverBall"));
+            Assert.Equal("6", play.Label(Home + "/m_playerInfo/TeamLevel/TeamLevel"));
+            Assert.Contains(play.Screen(Home + "/m_playerInfo/HintMessagePrefab"), l => l.EndsWith(": 3600 silverball"));
+            Assert.Empty(OwnErrors());
+        }
+    }
+
+    [Fact]
+    public void MarqueeScrollsTheServersMessages()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin();
+            // The page woke before the reply, with no messages yet; its retry found them.
+            Assert.Equal("歡迎來到三國棒球！", play.Label(Home + "/scrollingText/Label"));
+            float x = Session.Find(Home + "/scrollingText/Label").transform.localPosition.x;
+            play.Do("wait 2");
+            Assert.True(Session.Find(Home + "/scrollingText/Label").transform.localPosition.x < x);
+        }
+    }
+
+    [Fact]
+    public void TabsSwitchThroughThePageManagerAndHomeComesBack()
+    {
+        // The replies the shop, backpack and management tabs wait for, where no part serves them yet.
+        using (Play play = new Play(data =>
+        {
+            foreach (string api in new[] { "store", "getbackpack", "teamstats" })
+                if (!File.Exists(Path.Combine(data, "api", api + ".json")))
+                    File.WriteAllText(Path.Combine(data, "api", api + ".json"), "{}");
+        }))
+        {
+            play.GuestLogin();
+            string[,] tabs =
+            {
+                { "m_questToggle", "QuestPage" }, { "m_transactionToggle", "TransactionPage" },
+                { "m_managementToggle", "ManagementPage" }, { "m_backpackToggle", "BackpackPage" },
+                { "m_shopToggle", "ShopPage" }, { "GachaToggle", "GachaPage" }, { "OthersToggle", "OthersPage" },
+            };
+            for (int i = 0; i < tabs.GetLength(0); i++)
+            {
+                string log = Captured(() => play.Do("click " + Menu + "/" + tabs[i, 0], "wait 1"));
+                // The page manager shows the page, or says it has no such page in its list.
+                Assert.True(log.Contains("Start Page:" + tabs[i, 1]) || log.Contains("Page,\"" + tabs[i, 1] + "\", doesn't exist"), tabs[i, 0]);
+
+                log = Captured(() => play.Do("click " + Menu + "/m_homeToggle", "wait 1"));
+                Assert.Contains("Start Page:HomePage(Clone)", log);
+                Assert.True(play.IsOpen(Home));
+            }
+
+            string back = Captured(() => play.Do("click " + Menu + "/PreviousPage", "wait 1", "click " + Menu + "/NextPage", "wait 1",
+                "click " + Menu + "/HomeLink", "wait 1"));
+            Assert.Equal(3, back.Split("Start Page:").Length - 1);
+            Assert.True(play.IsOpen(Home));
+            Assert.Empty(OwnErrors());
+        }
+    }
+
+    [Fact]
+    public void EntriesNotBuiltShowTheConstructionHint()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin();
+            foreach (string entry in new[] { "leagueButton", "competitionsButton", "recuritButton", "pvpButton", "PrepaidButton" })
+            {
+                play.Do("click " + Home + "/" + entry);
+                Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": game_construction"));
+                play.Do("wait 3");
+            }
+        }
+    }
+
+    [Fact]
+    public void HomeHelpOpensTheTeachWindowWithTheWholeHelp()
+    {
+        using (Play play = new Play(SignedIn))
+        {
+            play.GuestLogin().Do("click Main/m_teachWindow/m_okImgBut", "wait 1");
+            Assert.False(play.IsOpen("Main/m_teachWindow"));
+
+            play.Do("click " + Home + "/HelpButton", "wait 1");
+            Assert.True(play.IsOpen("Main/m_teachWindow"));
+            Assert.Equal("遊戲說明", play.Label("Main/m_teachWindow/m_title"));
+            Assert.Equal(XMain.instance.usrMgr.settingVO.HelpAll, play.Label("Main/m_teachWindow/largeLabel"));
+        }
+    }
+
+    [Fact]
+    public void IntroHelpOpensOnlyOnTheTeamsFirstVisitAcrossARestart()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin();
+            Assert.True(play.IsOpen("Main/m_teachWindow"));
+
+            string persistent = Engine.PersistentDataPath;
+            play.Do("quit");
+            Assert.True(File.Exists(Path.Combine(persistent, "StatusObjects.bin")));
+            play.Session.Start(persistent);
+            play.GuestLogin();
+            Assert.NotNull(Session.Find(Home));
+            Assert.False(play.IsOpen("Main/m_teachWindow"));
+        }
+    }
+
+    [Fact]
+    public void TeamLevelUpPlaysFromTheOldToTheNewLevel()
+    {
+        using (Play play = new Play(OfflineGains))
+        {
+            play.GuestLogin();
+            Assert.True(play.IsOpen("Main/m_teamLevelUp"));
+
+            play.Do("send Main/m_teamLevelUp/AnimObject levelup_number", "wait 1");
+            Assert.Contains("Main/m_teamLevelUp/BeforeLevel: 5", play.Screen());
+            Assert.Contains("Main/m_teamLevelUp/CurrentLevel: 6", play.Screen());
+
+            play.Do("send Main/m_teamLevelUp/AnimObject levelup_end");
+            Assert.False(play.IsOpen("Main/m_teamLevelUp"));
+        }
+    }
+
+    [Fact]
+    public void BulletinLoadsAndFollowsItsLinks()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin();
+            Assert.True(play.IsOpen("Main/BulletinWindow"));
+
+            play.Do("web uniwebview://close");
+            Assert.False(play.IsOpen("Main/BulletinWindow"));
+
+            play.Do("click " + Home + "/BulletinButton", "wait 1");
+            Assert.True(play.IsOpen("Main/BulletinWindow"));
+
+            string log = Captured(() => play.Do("web uniwebview://open?url=http://127.0.0.1/",
+                "web uniwebview://open?url=javascript:close()", "web uniwebview://go?scene=Lobby"));
+            Assert.Contains("OpenURL: http://127.0.0.1/", log);
+            Assert.DoesNotContain("OpenURL: javascript", log);
+            Assert.True(play.IsOpen("Main/BulletinWindow"));
+            Assert.Empty(OwnErrors());
+        }
+    }
+
+    [Fact]
+    public void ProfileRenamesSignsAndChangesTheLogo()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click " + Home + "/m_playerInfo/TeamIcon", "wait 1");
+            Assert.True(play.IsOpen(Info));
+            Assert.Contains("home_window_signature_desc洛陽赤兔\n", play.Label(Info + "/UI/Desc"));
+
+            // Rename; an emptied text leaves OK disabled, so that tap sends nothing.
+            play.Do("click " + Info + "/UI/ChangeName", "wait 1",
+                "type Main/m_inputWindow/m_inputField 長安白馬", "type Main/m_inputWindow/m_inputField",
+                "click Main/m_inputWindow/m_okImgBut");
+            Assert.DoesNotContain("api/setteamname", play.Sent());
+            Assert.True(play.IsOpen("Main/m_inputWindow"));
+            play.Do("type Main/m_inputWindow/m_inputField 長安白馬", "click Main/m_inputWindow/m_okImgBut", "wait 1");
+            Assert.Equal("長安白馬", play.LastForm("api/setteamname")["teamname"]);
+            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": home_window_changename_success"));
+            Assert.Contains("home_window_signature_desc長安白馬\n", play.Label(Info + "/UI/Desc"));
+
+            play.Do("wait 1", "click " + Info + "/UI/ChangeSignature", "wait 1",
+                "type Main/m_inputWindow/m_inputField 赤兔馬上，天下無敵！", "click Main/m_inputWindow/m_okImgBut", "wait 1");
+            Assert.Equal("赤兔馬上，天下無敵！", play.LastForm("api/setsignature")["signature"]);
+            Assert.Equal("home_window_signature_titledesc赤兔馬上，天下無敵！", play.Label(Info + "/UI/Signature"));
+
+            // The logo: tap the first head (the first player code) and confirm.
+            play.Do("click " + Info + "/UI/Head", "wait 1");
+            HeadItem first = Session.Find(Info + "/headWindow").GetComponentsInChildren<HeadItem>().First();
+            play.Do("click " + Session.PathOf(first.transform), "click " + Info + "/headWindow/UI/OK", "wait 1");
+            Assert.Equal("F2014", play.LastForm("api/setteamlogo")["teamlogo"]);
+            Assert.Equal("F2014", XMain.instance.usrMgr.teamVO.TeamLogo);
+            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": home_window_selecthead_success"));
+
+            play.Do("wait 3", "click " + Info + "/UI/VIP");
+            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": game_construction"));
+            Assert.Empty(OwnErrors());
+        }
+    }
+}
