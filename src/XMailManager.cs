@@ -148,7 +148,8 @@ public class XMailManager : MonoBehaviour
 
 	void _DeleteMailsReply(bool isSuccess, string responseText, string errorText)
     {
-        // Unlike the other replies, this ignores isSuccess and parses whatever text came back.
+        if (!isSuccess)
+            return;
         DeleteMailRespVO respVO = new DeleteMailRespVO();
         respVO.FromJSON(responseText);
         if (respVO.Mailbox != null)

@@ -58,6 +58,7 @@ public class XMonthCheckWindow : MonoBehaviour {
 					Destroy(pageTable.GetChildList()[i].gameObject);
 				}
 			}
+			objList.Clear();
 			
 			for (int i = 0; i < voList.Count; i++) {
 				GameObject sItem = Instantiate(Resources.Load("Prefabs/MonthCheckItem")) as GameObject;
@@ -67,8 +68,6 @@ public class XMonthCheckWindow : MonoBehaviour {
 				
 				sItem.GetComponent<MonthCheckItem>().SetData(voList[i]);
 				sItem.AddComponent<UIDragScrollView>().scrollView = pageTable.GetComponent<UIScrollView>();
-				// objList is never cleared before new rows are added, so after a rebuild its count
-				// is off from voList.
 				objList.Add(sItem);
 			}
 			pageTable.Reposition();

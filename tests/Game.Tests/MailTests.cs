@@ -1,0 +1,219 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Step 7: new-mail dot, mail box, read/delete/claim mail, task list and rewards, month sign-in.
+public class MailTests
+{
+    const string Home = "Lobby/UI Root/Camera/MenuManager/HomePage(Clone)";
+    const string Box = "Main/m_mailBoxWindow";
+    const string Row = Box + "/ListGrid/MailItem(Clone)";
+    const string Tasks = "Main/m_taskListWindow";
+    const string Month = "Main/m_monthcheckWindow";
+
+    static T[] Rows<T>(string path) where T : Component
+    {
+        return Session.Find(path).GetComponentsInChildren<T>();
+    }
+
+    static bool Dot()
+    {
+        return Session.Find(Home + "/MailBoxRedPoint").GetComponent<UI2DSprite>().enabled;
+    }
+
+    // Errors from this part's classes (the quest page's replay logs its own while the lobby runs).
+    static bool Thrown()
+    {
+        return Engine.Errors.Any(e => e.Contains("Mail") || e.Contains("Task") || e.Contains("MonthCheck"));
+    }
+
+    [Fact]
+    public void NewMailDotGoesOffAfterTheMailBoxIsClosed()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin();
+            Assert.Contains("api/mailbox", play.Sent());
+            Assert.True(Dot());
+
+            play.Do("click " + Home + "/MailButton", "wait 1", "click " + Box + "/CloseButton", "wait 1");
+            Assert.False(play.IsOpen(Box));
+            Assert.Equal(3, play.Sent().Count(p => p == "api/mailbox"));
+            Assert.False(Dot());
+        }
+    }
+
+    [Fact]
+    public void MailBoxListsTheValidMailsNewestFirst()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click " + Home + "/MailButton", "wait 1");
+
+            Assert.True(play.IsOpen(Box));
+            Assert.Equal(new[] { "新手禮包", "送你新手禮物", "維護公告", "明日上午維護兩小時", "歡迎加入", "歡迎來到洛陽赤兔！" },
+                play.Screen(Box).Where(l => !l.StartsWith("open:")).Select(l => l.Substring(l.IndexOf(": ") + 2)));
+            MailItem[] rows = Rows<MailItem>(Box);
+            Assert.Equal(new[] { true, false, false }, rows.Select(r => r.GiftState.activeSelf));
+            Assert.Equal(new[] { false, true, true }, rows.Select(r => r.MessageState.activeSelf));
+        }
+    }
+
+    [Fact]
+    public void ReadingAGiftMailListsItsRewards()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click " + Home + "/MailButton", "wait 1", "click " + Row + "/ReadButton", "wait 1");
+
+            Assert.True(play.IsOpen("Main/m_mailMessageWindow"));
+            Assert.Equal("新手禮包", play.Label("Main/m_mailMessageWindow/MailTitle"));
+            Assert.Equal("球員卡, 孫權(3星) * 1\n道具, 經驗卡 * 2\n碎片, 呂蒙(4星) * 5\n", play.Label("Main/m_mailMessageWindow/MailMessage"));
+            Assert.True(Session.Find("Main/m_mailMessageWindow/GiftState").activeSelf);
+        }
+    }
+
+    [Fact]
+    public void DeletedMailsLeaveTheList()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click " + Home + "/MailButton", "wait 1", "click " + Row + "/DeleteButton", "wait 1");
+            Assert.Equal("m002", play.LastForm("api/deletemail")["mailid"]);
+            Assert.Equal(new[] { "維護公告", "歡迎加入" }, Rows<MailItem>(Box).Select(r => r.TitleLabel.text));
+
+            play.Do("click " + Row + "/ReadButton", "wait 1", "click Main/m_mailMessageWindow/DeleteButton", "wait 1");
+            Assert.Equal("m003", play.LastForm("api/deletemail")["mailid"]);
+            Assert.False(play.IsOpen("Main/m_mailMessageWindow"));
+            Assert.Equal(new[] { "歡迎加入" }, Rows<MailItem>(Box).Select(r => r.TitleLabel.text));
+            Assert.False(Thrown());
+        }
+    }
+
+    [Fact]
+    public void FailedDeleteShowsTheErrorPopup()
+    {
+        using (Play play = new Play(data => File.Delete(Path.Combine(data, "api", "deletemail.json"))))
+        {
+            play.GuestLogin().Do("click " + Home + "/MailButton", "wait 1", "click " + Row + "/DeleteButton", "wait 1");
+
+            Assert.True(play.IsOpen("Main/m_checkWindow"));
+            Assert.Equal("api/deletemail is not served", play.Label("Main/m_checkWindow/m_des"));
+            Assert.False(Thrown());
+        }
+    }
+
+    [Fact]
+    public void ClaimingAGiftFillsTheBackpackAndRefreshesTheBox()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click " + Home + "/MailButton", "wait 1", "click " + Row + "/GiftState/ReceiveButton", "wait 1");
+
+            Assert.Equal("m002", play.LastForm("api/recievegift")["mailid"]);
+            Assert.Contains("Main/hintMessage/Grid/hintMessageRoll0/label: 球員卡, 孫權(3星) * 1\n道具, 經驗卡 * 2\n碎片, 呂蒙(4星) * 5\n", play.Screen("Main/hintMessage"));
+            Assert.Equal(7, XMain.instance.usrMgr.GetItemByID("it003").Count);
+            Assert.Equal(17, XMain.instance.usrMgr.GetPlayerDebris("pd001").Count);
+            Assert.Equal(new[] { "維護公告", "歡迎加入" }, Rows<MailItem>(Box).Select(r => r.TitleLabel.text));
+            Assert.False(Thrown());
+        }
+    }
+
+    [Fact]
+    public void TaskListTabsShowTheirTasks()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click " + Home + "/TaskButton", "wait 1");
+            Assert.True(play.IsOpen(Tasks));
+            TaskItem[] rows = Rows<TaskItem>(Tasks);
+            Assert.Equal(new[] { "球隊等級5", "球隊等級10", "球隊等級3" }, rows.Select(r => r.TitleLabel.text));
+            Assert.Equal(new[] { "球隊等級達到5級", "球隊等級達到10級", "球隊等級達到3級" }, rows.Select(r => r.DescLabel.text));
+            Assert.Equal(new[] { true, false, false }, rows.Select(r => r.ReachButton.activeSelf));
+            Assert.Equal(new[] { false, true, false }, rows.Select(r => r.NoButton.activeSelf));
+            Assert.Equal(new[] { false, false, true }, rows.Select(r => r.RewardButton.activeSelf));
+
+            play.Do("click " + Tasks + "/DailyToggle");
+            Assert.Equal(new[] { "每日比賽", "每日登入" }, Rows<TaskItem>(Tasks).Select(r => r.TitleLabel.text));
+            Assert.Contains(Tasks + "/ListGrid/TaskItem(Clone)/ItemArea/Reward1/ItemNameTag: 4星 姜維 碎片", play.Screen(Tasks));
+
+            play.Do("click " + Tasks + "/AchievementToggle");
+            Assert.Equal(new[] { "首次勝利" }, Rows<TaskItem>(Tasks).Select(r => r.TitleLabel.text));
+            Assert.Contains(Tasks + "/ListGrid/TaskItem(Clone)/ItemArea/Reward1/ItemNameTag: 3星 孫權 卡片", play.Screen(Tasks));
+        }
+    }
+
+    [Fact]
+    public void ClaimingATaskRewardShowsTheRewardsAndRefreshesTheList()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click " + Home + "/TaskButton", "wait 1",
+                "click " + Tasks + "/ListGrid/TaskItem(Clone)/ReachButton", "wait 1");
+
+            Assert.Equal("T001", play.LastForm("api/taskreward")["taskcode"]);
+            string hints = Home + "/m_playerInfo/HintMessagePrefab/Grid/";
+            Assert.Contains(hints + "hintMessageRoll0/label: 500 silverball", play.Screen(Home));
+            Assert.Contains(hints + "hintMessageRoll1/label: 50 exp", play.Screen(Home));
+            Assert.Equal(6, XMain.instance.usrMgr.GetItemByID("it003").Count);
+            TaskItem first = Rows<TaskItem>(Tasks)[0];
+            Assert.True(first.RewardButton.activeSelf);
+            Assert.False(first.ReachButton.activeSelf);
+            Assert.False(Thrown());
+        }
+    }
+
+    [Fact]
+    public void MonthSignInOpensAfterLoginAndClaimsToday()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click Main/m_offlineDataWindow/m_okImgBut", "wait 1");
+
+            Assert.True(play.IsOpen(Month));
+            Assert.Equal("3", play.Label(Month + "/timeslabel"));
+            Assert.Equal(1, play.Sent().Count(p => p == "api/signreward"));
+            MonthCheckItem[] rows = Rows<MonthCheckItem>(Month);
+            Assert.Equal(7, rows.Length);
+            Assert.Equal(new[] { true, true, false, false, false, false, false },
+                rows.Select(r => r.transform.Find("checkIcon").GetComponent<UISprite>().enabled));
+            Assert.True(rows[2].transform.Find("signUpAni").gameObject.activeSelf);
+
+            // The sign-up clip's event (console: send <day 3 row> ShowGetItemLog).
+            rows[2].SendMessage("ShowGetItemLog");
+            play.Do("wait 1");
+            Assert.Contains("Main/hintMessage/Grid/hintMessageRoll1/label: month_check_window_reached_tip2經驗卡 x2", play.Screen("Main/hintMessage"));
+            Assert.True(rows[2].transform.Find("checkIcon").GetComponent<UISprite>().enabled);
+            Assert.Equal(7, XMain.instance.usrMgr.GetItemByID("it003").Count);
+
+            play.Do("click " + Month + "/CloseButton", "click " + Home + "/MonthCheckButton");
+            Assert.True(play.IsOpen(Month));
+            Assert.Equal(1, play.Sent().Count(p => p == "api/signreward"));
+            Assert.False(Thrown());
+        }
+    }
+
+    // A sign-in reply with another count of days rebuilds the rows; a later Show reuses them.
+    [Fact]
+    public void MonthSignInReusesRebuiltRows()
+    {
+        using (Play play = new Play(data =>
+        {
+            string file = Path.Combine(data, "api", "signreward.json");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("\"SignList\": [",
+                "\"SignList\": [{\"SignID\": \"sg000\", \"RewardType\": \"02\", \"RewardCount\": 1, \"RewardId\": \"it001\", \"Day\": 0, \"State\": \"02\", \"Month\": 1},"));
+        }))
+        {
+            play.GuestLogin().Do("click Main/m_offlineDataWindow/m_okImgBut", "wait 1");
+            Rows<MonthCheckItem>(Month)[2].SendMessage("ShowGetItemLog");
+            play.Do("wait 1");
+            MonthCheckItem[] rebuilt = Rows<MonthCheckItem>(Month);
+            Assert.Equal(8, rebuilt.Length);
+
+            play.Do("click " + Month + "/CloseButton", "click " + Home + "/MonthCheckButton", "wait 1");
+            Assert.Equal(rebuilt, Rows<MonthCheckItem>(Month));
+            Assert.False(Thrown());
+        }
+    }
+}
