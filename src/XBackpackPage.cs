@@ -61,8 +61,12 @@ public class XBackpackPage : XPage {
 	
 	
 	public void RefreshBackpackCapacity(){
-
-
+		XCardTagPage cardPage = _m_tagManager.GetComponentInChildren<XCardTagPage>();
+		if(cardPage != null){
+			cardPage.BackpackCapacity.text = XMain.instance.usrMgr.BenchFilter(XMain.instance.usrMgr.GetMyPlayerList(), false).Count + 
+											" / " + 
+											XMain.instance.usrMgr.teamVO.BackpackMax;
+		}
 	}
 
 	/// <summary>

@@ -66,8 +66,8 @@ public class XItemTagPage : XPage
 		// element that shifted into the removed slot.
 		for (int i = 0; i < itemList.Count; i++) {
 			if (i < itemDataList.Count) {
-				// Reused rows always get the click handler, whether or not the item is usable.
-				itemList[i].SetItemData(itemDataList[i], onItemClickDelegate);
+				// As in createData, only usable items get the click handler.
+				itemList[i].SetItemData(itemDataList[i], itemDataList[i].IsIsUsable() ? onItemClickDelegate : null);
 				itemList[i].DragScrollView.scrollView = PageGrid.GetComponent<UIScrollView>();
 			} else {
 				Destroy(itemList[i].gameObject);

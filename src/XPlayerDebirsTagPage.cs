@@ -170,9 +170,9 @@ public class XPlayerDebirsTagPage : XPage
 
 			for (int i = 0; i < tmpList.Count; i++)
 			{
-				// Reused items always get the combine delegate here, whether or not Count reaches
-				// CombineCount. Only newly created items are checked.
-				this.itemList[i].SetDebirsData(tmpList[i], this.itemOnClickDelegate);
+				// Reused items get the combine delegate only when Count reaches CombineCount, as new
+				// items do.
+				this.itemList[i].SetDebirsData(tmpList[i], tmpList[i].Count >= tmpList[i].CombineCount ? this.itemOnClickDelegate : this.itemOnClickNotEnoughDelegate);
 			}
 			
 			// Items are removed from the end so the remaining indices stay valid. For example,
@@ -207,7 +207,7 @@ public class XPlayerDebirsTagPage : XPage
 				}
 				else
 				{
-					this.itemList[i].SetDebirsData(tmpList[i], this.itemOnClickDelegate);
+					this.itemList[i].SetDebirsData(tmpList[i], tmpList[i].Count >= tmpList[i].CombineCount ? this.itemOnClickDelegate : this.itemOnClickNotEnoughDelegate);
 				}
 			}
 			// Reposition runs only in this branch. The shrinking branch destroys objects but does

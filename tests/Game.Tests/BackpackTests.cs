@@ -1,0 +1,300 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Step 11: the backpack's card, fragment and item tabs, from the start.
+public class BackpackTests
+{
+    const string Menu = "Lobby/UI Root/Camera/MenuManager";
+    const string Page = Menu + "/BackpackPage(Clone)";
+    const string Cards = Page + "/TagManager/CardTagPage(Clone)";
+    const string Debris = Page + "/TagManager/PlayerDebirsTagPage(Clone)";
+    const string Items = Page + "/TagManager/ItemTagPage(Clone)";
+
+    // Guest login, then the backpack tab.
+    static Play OpenBackpack(Play play)
+    {
+        return play.GuestLogin().Do("click " + Menu + "/m_backpackToggle", "wait 1");
+    }
+
+    // No sign-in reward waiting, so closing the intro help opens nothing after it.
+    static void NothingToSignIn(string data)
+    {
+        string file = Path.Combine(data, "registerfast.json");
+        string json = File.ReadAllText(file);
+        int signs = json.IndexOf("\"SignList\"");
+        File.WriteAllText(file, json.Substring(0, signs) + json.Substring(signs).Replace("\"State\": \"01\"", "\"State\": \"00\""));
+    }
+
+    // The texts shown under PATH by labels named NAME, in screen order.
+    static List<string> Shown(Play play, string path, string name)
+    {
+        return play.Screen(path).Where(l => l.Contains("/" + name + ": ")).Select(l => l.Substring(l.IndexOf(": ") + 2)).ToList();
+    }
+
+    // The rows of a grid share one name; the row showing TEXT is given that text as its name, so
+    // the console can tap it.
+    static string Row(string grid, string text)
+    {
+        GameObject g = Session.Find(grid);
+        Transform row = g.GetComponentsInChildren<UILabel>().First(l => l.text == text).transform;
+        while (row.parent != g.transform)
+            row = row.parent;
+        row.name = text;
+        return grid + "/" + text;
+    }
+
+    // Errors logged since COUNT, leaving out the live game replay of the home page (another part).
+    static List<string> ErrorsSince(int count)
+    {
+        return Engine.Errors.Skip(count).Where(e => !e.Contains("XQuestPagePrefab")).ToList();
+    }
+
+    static void SetBackpackMax(string data, int max)
+    {
+        string file = Path.Combine(data, "api", "getbackpack.json");
+        File.WriteAllText(file, File.ReadAllText(file).Replace("\"BackpackMax\": 40", "\"BackpackMax\": " + max));
+    }
+
+    [Fact]
+    public void OpeningTheBackpackShowsTheBenchCards()
+    {
+        using (Play play = new Play())
+        {
+            OpenBackpack(play);
+
+            Assert.Contains("api/getbackpack", play.Sent());
+            Assert.True(play.IsOpen(Cards));
+            Assert.Equal(new[] { "魏延", "夏侯惇", "孫權" }, Shown(play, Cards + "/PageGrid", "NameLabel"));
+            Assert.Equal("3 / 40", play.Label(Cards + "/BackpackCapacity"));
+            Assert.Null(Session.Find(Cards + "/BackpackCapacity").GetComponent<iTween>());
+            Assert.False(XMain.instance.stobjMgr.IsPlayerNew("pl021"));
+            Assert.False(Session.Find(Menu + "/backpackRedPoint").GetComponent<UI2DSprite>().enabled);
+        }
+    }
+
+    [Fact]
+    public void TabsSwitchAndTheHelpOpensOnTheFirstVisitAndFromItsButton()
+    {
+        using (Play play = new Play(NothingToSignIn))
+        {
+            play.GuestLogin().Do("click Main/m_teachWindow/m_okImgBut", "wait 1", "click " + Menu + "/m_backpackToggle", "wait 1");
+            int errors = Engine.Errors.Count;
+            Assert.True(play.IsOpen("Main/m_teachWindow"));
+            Assert.Equal("背包說明", play.Label("Main/m_teachWindow/m_title"));
+
+            play.Do("click Main/m_teachWindow/m_okImgBut", "click " + Page + "/PlayerDebirsToggle", "wait 1");
+            Assert.True(play.IsOpen(Debris));
+            Assert.False(Session.Find(Page + "/OtherButtons").activeSelf);
+            play.Do("click " + Page + "/ItemToggle", "wait 1");
+            Assert.True(play.IsOpen(Items));
+            Assert.False(play.IsOpen(Debris));
+            play.Do("click " + Page + "/CardToggle", "wait 1");
+            Assert.True(play.IsOpen(Cards));
+            Assert.True(Session.Find(Page + "/OtherButtons").activeSelf);
+
+            int sent = play.Sent().Count;
+            play.Do("click " + Page + "/OtherButtons/SortButton", "wait 1");
+            Assert.Equal(sent, play.Sent().Count);
+            play.Do("click " + Page + "/HelpButton", "wait 1");
+            Assert.True(play.IsOpen("Main/m_teachWindow"));
+
+            play.Do("click Main/m_teachWindow/m_okImgBut", "wait 1", "click " + Menu + "/m_homeToggle", "wait 1",
+                "click " + Menu + "/m_backpackToggle", "wait 1");
+            Assert.True(play.IsOpen(Cards));
+            Assert.False(play.IsOpen("Main/m_teachWindow"));
+            Assert.Empty(ErrorsSince(errors));
+        }
+    }
+
+    [Fact]
+    public void PagingKeepsTheOnePageThatHoldsTheWholeBench()
+    {
+        using (Play play = new Play())
+        {
+            OpenBackpack(play);
+            int errors = Engine.Errors.Count;
+
+            play.Do("click " + Cards + "/NextPageButton", "click " + Cards + "/PreviousPageButton", "click " + Cards + "/NextPageButton");
+
+            Assert.Equal(new[] { "魏延", "夏侯惇", "孫權" }, Shown(play, Cards + "/PageGrid", "NameLabel"));
+            Assert.Equal("3 / 40", play.Label(Cards + "/BackpackCapacity"));
+            Assert.Empty(ErrorsSince(errors));
+        }
+    }
+
+    [Fact]
+    public void SellingCardsGivesTheirSilver()
+    {
+        using (Play play = new Play())
+        {
+            OpenBackpack(play);
+            int errors = Engine.Errors.Count;
+            play.Do("click " + Cards + "/NormalStateBar/SwitchButton");
+            Assert.Equal("0", play.Label(Cards + "/TotalPrice"));
+
+            play.Do("click " + Row(Cards + "/PageGrid", "魏延"), "click " + Row(Cards + "/PageGrid", "夏侯惇"));
+            Assert.Equal("650", play.Label(Cards + "/TotalPrice"));
+
+            play.Do("click " + Cards + "/SellStateBar/SellButton", "wait 1");
+            Assert.Equal("pl021,pl022", play.LastForm("api/sellbenchplayer")["playerid"]);
+            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": 獲得 650 元！"));
+            Assert.Equal(new[] { "孫權" }, Shown(play, Cards + "/PageGrid", "NameLabel"));
+            Assert.Equal("1 / 40", play.Label(Cards + "/BackpackCapacity"));
+            Assert.Empty(ErrorsSince(errors));
+
+            play.Do("click " + Menu + "/m_homeToggle", "wait 1");
+            Assert.Equal("52650", play.Label(Menu + "/HomePage(Clone)/m_playerInfo/Silver/SilverBall"));
+        }
+    }
+
+    [Fact]
+    public void CancelLeavesSellModeAndNothingSelectedSellsNothing()
+    {
+        using (Play play = new Play())
+        {
+            OpenBackpack(play);
+            play.Do("click " + Cards + "/NormalStateBar/SwitchButton", "click " + Row(Cards + "/PageGrid", "魏延"),
+                "click " + Cards + "/SellStateBar/CancelButton");
+            Assert.True(Session.Find(Cards + "/NormalStateBar").activeSelf);
+            Assert.False(Session.Find(Cards + "/SellStateBar").activeSelf);
+
+            play.Do("click " + Cards + "/NormalStateBar/SwitchButton", "click " + Cards + "/SellStateBar/SellButton", "wait 1");
+            Assert.Equal("0", play.Label(Cards + "/TotalPrice"));
+            Assert.DoesNotContain("api/sellbenchplayer", play.Sent());
+            Assert.Equal(3, Shown(play, Cards + "/PageGrid", "NameLabel").Count);
+        }
+    }
+
+    [Fact]
+    public void CapacityFlashesWhenFullAndStopsWhenCardsAreSold()
+    {
+        using (Play play = new Play(data => SetBackpackMax(data, 3)))
+        {
+            OpenBackpack(play);
+            Assert.Equal("3 / 3", play.Label(Cards + "/BackpackCapacity"));
+            Assert.NotNull(Session.Find(Cards + "/BackpackCapacity").GetComponent<iTween>());
+
+            play.Do("click " + Cards + "/NormalStateBar/SwitchButton", "click " + Row(Cards + "/PageGrid", "孫權"),
+                "click " + Cards + "/SellStateBar/SellButton", "wait 1");
+            Assert.Null(Session.Find(Cards + "/BackpackCapacity").GetComponent<iTween>());
+        }
+    }
+
+    [Fact]
+    public void ExpandingTheBackpackShowsTheNewCapacity()
+    {
+        using (Play play = new Play())
+        {
+            OpenBackpack(play);
+            int errors = Engine.Errors.Count;
+            play.Do("click " + Page + "/OtherButtons/ExpandButton");
+            Assert.True(play.IsOpen("Main/m_popUpWindow"));
+            Assert.Equal("backpack_tag_popup_title", play.Label("Main/m_popUpWindow/m_title"));
+
+            play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
+            Assert.Contains("api/backpackextend", play.Sent());
+            Assert.Equal("3 / 50", play.Label(Cards + "/BackpackCapacity"));
+            Assert.Empty(ErrorsSince(errors));
+        }
+    }
+
+    [Fact]
+    public void UsingAnItemSendsItAndShowsTheNewCount()
+    {
+        using (Play play = new Play())
+        {
+            OpenBackpack(play).Do("click " + Page + "/ItemToggle", "wait 1");
+            int errors = Engine.Errors.Count;
+            Assert.Equal(new[] { "BOSS挑戰券", "商店刷新券", "經驗卡", "銀鑰匙", "千里尋才券" }, Shown(play, Items + "/PageGrid", "ItemNameTag"));
+            Assert.Equal(new[] { "x2", "x3", "x5", "x1", "x2" }, Shown(play, Items + "/PageGrid", "ItemCount"));
+            Assert.Equal("5 / 50", play.Label(Items + "/BackpackCapacity"));
+
+            play.Do("click " + Row(Items + "/PageGrid", "BOSS挑戰券"));
+            Assert.True(play.IsOpen("Main/m_popUpWindow"));
+            play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
+
+            Assert.Equal("it001", play.LastForm("api/useitem")["itemid"]);
+            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": 使用完畢！！！"));
+            Assert.Equal("x1", Shown(play, Items + "/PageGrid", "ItemCount")[0]);
+            Assert.Empty(ErrorsSince(errors));
+        }
+    }
+
+    [Fact]
+    public void ANonUsableItemOffersNoUseBeforeOrAfterTheListIsRefreshed()
+    {
+        using (Play play = new Play())
+        {
+            OpenBackpack(play).Do("click " + Page + "/ItemToggle", "wait 1");
+            play.Do("click " + Row(Items + "/PageGrid", "商店刷新券"));
+            Assert.False(play.IsOpen("Main/m_popUpWindow"));
+
+            play.Do("click " + Row(Items + "/PageGrid", "BOSS挑戰券"), "click Main/m_popUpWindow/m_okImgBut", "wait 1");
+            Assert.False(play.IsOpen("Main/m_popUpWindow"));
+            play.Do("click " + Items + "/PageGrid/商店刷新券");
+            Assert.False(play.IsOpen("Main/m_popUpWindow"));
+            Assert.Single(play.Sent(), p => p == "api/useitem");
+        }
+    }
+
+    [Fact]
+    public void FragmentsShowByKindAndTheStarFiltersNarrowThem()
+    {
+        using (Play play = new Play())
+        {
+            OpenBackpack(play).Do("click " + Page + "/PlayerDebirsToggle", "wait 1");
+            int errors = Engine.Errors.Count;
+            Assert.Equal(new[] { "呂蒙", "姜維", "孫尚香" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
+            Assert.Equal(new[] { "12", "30", "8" }, Shown(play, Debris + "/PageGrid", "ProgressLabel"));
+
+            play.Do("click " + Debris + "/FourStarToggle");
+            Assert.Equal(new[] { "呂蒙", "姜維" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
+            play.Do("click " + Debris + "/FourStarToggle", "click " + Debris + "/FiveStarToggle");
+            Assert.Equal(new[] { "孫尚香" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
+            Assert.Empty(ErrorsSince(errors));
+        }
+    }
+
+    [Fact]
+    public void CombiningFragmentsGivesTheCard()
+    {
+        using (Play play = new Play())
+        {
+            OpenBackpack(play).Do("click " + Page + "/PlayerDebirsToggle", "wait 1");
+            int errors = Engine.Errors.Count;
+            play.Do("click " + Row(Debris + "/PageGrid", "姜維"));
+            Assert.True(play.IsOpen("Main/m_popUpWindow"));
+
+            play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
+            Assert.Equal("pd003", play.LastForm("api/combinedebris")["playerdebrisid"]);
+            Assert.Equal(new[] { "呂蒙", "孫尚香" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
+
+            play.Do("click " + Page + "/CardToggle", "wait 1");
+            Assert.Contains("姜維", Shown(play, Cards + "/PageGrid", "NameLabel"));
+            Assert.Equal("4 / 40", play.Label(Cards + "/BackpackCapacity"));
+            Assert.Empty(ErrorsSince(errors));
+        }
+    }
+
+    [Fact]
+    public void TooFewFragmentsShowTheNoticeAlsoAfterAFilter()
+    {
+        using (Play play = new Play())
+        {
+            OpenBackpack(play).Do("click " + Page + "/PlayerDebirsToggle", "wait 1");
+            play.Do("click " + Row(Debris + "/PageGrid", "呂蒙"));
+            Assert.True(play.IsOpen("Main/m_checkWindow"));
+            Assert.Equal("backpack_tag_chip_popup_desc_not", play.Label("Main/m_checkWindow/m_des"));
+            Assert.False(play.IsOpen("Main/m_popUpWindow"));
+
+            play.Do("click Main/m_checkWindow/m_okImgBut", "wait 1", "click " + Debris + "/FourStarToggle",
+                "click " + Row(Debris + "/PageGrid", "呂蒙"));
+            Assert.True(play.IsOpen("Main/m_checkWindow"));
+            Assert.False(play.IsOpen("Main/m_popUpWindow"));
+            Assert.DoesNotContain("api/combinedebris", play.Sent());
+        }
+    }
+}
