@@ -268,17 +268,12 @@ public class XTransactionTagPage : XPage
                 XMain.instance.usrMgr.GetMyPlayerList();
             tmpPlayerList = XMain.instance.usrMgr.SortByStrengthValue(
                  XMain.instance.usrMgr.BenchFilter(tmpPlayerList, false));
-            // Starts at the current count, so with 2 selected it adds the sorted players at
-            // indexes 2 to 5.
-            for (int i = selectCardList.Count; i < tmpPlayerList.Count; i++)
+            // Adds the sorted players not yet selected, in order, until six are selected.
+            for (int i = 0; i < tmpPlayerList.Count && selectCardList.Count < 6; i++)
             {
-                if (i < 6)
+                if (!selectCardList.Contains(tmpPlayerList[i]))
                 {
                     selectCardList.Add(tmpPlayerList[i]);
-                }
-                else
-                {
-                    break;
                 }
             }
 

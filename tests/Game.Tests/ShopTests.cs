@@ -1,0 +1,237 @@
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+// Step 12: the shop (list, buy one, buy all, refresh) and the trade page (help, tabs, trading
+// bench players), from the start.
+public class ShopTests
+{
+    const string Shop = "Lobby/UI Root/Camera/MenuManager/ShopPage(Clone)";
+    const string Items = Shop + "/Tags/ShopItemPage(Clone)";
+    const string Trade = "Lobby/UI Root/Camera/MenuManager/TransactionPage(Clone)";
+    const string Tag = Trade + "/Tags/TransactionTagPage(Clone)";
+
+    static Play OpenShop(Play play)
+    {
+        play.GuestLogin().Do("click Lobby/UI Root/Camera/MenuManager/m_shopToggle", "wait 1");
+        return play;
+    }
+
+    static bool Hint(Play play, string text)
+    {
+        return play.Screen("Main/hintMessage").Any(l => l.EndsWith(": " + text));
+    }
+
+    // The home page's game replay (the quest part) may still throw in the lobby; these jobs must not.
+    static void NothingThrew()
+    {
+        Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception") && !e.Contains("at QuestInfo."));
+    }
+
+    [Fact]
+    public void ShopListsTheStoreAndItsOtherTabsFallBackToTheItemTab()
+    {
+        using (Play play = OpenShop(new Play()))
+        {
+            Assert.Contains("api/store", play.Sent());
+            Assert.True(play.IsOpen(Items));
+            Assert.Equal("商店刷新券", play.Label(Items + "/Items/Item1/Name"));
+            Assert.Equal("x1", play.Label(Items + "/Items/Item1/Count"));
+            Assert.Equal("10", play.Label(Items + "/Items/Item1/Price/Number"));
+            Assert.Equal("goldball", Session.Find(Items + "/Items/Item1/Price/Icon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("silverball", Session.Find(Items + "/Items/Item3/Price/Icon").GetComponent<UISprite>().spriteName);
+            Assert.NotNull(Session.Find(Items + "/Items/Item1/Background/Icon").GetComponent<UI2DSprite>().nextSprite);
+            Assert.True(Session.Find(Items + "/Items/Item3/Background/Mask").GetComponent<UISprite>().enabled);
+            Assert.False(Session.Find(Items + "/Items/Item6").activeSelf);
+
+            foreach (string tab in new[] { "m_PrepaidToggle", "m_SilverToggle" })
+            {
+                play.Do("click " + Shop + "/" + tab);
+                Assert.False(Session.Find(Shop + "/" + tab).GetComponent<UIToggle>().value);
+                Assert.True(Session.Find(Shop + "/m_ItemToggle").GetComponent<UIToggle>().value);
+            }
+            Assert.True(Hint(play, "game_construction"));
+            Assert.True(play.IsOpen(Items));
+            NothingThrew();
+        }
+    }
+
+    [Fact]
+    public void BuyingOneProductRedrawsTheListAndMoneyFromTheReply()
+    {
+        using (Play play = OpenShop(new Play()))
+        {
+            play.Do("click " + Items + "/Items/Item1/Buy");
+            Assert.True(play.IsOpen("Main/m_waitForServerWindow"));
+            play.Do("wait 1");
+
+            Assert.Equal("pr001", play.LastForm("api/purchase")["productid"]);
+            Assert.True(Hint(play, "shop_purchase_sucess_title"));
+            Assert.Equal("經驗卡", play.Label(Items + "/Items/Item1/Name"));
+            Assert.False(Session.Find(Items + "/Items/Item5").activeSelf);
+            Assert.Equal("140", play.Label(Shop + "/m_moneyState/GoldBall"));
+            Assert.Equal(4, XMain.instance.usrMgr.GetItemByID("it002").Count);
+        }
+    }
+
+    [Fact]
+    public void RefusedPurchaseShowsTheServersMessage()
+    {
+        using (Play play = OpenShop(new Play(data => File.Delete(Path.Combine(data, "api", "purchase.json")))))
+        {
+            play.Do("click " + Items + "/Items/Item1/Buy", "wait 1");
+
+            Assert.True(Hint(play, "api/purchase is not served"));
+            Assert.Equal("商店刷新券", play.Label(Items + "/Items/Item1/Name"));
+            Assert.False(play.IsOpen("Main/m_checkWindow"));
+            NothingThrew();
+        }
+    }
+
+    [Fact]
+    public void BuyAllSendsEveryListedProductAndRefreshShowsTheNewList()
+    {
+        using (Play play = OpenShop(new Play()))
+        {
+            play.Do("click " + Items + "/BuyAll", "click Main/m_popUpWindow/m_okImgBut", "wait 1");
+            Assert.Equal("pr001,pr002,pr003,pr004,pr005", play.LastForm("api/purchase")["productid"]);
+            Assert.Equal("經驗卡", play.Label(Items + "/Items/Item1/Name"));
+
+            // Free refreshes are left, so the count line follows the cost line.
+            play.Do("click " + Items + "/Refresh");
+            Assert.Equal("shop_purchase_refreshitem_descshop_purchase_refreshitem_count", play.Label("Main/m_popUpWindow/m_des"));
+            play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
+
+            Assert.Contains("api/refreshstore", play.Sent());
+            Assert.True(Hint(play, "shop_purchase_refreshitem_success"));
+            Assert.Equal("千里尋才券", play.Label(Items + "/Items/Item1/Name"));
+            Assert.Equal("4500", play.Label(Items + "/Items/Item5/Price/Number"));
+            Assert.Equal(4, XMain.instance.usrMgr.teamVO.DailyRefreshStoreLeft);
+        }
+    }
+
+    // Without a sign-in reward to show, closing the intro help opens nothing after it.
+    static void NoSignUp(string data)
+    {
+        string file = Path.Combine(data, "registerfast.json");
+        var json = JsonNode.Parse(File.ReadAllText(file)).AsObject();
+        json.Remove("SignList");
+        File.WriteAllText(file, json.ToJsonString());
+    }
+
+    static Play OpenTrade(Play play)
+    {
+        play.GuestLogin().Do("click Main/m_teachWindow/m_okImgBut", "click Main/m_offlineDataWindow/m_okImgBut", "wait 1",
+            "click Lobby/UI Root/Camera/MenuManager/m_transactionToggle", "wait 1");
+        return play;
+    }
+
+    [Fact]
+    public void TradePageShowsItsHelpOnTheFirstVisitAndFromItsButton()
+    {
+        using (Play play = OpenTrade(new Play(NoSignUp)))
+        {
+            Assert.True(play.IsOpen(Tag));
+            Assert.Equal("交易說明", play.Label("Main/m_teachWindow/m_title"));
+            play.Do("click Main/m_teachWindow/m_okImgBut", "wait 1");
+            Assert.False(play.IsOpen("Main/m_teachWindow"));
+
+            foreach (string tab in new[] { "m_ExchangeToggle", "m_BlackMarketToggle" })
+            {
+                play.Do("click " + Trade + "/" + tab);
+                Assert.True(Session.Find(Trade + "/m_TransToggle").GetComponent<UIToggle>().value);
+            }
+            Assert.True(Hint(play, "game_construction"));
+            Assert.True(play.IsOpen(Tag));
+
+            play.Do("click " + Trade + "/Help", "wait 1");
+            Assert.Equal("使用紅利點數在交易所換取球員。每日可刷新交易清單。", play.Label("Main/m_teachWindow/smallLabel"));
+        }
+    }
+
+    // The bench cards share one name: a tap reaches the card's object as the console's click does.
+    static PlayerCardLite[] Cards()
+    {
+        return Session.Find(Tag + "/cardSelectTable/pageGrid").GetComponentsInChildren<PlayerCardLite>();
+    }
+
+    static void Tap(Play play, PlayerCardLite card)
+    {
+        card.SendMessage("OnPress", true);
+        card.SendMessage("OnPress", false);
+        card.SendMessage("OnClick");
+        play.Do("wait 0.04");
+    }
+
+    [Fact]
+    public void TradingTheSelectedBenchPlayersShowsWhatTheTradeGave()
+    {
+        using (Play play = OpenTrade(new Play(NoSignUp)))
+        {
+            play.Do("click Main/m_teachWindow/m_okImgBut", "click " + Tag + "/cardTransactionTable/SelectButton");
+            Assert.Equal(new[] { "魏延", "夏侯惇", "孫權" }, Cards().Select(c => c.NameLabel.text));
+            Tap(play, Cards()[0]);
+            Tap(play, Cards()[2]);
+            Assert.Equal("2/6", play.Label(Tag + "/cardSelectTable/cardSelectTableInfo"));
+
+            play.Do("click " + Tag + "/cardSelectTable/CheckButton");
+            Assert.Equal("孫權", play.Label(Tag + "/cardTransactionTable/Slot2/PlayerCardLite(Clone)/NameLabel"));
+            play.Do("click " + Tag + "/cardTransactionTable/transBtn", "wait 1");
+            Assert.Equal("pl021,pl023", play.LastForm("api/tradeplayer")["playerid"]);
+            Assert.True(Session.Find(Tag + "/tradeAni").GetComponent<Animation>().isPlaying);
+
+            play.Do("send " + Tag + "/tradeAni Sign_a_end", "wait 1");
+            Assert.True(Hint(play, "5star 黃忠"));
+            Assert.True(Hint(play, "5star 孫尚香 debris *10"));
+            Assert.True(Hint(play, "7 經驗卡"));
+            Assert.Equal("45", play.Label(Trade + "/m_moneyState/RewardPoint"));
+            string[] left = XMain.instance.usrMgr.GetMyPlayerList().Select(p => p.PlayerID).ToArray();
+            Assert.DoesNotContain("pl021", left);
+            Assert.DoesNotContain("pl023", left);
+            NothingThrew();
+        }
+    }
+
+    // Four more bench players (copies of pl021), seven in all.
+    static void SevenOnTheBench(string data)
+    {
+        NoSignUp(data);
+        string file = Path.Combine(data, "registerfast.json");
+        var json = JsonNode.Parse(File.ReadAllText(file)).AsObject();
+        var players = json["PlayerVoList"].AsArray();
+        JsonNode bench = players.First(p => (string)p["PlayerID"] == "pl021");
+        for (int i = 24; i <= 27; i++)
+        {
+            JsonNode copy = bench.DeepClone();
+            copy["PlayerID"] = "pl0" + i;
+            copy["PowerValue"] = 100 + i;
+            players.Add(copy);
+        }
+        File.WriteAllText(file, json.ToJsonString());
+    }
+
+    [Fact]
+    public void SelectionStopsAtSixAndAutoSelectFillsWithPlayersNotYetChosen()
+    {
+        using (Play play = OpenTrade(new Play(SevenOnTheBench)))
+        {
+            play.Do("click Main/m_teachWindow/m_okImgBut", "click " + Tag + "/cardTransactionTable/SelectButton");
+            PlayerCardLite[] cards = Cards();
+            foreach (PlayerCardLite card in cards)
+                Tap(play, card);
+            Assert.Equal("6/6", play.Label(Tag + "/cardSelectTable/cardSelectTableInfo"));
+            Assert.False(cards[6].collider.enabled);
+            Assert.True(cards.Take(6).All(c => c.collider.enabled));
+
+            // Back to one manual pick, the third strongest; auto-select adds the strongest others.
+            foreach (int i in new[] { 0, 1, 3, 4, 5 })
+                Tap(play, cards[i]);
+            play.Do("click " + Tag + "/cardSelectTable/CheckButton", "click " + Tag + "/cardTransactionTable/AutoButton",
+                "click " + Tag + "/cardTransactionTable/transBtn", "wait 1");
+            Assert.Equal(new[] { 2, 0, 1, 3, 4, 5 }.Select(i => cards[i].GetPlayerVO.PlayerID),
+                play.LastForm("api/tradeplayer")["playerid"].Split(','));
+        }
+    }
+}
