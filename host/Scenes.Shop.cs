@@ -30,7 +30,7 @@ public static partial class Scenes
     }
 
     /// <summary>Tab toggles of one group; the first starts on.</summary>
-    static void Tabs(int group, MonoBehaviour handler, params object[] toggleAndMethod)
+    static void ShopTabs(int group, MonoBehaviour handler, params object[] toggleAndMethod)
     {
         for (int i = 0; i < toggleAndMethod.Length; i += 2)
         {
@@ -43,7 +43,7 @@ public static partial class Scenes
 
     static void ShopPagePrefab(XShopPage page)
     {
-        Tabs(3, page, page.m_ItemToggle, "OnShopItemActive", page.m_PrepaidToggle, "OnPrepaidPageActive",
+        ShopTabs(3, page, page.m_ItemToggle, "OnShopItemActive", page.m_PrepaidToggle, "OnPrepaidPageActive",
             page.m_SilverToggle, "OnSilverPageActive");
         Add<XPageManager>(page.gameObject, "Tags").m_pagePrefabList = new[] { Page<XShopItemPage>("ShopItemPage", ShopItemPagePrefab) };
     }
@@ -64,7 +64,7 @@ public static partial class Scenes
 
     static void TransactionPagePrefab(XTransactionPage page)
     {
-        Tabs(4, page, page.m_TransToggle, "OnTransationTagActive", page.m_ExchangeToggle, "OnTransactionExchangeTagActive",
+        ShopTabs(4, page, page.m_TransToggle, "OnTransationTagActive", page.m_ExchangeToggle, "OnTransactionExchangeTagActive",
             page.m_BlackMarketToggle, "OnBlackMarketTagActive");
         Button(page, "Help", "ExplainWindow");
         Add<XPageManager>(page.gameObject, "Tags").m_pagePrefabList = new[] { Page<XTransactionTagPage>("TransactionTagPage", TransactionTagPagePrefab) };
@@ -84,7 +84,7 @@ public static partial class Scenes
         }
         Set(page, "selectItemList", slots);
         Set(page, "aniEndTarget", ends);
-        Under(page, trade, "transBtn", "cardTransactionTableInfo");
+        ShopMoveUnder(page, trade, "transBtn", "cardTransactionTableInfo");
         UIButton transBtn = trade.transform.Find("transBtn").GetComponent<UIButton>();
         transBtn.gameObject.AddComponent<BoxCollider>();
         Wire(transBtn, page, "TransactionCard");
@@ -93,7 +93,7 @@ public static partial class Scenes
 
         // The selection table: the bench cards' grid, its scroll bar, paging and confirm.
         GameObject select = Child(go, "cardSelectTable");
-        Under(page, select, "pageGrid", "scrollBar", "cardSelectTableInfo", "nextButton", "previousButton");
+        ShopMoveUnder(page, select, "pageGrid", "scrollBar", "cardSelectTableInfo", "nextButton", "previousButton");
         select.transform.Find("pageGrid").gameObject.AddComponent<UIScrollView>();
         Wire(select.transform.Find("nextButton").GetComponent<UIButton>(), page, "OnNextPageButtonClick");
         Wire(select.transform.Find("previousButton").GetComponent<UIButton>(), page, "OnPreviousPageButtonClick");
@@ -113,7 +113,7 @@ public static partial class Scenes
     }
 
     /// <summary>Moves the children made for the named fields of a page under parent.</summary>
-    static void Under(MonoBehaviour page, GameObject parent, params string[] names)
+    static void ShopMoveUnder(MonoBehaviour page, GameObject parent, params string[] names)
     {
         foreach (string n in names)
             page.transform.Find(n).parent = parent.transform;
