@@ -237,7 +237,7 @@ public class XQuestManager : MonoBehaviour
         {
             PlayBossRespVO vo = new PlayBossRespVO();
             vo.FromJSON(responseText);
-            // Elite and boss replies both commit to PlayQuestCode, not PlayEliteQuestCode.
+            // A boss reply commits to PlayQuestCode; elite replies commit to PlayEliteQuestCode.
             PlayQuestCode = PlayQuestCode_temp;
             PlayBossResult = vo;
         }
@@ -248,7 +248,7 @@ public class XQuestManager : MonoBehaviour
         Dictionary<string, string> dict = new Dictionary<string, string>();
         dict.Add("questcode", questID);
         XMain.instance.netMgr.GetRequest("api/playelite").send(dict, callBack);
-        PlayQuestCode_temp = questID;
+        PlayEliteQuestCode_temp = questID;
     }
     private void PlayEliteReply(bool isSuccess, string responseText, string errorText)
     {
@@ -256,7 +256,7 @@ public class XQuestManager : MonoBehaviour
         {
             PlayEliteRespVO vo = new PlayEliteRespVO();
             vo.FromJSON(responseText);
-            PlayQuestCode = PlayQuestCode_temp;
+            PlayEliteQuestCode = PlayEliteQuestCode_temp;
             PlayEliteResult = vo;
         }
     }
