@@ -86,17 +86,4 @@ public static partial class Scenes
         Button(page, "Refresh", "RefreshPVPStoreItem");
         Button(page, "BuyAll", "BuyAllPVPStoreItem");
     }
-
-    // StoreItem row (same as Scenes.Shop.cs; the lead keeps one copy at merge)
-    public static void StoreItemRow(GameObject row)
-    {
-        Add<UISprite>(row, "Discount");
-        Add<UI2DSprite>(row, "Background/Icon");
-        Add<UISprite>(row, "Background/Mask");
-        Add<UILabel>(row, "Name");
-        Add<UILabel>(row, "Price/Number");
-        Add<UISprite>(row, "Price/Icon");
-        Add<UILabel>(row, "Count");
-        Button(Add<StoreItem>(row, ""), "Buy", "BuyItem");
-    }
 }

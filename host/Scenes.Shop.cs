@@ -1,15 +1,10 @@
 // Shop and trade: the shop page with its item tab and product rows, the trade page with its
-// trade tab, and the small player card the trade tab lists.
+// trade tab.
 using System.Collections.Generic;
 using UnityEngine;
 
 public static partial class Scenes
 {
-    static partial void ShopPrefabs()
-    {
-        Engine.RegisterPrefab("Prefabs/PlayerCardLite", () => Prefab("PlayerCardLite", ShopPlayerCardLite));
-    }
-
     static partial void ShopLobby(GameObject lobby, XMenuManager menu, List<XPage> pages)
     {
         pages.Add(Page<XShopPage>("ShopPage", ShopPagePrefab));
@@ -117,15 +112,5 @@ public static partial class Scenes
     {
         foreach (string n in names)
             page.transform.Find(n).parent = parent.transform;
-    }
-
-    static void ShopPlayerCardLite(GameObject go)
-    {
-        go.AddComponent<UIWidget>();
-        BoxCollider box = go.AddComponent<BoxCollider>();
-        go.AddComponent<Rigidbody>();
-        go.AddComponent<UIToggle>();
-        Add<DragAndDropItem>(go, "").ObjectCollider = box;
-        Add<PlayerCardLite>(go, "");
     }
 }

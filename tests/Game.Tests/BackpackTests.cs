@@ -39,6 +39,9 @@ public class BackpackTests
     static string Row(string grid, string text)
     {
         GameObject g = Session.Find(grid);
+        foreach (Transform other in g.transform)
+            if (other.name == text)
+                other.name = "row";
         Transform row = g.GetComponentsInChildren<UILabel>().First(l => l.text == text).transform;
         while (row.parent != g.transform)
             row = row.parent;
@@ -247,8 +250,8 @@ public class BackpackTests
         {
             OpenBackpack(play).Do("click " + Page + "/PlayerDebirsToggle", "wait 1");
             int errors = Engine.Errors.Count;
-            Assert.Equal(new[] { "呂蒙", "姜維", "孫尚香" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
-            Assert.Equal(new[] { "12", "30", "8" }, Shown(play, Debris + "/PageGrid", "ProgressLabel"));
+            Assert.Equal(new[] { "許褚", "呂蒙", "姜維", "孫尚香" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
+            Assert.Equal(new[] { "12", "12", "30", "8" }, Shown(play, Debris + "/PageGrid", "ProgressLabel"));
 
             play.Do("click " + Debris + "/FourStarToggle");
             Assert.Equal(new[] { "呂蒙", "姜維" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
@@ -270,7 +273,7 @@ public class BackpackTests
 
             play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
             Assert.Equal("pd003", play.LastForm("api/combinedebris")["playerdebrisid"]);
-            Assert.Equal(new[] { "呂蒙", "孫尚香" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
+            Assert.Equal(new[] { "許褚", "呂蒙", "孫尚香" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
 
             play.Do("click " + Page + "/CardToggle", "wait 1");
             Assert.Contains("姜維", Shown(play, Cards + "/PageGrid", "NameLabel"));

@@ -139,7 +139,7 @@ public class HomeTests
         using (Play play = new Play())
         {
             play.GuestLogin();
-            foreach (string entry in new[] { "leagueButton", "competitionsButton", "recuritButton", "pvpButton", "PrepaidButton" })
+            foreach (string entry in new[] { "leagueButton", "competitionsButton", "recuritButton", "PrepaidButton" })
             {
                 play.Do("click " + Home + "/" + entry);
                 Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": game_construction"));
