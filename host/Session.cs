@@ -41,6 +41,7 @@ public class Session
             case "type": Type(rest); break;
             case "send": Send(rest); break;
             case "web": Web(rest); break;
+            case "drag": Drag(rest); break;
             case "wait": Wait(float.Parse(rest, CultureInfo.InvariantCulture)); return true;
             case "show": Show(rest); return true;
             case "quit": return false;
@@ -151,6 +152,64 @@ public class Session
         if (want.IsEnum)
             return Enum.Parse(want, arg);
         return Convert.ChangeType(arg, want, CultureInfo.InvariantCulture);
+    }
+
+    // A drag as touch and physics deliver it: press on the card at PATH, hold it past its
+    // DragAndDropItem.HoldTime, move the lifted card onto the card at TARGET (the two touch:
+    // OnCollisionEnter to both), release. A PATH or TARGET that is no card (a slot) names the
+    // card lying there.
+    void Drag(string rest)
+    {
+        string[] a = PathAndRest(rest, 2);
+        GameObject from = Target(a[0]);
+        GameObject to = a.Length > 1 ? Target(a[1]) : null;
+        DragAndDropItem card = from != null ? CardAt(from) : null;
+        if (card == null || to == null)
+        {
+            _out.WriteLine("no card to drag");
+            return;
+        }
+        _out.WriteLine("drag " + rest);
+        Camera camera = null;
+        for (Transform t = card.transform; t != null && camera == null; t = t.parent)
+            camera = t.GetComponent<Camera>();
+        UICamera.currentCamera = camera;
+        UICamera.lastTouchPosition = camera.WorldToScreenPoint(card.transform.position);
+        card.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        Engine.RunFor(card.HoldTime + 0.1f);
+
+        DragAndDropItem target = CardAt(to);
+        if (target != null)
+        {
+            UICamera.lastTouchPosition = camera.WorldToScreenPoint(target.transform.position);
+            Engine.RunFrame();
+            foreach (GameObject root in Engine.Roots.ToList())
+                foreach (DragAndDropItem lifted in root.GetComponentsInChildren<DragAndDropItem>().Where(d => d.IsDragUp))
+                {
+                    lifted.SendMessage("OnCollisionEnter", new Collision { collider = target.GetComponent<BoxCollider>() });
+                    target.SendMessage("OnCollisionEnter", new Collision { collider = lifted.GetComponent<BoxCollider>() });
+                }
+        }
+        card.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+    }
+
+    // The card at that object, or the resting card whose collider lies under its place.
+    static DragAndDropItem CardAt(GameObject at)
+    {
+        DragAndDropItem own = at.GetComponent<DragAndDropItem>();
+        if (own != null)
+            return own;
+        foreach (GameObject root in Engine.Roots)
+            foreach (DragAndDropItem d in root.GetComponentsInChildren<DragAndDropItem>())
+            {
+                BoxCollider c = d.GetComponent<BoxCollider>();
+                if (d.IsDragUp || c == null || !c.enabled)
+                    continue;
+                Vector3 p = d.transform.InverseTransformPoint(at.transform.position) - c.center;
+                if (Math.Abs(p.x) <= c.size.x / 2f && Math.Abs(p.y) <= c.size.y / 2f)
+                    return d;
+            }
+        return null;
     }
 
     void Web(string url)
