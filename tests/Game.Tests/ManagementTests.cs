@@ -64,4 +64,66 @@ public class ManagementTests
             Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
         }
     }
+
+    [Fact]
+    public void TeamRecordShowsTheSeasonFromTeamStats()
+    {
+        using (Play play = new Play())
+        {
+            Open(play, "m_teamRecordToggle");
+            string record = Tags + "/TeamRecordTagPage(Clone)/Record_";
+            Assert.Equal(new[] { "20", "0.600", "12", "8" }, new[] { "G", "WPCT", "W", "L" }.Select(l => play.Label(record + l)));
+            Assert.Equal(new[] { "5", "178.1", "3.23", "64", "160", "14", "52", "141" },
+                new[] { "SV", "IP", "ERA", "ER", "H", "HR", "BB", "SO" }.Select(l => play.Label(record + "P_" + l)));
+            Assert.Equal(new[] { "0.287", "690", "98", "92", "61", "120", "198", "21", "0.443", "18", "6", "11" },
+                new[] { "AVG", "AB", "R", "RBI", "BB", "SO", "H", "HR", "SLG", "SB", "CS", "E" }.Select(l => play.Label(record + "H_" + l)));
+        }
+    }
+
+    [Fact]
+    public void DraggingABatterOntoAnotherSwapsTheBattingOrder()
+    {
+        using (Play play = new Play())
+        {
+            Open(play, "m_orderToggle");
+            Assert.Equal(new[] { "趙雲", "馬超", "關羽", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" }, Cards(play, Order));
+
+            play.Do("drag " + Order + "/Order1 " + Order + "/Order3", "wait 1");
+            Assert.Equal("pl006,pl004,pl003,pl007,pl009,pl001,pl002,pl005,pl008", play.LastForm("api/switchbatterorder")["batorders"]);
+            Assert.Equal(new[] { "關羽", "馬超", "趙雲", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" }, Cards(play, Order));
+            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+        }
+    }
+
+    [Fact]
+    public void DraggingAFielderOntoAnotherSwapsTheirPositions()
+    {
+        using (Play play = new Play())
+        {
+            Open(play, "m_fielderToggle");
+            // Slots 1B, 2B, 3B, C, SS, LF, RF, CF, DH.
+            Assert.Equal(new[] { "許褚", "趙雲", "馬超", "張飛", "黃忠", "關羽", "典韋", "呂布", "張遼" }, Cards(play, Fielder));
+
+            play.Do("drag " + Fielder + "/Position1B " + Fielder + "/PositionC", "wait 1");
+            // Positions 1..9: C, 1B, 2B, 3B, SS, RF, CF, LF, DH.
+            Assert.Equal("pl002,pl001,pl003,pl004,pl005,pl008,pl007,pl006,pl009", play.LastForm("api/setallfielder")["playerid"]);
+            Assert.Equal(new[] { "張飛", "趙雲", "馬超", "許褚", "黃忠", "關羽", "典韋", "呂布", "張遼" }, Cards(play, Fielder));
+            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+        }
+    }
+
+    [Fact]
+    public void DraggingAPitcherOntoAnotherSwapsTheirRoles()
+    {
+        using (Play play = new Play())
+        {
+            Open(play);
+            Assert.Equal(new[] { "諸葛亮", "司馬懿", "周瑜", "陸遜", "郭嘉", "龐統", "荀彧", "魯肅", "賈詡", "徐庶", "曹操" }, Cards(play, Pitcher));
+
+            play.Do("drag " + Pitcher + "/PositionSP1 " + Pitcher + "/PositionCP", "wait 1");
+            Assert.Equal("pl020,pl011,pl012,pl013,pl014,pl015,pl016,pl017,pl018,pl019,pl010", play.LastForm("api/setallpitcher")["playerid"]);
+            Assert.Equal(new[] { "曹操", "司馬懿", "周瑜", "陸遜", "郭嘉", "龐統", "荀彧", "魯肅", "賈詡", "徐庶", "諸葛亮" }, Cards(play, Pitcher));
+            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+        }
+    }
 }
