@@ -24,10 +24,10 @@ public class ManagementTests
         return play;
     }
 
-    // The player names of the cards on a lineup page, in the order of its slots.
-    static List<string> Cards(Play play, string page)
+    // The player names of the cards on a lineup page (in the order of its slots) or in a window.
+    static List<string> Cards(Play play, string page, string parent = "/Container")
     {
-        return play.Screen(page + "/Container").Where(l => l.Contains("/PlayerCardLite(Clone)/NameLabel: "))
+        return play.Screen(page + parent).Where(l => l.Contains("/PlayerCardLite(Clone)/NameLabel: "))
             .Select(l => l.Substring(l.IndexOf(": ") + 2)).ToList();
     }
 
@@ -61,6 +61,12 @@ public class ManagementTests
                 Assert.True(play.IsOpen(Tags + "/" + tab + "TagPage(Clone)"), tab);
                 Assert.Single(play.Screen(Tags), l => l.StartsWith("open: "));
             }
+
+            // The second visit: no help by itself.
+            play.Do("click Main/m_teachWindow/m_okImgBut", "wait 1", "click " + Menu + "/m_homeToggle", "wait 1",
+                "click " + Menu + "/m_managementToggle", "wait 1");
+            Assert.True(play.IsOpen(Pitcher));
+            Assert.False(play.IsOpen("Main/m_teachWindow"));
             Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
         }
     }
@@ -124,6 +130,119 @@ public class ManagementTests
             Assert.Equal("pl020,pl011,pl012,pl013,pl014,pl015,pl016,pl017,pl018,pl019,pl010", play.LastForm("api/setallpitcher")["playerid"]);
             Assert.Equal(new[] { "曹操", "司馬懿", "周瑜", "陸遜", "郭嘉", "龐統", "荀彧", "魯肅", "賈詡", "徐庶", "諸葛亮" }, Cards(play, Pitcher));
             Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+        }
+    }
+
+    [Fact]
+    public void AutoArrangePutsTheStrongestFieldersAndPitchersInTheLineup()
+    {
+        using (Play play = new Play())
+        {
+            Open(play).Do("click " + Pitcher + "/AutoFormatingButton", "wait 1");
+            Assert.Equal("pl010,pl020,pl011,pl012,pl013,pl015,pl014,pl016,pl018,pl017,pl019", play.LastForm("api/setallpitcher")["playerid"]);
+            Assert.Equal(new[] { "諸葛亮", "曹操", "司馬懿", "周瑜", "陸遜", "龐統", "郭嘉", "荀彧", "賈詡", "魯肅", "徐庶" }, Cards(play, Pitcher));
+
+            play.Do("click " + Page + "/m_fielderToggle", "wait 1", "click " + Fielder + "/AutoFormatingButton", "wait 1");
+            Assert.Equal("pl006,pl007,pl003,pl009,pl001,pl004,pl002,pl005,pl008", play.LastForm("api/setallfielder")["playerid"]);
+            // Slots 1B, 2B, 3B, C, SS, LF, RF, CF, DH.
+            Assert.Equal(new[] { "呂布", "趙雲", "張遼", "關羽", "張飛", "黃忠", "馬超", "許褚", "典韋" }, Cards(play, Fielder));
+            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+        }
+    }
+
+    [Fact]
+    public void SwitchPlayerPutsABenchCardInTheSelectedPosition()
+    {
+        using (Play play = new Play())
+        {
+            const string window = Fielder + "/Container/SwitchPlayerWindow(Clone)";
+            Open(play, "m_fielderToggle").Do("click " + Fielder + "/SwitchPlayerButton", "wait 1");
+            Assert.True(play.IsOpen(window));
+            Assert.Equal("張飛", play.Label(window + "/SelectedPlayerCard/NameLabel"));
+            Assert.Equal(new[] { "魏延", "夏侯惇" }, Cards(play, window, "/CardTable"));
+
+            play.Do("click " + window + "/CloseButton", "wait 1");
+            Assert.Null(Session.Find(window));
+            Assert.DoesNotContain("api/switchplayer", play.Sent());
+
+            play.Do("click " + Fielder + "/SwitchPlayerButton", "wait 1",
+                "click " + window + "/CardTable/PlayerCardLite(Clone)", "click " + window + "/SubmitButton", "wait 1");
+            Assert.Equal("pl001", play.LastForm("api/switchplayer")["playerid"]);
+            Assert.Equal("pl021", play.LastForm("api/switchplayer")["otherplayerid"]);
+            Assert.Null(Session.Find(window));
+            Assert.Equal("魏延", Cards(play, Fielder)[3]);
+            Assert.Equal("魏延", play.Label(Fielder + "/PlayerCardPanel(Clone)/NameLabel"));
+            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+        }
+    }
+
+    [Fact]
+    public void TacticsTurnOnAndOffWithinTheTeamsSlots()
+    {
+        using (Play play = new Play())
+        {
+            const string page = Tags + "/StrategyTagPage(Clone)";
+            const string items = page + "/Container/StrategyItem_";
+            Open(play, "m_strategyToggle");
+            Assert.Equal("2 / 3", play.Label(page + "/StrategyCapacity"));
+            Assert.Equal("強迫取分", play.Label(items + "1/StrategyName"));
+            Assert.Equal("*球隊等級 8 開放。", play.Label(items + "4/LockNotice"));
+            Assert.False(Session.Find(items + "4/StrategyButton").activeSelf);
+
+            play.Do("click " + items + "1/StrategyButton", "wait 1");
+            Assert.Equal("01,04,02", play.LastForm("api/applystrategy")["strategytypes"]);
+            Assert.Equal("3 / 3", play.Label(page + "/StrategyCapacity"));
+            Assert.Equal(new[] { "commonbutton_002", "commonbutton_002", "commonbutton_003", "commonbutton_002" },
+                Enumerable.Range(0, 4).Select(i => Session.Find(items + i + "/StrategyButton").GetComponent<UISprite>().spriteName));
+
+            // All slots taken: a tactic that is off stays off and nothing is sent.
+            play.Do("click " + items + "2/StrategyButton", "wait 1");
+            Assert.Single(play.Sent(), p => p == "api/applystrategy");
+
+            play.Do("click " + items + "0/StrategyButton", "wait 1");
+            Assert.Equal("04,02", play.LastForm("api/applystrategy")["strategytypes"]);
+            Assert.Equal("2 / 3", play.Label(page + "/StrategyCapacity"));
+            Assert.Equal("commonbutton_001", Session.Find(items + "0/StrategyButton").GetComponent<UISprite>().spriteName);
+            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+        }
+    }
+
+    [Fact]
+    public void TappingACardThenItsDetailButtonOpensThePlayerDetail()
+    {
+        using (Play play = new Play())
+        {
+            Open(play, "m_fielderToggle").Do("click " + Fielder + "/Container/PlayerCardLite(Clone)", "wait 1");
+            Assert.Equal("許褚", play.Label(Fielder + "/PlayerCardPanel(Clone)/NameLabel"));
+
+            play.Do("click " + Fielder + "/PlayerCardPanel(Clone)/DetailButton", "wait 1");
+            Assert.True(play.IsOpen("Main/m_playerDetailWindow"));
+            Assert.Equal("pl002", play.LastForm("api/playerstats")["playerid"]);
+        }
+    }
+
+    [Fact]
+    public void ACardDroppedOnNoOtherCardGoesBackAndNothingIsSent()
+    {
+        using (Play play = new Play())
+        {
+            Open(play, "m_orderToggle").Do("drag " + Order + "/Order2 " + Order + "/Order2", "wait 1");
+            Assert.DoesNotContain("api/switchbatterorder", play.Sent());
+            Assert.Equal(new[] { "趙雲", "馬超", "關羽", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" }, Cards(play, Order));
+            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+        }
+    }
+
+    [Fact]
+    public void FailedTeamStatsStaysOnTheHomePage()
+    {
+        using (Play play = new Play(data => File.Delete(Path.Combine(data, "api", "teamstats.json"))))
+        {
+            Open(play).Do("wait 11");
+            Assert.Null(Session.Find(Page));
+            Assert.NotNull(Session.Find(Menu + "/HomePage(Clone)"));
+            Assert.False(play.IsOpen("Main/m_waitForServerWindow"));
+            Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception") && !e.Contains("QuestInfo"));
         }
     }
 }
