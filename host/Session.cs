@@ -174,14 +174,16 @@ public class Session
         for (Transform t = card.transform; t != null && camera == null; t = t.parent)
             camera = t.GetComponent<Camera>();
         UICamera.currentCamera = camera;
-        UICamera.lastTouchPosition = camera.WorldToScreenPoint(card.transform.position);
+        if (camera != null)
+            UICamera.lastTouchPosition = camera.WorldToScreenPoint(card.transform.position);
         card.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         Engine.RunFor(card.HoldTime + 0.1f);
 
         DragAndDropItem target = CardAt(to);
         if (target != null)
         {
-            UICamera.lastTouchPosition = camera.WorldToScreenPoint(target.transform.position);
+            if (camera != null)
+                UICamera.lastTouchPosition = camera.WorldToScreenPoint(target.transform.position);
             Engine.RunFrame();
             foreach (GameObject root in Engine.Roots.ToList())
                 foreach (DragAndDropItem lifted in root.GetComponentsInChildren<DragAndDropItem>().Where(d => d.IsDragUp))

@@ -31,6 +31,12 @@ public class ManagementTests
             .Select(l => l.Substring(l.IndexOf(": ") + 2)).ToList();
     }
 
+    // No error but those of the home page's live-game replay (the quest page's part).
+    static void NoErrors()
+    {
+        Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+    }
+
     // A team with no sign-in reward waiting: closing the intro help opens no sign-in window.
     static void NothingToSign(string data)
     {
@@ -52,7 +58,10 @@ public class ManagementTests
             Assert.True(play.IsOpen("Main/m_teachWindow"));
             Assert.Equal("佈陣說明", play.Label("Main/m_teachWindow/m_title"));
 
-            play.Do("click Main/m_teachWindow/m_okImgBut", "wait 1", "click " + Page + "/HelpButton");
+            play.Do("click Main/m_teachWindow/m_okImgBut", "wait 1");
+            Assert.False(play.IsOpen("Main/m_teachWindow"));
+            play.Do("click " + Page + "/HelpButton", "wait 1");
+            Assert.True(play.IsOpen("Main/m_teachWindow"));
             Assert.Equal("佈陣說明", play.Label("Main/m_teachWindow/m_title"));
 
             foreach (string tab in new[] { "TeamRecord", "Strategy", "Fielder", "Order", "Pitcher" })
@@ -67,7 +76,7 @@ public class ManagementTests
                 "click " + Menu + "/m_managementToggle", "wait 1");
             Assert.True(play.IsOpen(Pitcher));
             Assert.False(play.IsOpen("Main/m_teachWindow"));
-            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+            NoErrors();
         }
     }
 
@@ -97,7 +106,7 @@ public class ManagementTests
             play.Do("drag " + Order + "/Order1 " + Order + "/Order3", "wait 1");
             Assert.Equal("pl006,pl004,pl003,pl007,pl009,pl001,pl002,pl005,pl008", play.LastForm("api/switchbatterorder")["batorders"]);
             Assert.Equal(new[] { "關羽", "馬超", "趙雲", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" }, Cards(play, Order));
-            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+            NoErrors();
         }
     }
 
@@ -114,7 +123,7 @@ public class ManagementTests
             // Positions 1..9: C, 1B, 2B, 3B, SS, RF, CF, LF, DH.
             Assert.Equal("pl002,pl001,pl003,pl004,pl005,pl008,pl007,pl006,pl009", play.LastForm("api/setallfielder")["playerid"]);
             Assert.Equal(new[] { "張飛", "趙雲", "馬超", "許褚", "黃忠", "關羽", "典韋", "呂布", "張遼" }, Cards(play, Fielder));
-            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+            NoErrors();
         }
     }
 
@@ -129,7 +138,7 @@ public class ManagementTests
             play.Do("drag " + Pitcher + "/PositionSP1 " + Pitcher + "/PositionCP", "wait 1");
             Assert.Equal("pl020,pl011,pl012,pl013,pl014,pl015,pl016,pl017,pl018,pl019,pl010", play.LastForm("api/setallpitcher")["playerid"]);
             Assert.Equal(new[] { "曹操", "司馬懿", "周瑜", "陸遜", "郭嘉", "龐統", "荀彧", "魯肅", "賈詡", "徐庶", "諸葛亮" }, Cards(play, Pitcher));
-            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+            NoErrors();
         }
     }
 
@@ -146,7 +155,7 @@ public class ManagementTests
             Assert.Equal("pl006,pl007,pl003,pl009,pl001,pl004,pl002,pl005,pl008", play.LastForm("api/setallfielder")["playerid"]);
             // Slots 1B, 2B, 3B, C, SS, LF, RF, CF, DH.
             Assert.Equal(new[] { "呂布", "趙雲", "張遼", "關羽", "張飛", "黃忠", "馬超", "許褚", "典韋" }, Cards(play, Fielder));
-            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+            NoErrors();
         }
     }
 
@@ -172,7 +181,7 @@ public class ManagementTests
             Assert.Null(Session.Find(window));
             Assert.Equal("魏延", Cards(play, Fielder)[3]);
             Assert.Equal("魏延", play.Label(Fielder + "/PlayerCardPanel(Clone)/NameLabel"));
-            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+            NoErrors();
         }
     }
 
@@ -203,7 +212,7 @@ public class ManagementTests
             Assert.Equal("04,02", play.LastForm("api/applystrategy")["strategytypes"]);
             Assert.Equal("2 / 3", play.Label(page + "/StrategyCapacity"));
             Assert.Equal("commonbutton_001", Session.Find(items + "0/StrategyButton").GetComponent<UISprite>().spriteName);
-            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+            NoErrors();
         }
     }
 
@@ -229,7 +238,7 @@ public class ManagementTests
             Open(play, "m_orderToggle").Do("drag " + Order + "/Order2 " + Order + "/Order2", "wait 1");
             Assert.DoesNotContain("api/switchbatterorder", play.Sent());
             Assert.Equal(new[] { "趙雲", "馬超", "關羽", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" }, Cards(play, Order));
-            Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
+            NoErrors();
         }
     }
 
