@@ -73,6 +73,7 @@ public static partial class Scenes
         go.AddComponent<Rigidbody>();
         DragAndDropItem drag = go.AddComponent<DragAndDropItem>();
         drag.ObjectCollider = go.GetComponent<BoxCollider>();
+        drag.ObjectCollider.size = new Vector3(80f, 80f, 1f);
         PlayerCardLite card = go.AddComponent<PlayerCardLite>();
         card.ToggleObject = toggle;
         Engine.FillReferences(card);

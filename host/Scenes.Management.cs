@@ -7,7 +7,6 @@ public static partial class Scenes
 {
     static partial void ManagementPrefabs()
     {
-        Engine.RegisterPrefab("Prefabs/PlayerCardLite", () => Prefab("PlayerCardLite", PlayerCardLitePrefab));
         Engine.RegisterPrefab("Prefabs/PlayerCardPanel", () => Prefab("PlayerCardPanel", PlayerCardPanelPrefab));
         Engine.RegisterPrefab("Prefabs/UI/SwitchPlayerWindow", () => Prefab("SwitchPlayerWindow", SwitchPlayerWindowPrefab));
         Engine.RegisterPrefab("Prefabs/StrategyItem", () => Prefab("StrategyItem", StrategyItemPrefab));
@@ -74,17 +73,6 @@ public static partial class Scenes
     {
         Slots(p.Order1, p.Order2, p.Order3, p.Order4, p.Order5, p.Order6, p.Order7, p.Order8, p.Order9);
         Button(p, "HelpButton", "ExplainWindow");
-    }
-
-    static void PlayerCardLitePrefab(GameObject go)
-    {
-        go.AddComponent<UIWidget>();
-        go.AddComponent<UIToggle>();
-        go.AddComponent<Rigidbody>();
-        DragAndDropItem drag = go.AddComponent<DragAndDropItem>();
-        drag.ObjectCollider = go.AddComponent<BoxCollider>();
-        drag.ObjectCollider.size = new Vector3(80f, 80f, 1f);
-        Add<PlayerCardLite>(go, "");
     }
 
     static void PlayerCardPanelPrefab(GameObject go)

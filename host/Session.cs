@@ -81,6 +81,11 @@ public class Session
         if (go == null)
             return;
         _out.WriteLine("click " + path);
+        Tap(go);
+    }
+
+    public static void Tap(GameObject go)
+    {
         go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);

@@ -293,8 +293,8 @@ public class BackpackTests
             Assert.Equal("backpack_tag_chip_popup_desc_not", play.Label("Main/m_checkWindow/m_des"));
             Assert.False(play.IsOpen("Main/m_popUpWindow"));
 
-            play.Do("click Main/m_checkWindow/m_okImgBut", "wait 1", "click " + Debris + "/FourStarToggle",
-                "click " + Row(Debris + "/PageGrid", "呂蒙"));
+            play.Do("click Main/m_checkWindow/m_okImgBut", "wait 1", "click " + Debris + "/FourStarToggle");
+            play.Do("click " + Row(Debris + "/PageGrid", "呂蒙"));
             Assert.True(play.IsOpen("Main/m_checkWindow"));
             Assert.False(play.IsOpen("Main/m_popUpWindow"));
             Assert.DoesNotContain("api/combinedebris", play.Sent());

@@ -10,18 +10,35 @@ public class GrowthTests
     const string Detail = "Main/m_playerDetailWindow";
     const string Pages = "Lobby/UI Root/Camera/MenuManager";
 
-    // route: the lead swaps this for a card tap after merging
+    // The detail window as a person opens it: a tap on a lineup card of the management tab,
+    // then the card panel's detail button; or a long press on a backpack card.
     static void OpenDetail(Play play, string playerID, XManagementPage.ManagementTags tag = XManagementPage.ManagementTags.Fielder)
     {
-        XMain.instance.m_playerDetailWindow.Show(XMain.instance.usrMgr.GetPlayerVOByPlayerID(playerID), tag);
+        if (tag == XManagementPage.ManagementTags.Backpack)
+        {
+            play.Do("click " + Pages + "/m_backpackToggle", "wait 1");
+            GameObject card = Card(playerID).gameObject;
+            card.SendMessage("OnPress", true);
+            play.Do("wait 1");
+            card.SendMessage("OnPress", false);
+        }
+        else
+        {
+            play.Do("click " + Pages + "/m_managementToggle", "wait 1", "click " + Pages + "/ManagementPage(Clone)/m_" + tag.ToString().ToLower() + "Toggle", "wait 1");
+            play.Click(Card(playerID)).Do("wait 1");
+            play.Click(Session.Find(Pages).GetComponentInChildren<PlayerCardPanel>().transform.Find("DetailButton"));
+        }
         play.Do("wait 1");
     }
 
-    // The home page's field scene (the quest part, built on another branch) throws from QuestInfo
-    // a few seconds after login on this branch; nothing else may throw.
+    static PlayerCardLite Card(string playerID)
+    {
+        return Session.Find(Pages).GetComponentsInChildren<PlayerCardLite>().First(c => c.GetPlayerVO.PlayerID == playerID);
+    }
+
     static List<string> Errors()
     {
-        return Engine.Errors.Where(e => !e.Contains("at QuestInfo.")).ToList();
+        return Engine.Errors;
     }
 
     static bool Hint(Play play, string text)
@@ -57,7 +74,7 @@ public class GrowthTests
             play.Do("click " + Detail + "/CloseButton", "wait 1");
             Assert.False(play.IsOpen(Detail));
 
-            OpenDetail(play, "pl010");
+            OpenDetail(play, "pl010", XManagementPage.ManagementTags.Pitcher);
             Assert.Equal("40.0", play.Label(Detail + "/PlayerRecordTag/P_IP"));
             Assert.Equal("2.70", play.Label(Detail + "/PlayerRecordTag/P_ERA"));
             Assert.Equal("4", play.Label(Detail + "/PlayerRecordTag/P_W"));
@@ -72,7 +89,7 @@ public class GrowthTests
         using (Play play = new Play())
         {
             play.GuestLogin();
-            OpenDetail(play, "pl019");
+            OpenDetail(play, "pl019", XManagementPage.ManagementTags.Pitcher);
             play.Do("click " + Detail + "/LevelUpButton", "wait 1");
             const string page = Pages + "/LevelUpPage(Clone)";
             Assert.Equal("4", play.Label(page + "/LevelLabel"));
@@ -109,7 +126,7 @@ public class GrowthTests
         using (Play play = new Play())
         {
             play.GuestLogin();
-            OpenDetail(play, "pl019");
+            OpenDetail(play, "pl019", XManagementPage.ManagementTags.Pitcher);
             play.Do("click " + Detail + "/LevelUpButton", "wait 1", "click " + Pages + "/LevelUpPage(Clone)/FiveTimesButton", "wait 1");
             Assert.Equal("5", play.LastForm("api/levelup")["times"]);
             Assert.Equal("5", play.Label(Pages + "/LevelUpPage(Clone)/LevelLabel"));
@@ -126,7 +143,7 @@ public class GrowthTests
         using (Play play = new Play(data => TeamValue(data, key, value)))
         {
             play.GuestLogin();
-            OpenDetail(play, "pl019");
+            OpenDetail(play, "pl019", XManagementPage.ManagementTags.Pitcher);
             play.Do("click " + Detail + "/LevelUpButton", "wait 1", "click " + Pages + "/LevelUpPage(Clone)/OneTimeButton", "wait 1");
             Assert.True(Hint(play, hint));
             Assert.DoesNotContain("api/levelup", play.Sent());
@@ -222,6 +239,7 @@ public class GrowthTests
             Assert.Single(play.Sent(), "api/buffconfirm");
 
             // The confirmed buffs are the player's.
+            play.Do("click " + page + "/BackButton", "wait 1");
             OpenDetail(play, "pl002");
             Assert.Equal("3", play.Label(Detail + "/PlayerDataArea/SkillPropety/BonusValueLabel"));
             Assert.Equal("2", play.Label(Detail + "/PlayerDataArea/PowerPropety/BonusValueLabel"));
@@ -235,37 +253,19 @@ public class GrowthTests
         using (Play play = new Play())
         {
             play.GuestLogin();
-            XPageManager pages = Session.Find(Pages).GetComponent<XPageManager>();
-            foreach (string name in new[] { "ManagementPage", "BackpackPage" })
-                if (pages.m_pagePrefabList.All(p => p.name != name))
-                    pages.m_pagePrefabList = pages.m_pagePrefabList.Concat(new[] { Scenes.Page<XStandInPage>(name, null) }).ToArray();
-            StandInRecorder recorder = Session.Find("Lobby").AddComponent<StandInRecorder>();
-
-            OpenDetail(play, "pl019", XManagementPage.ManagementTags.Order);
+            const string tags = Pages + "/ManagementPage(Clone)/TagManager";
+            OpenDetail(play, "pl003", XManagementPage.ManagementTags.Order);
             play.Do("click " + Detail + "/LevelUpButton", "wait 1", "click " + Pages + "/LevelUpPage(Clone)/BackButton", "wait 1");
-            Assert.True(play.IsOpen(Pages + "/ManagementPage(Clone)"));
-            Assert.Equal(XManagementPage.ManagementTags.Order, recorder.Tag);
+            Assert.True(play.IsOpen(tags + "/OrderTagPage(Clone)"));
 
-            OpenDetail(play, "pl002", XManagementPage.ManagementTags.Backpack);
+            OpenDetail(play, "pl021", XManagementPage.ManagementTags.Backpack);
             play.Do("click " + Detail + "/EvolveButton", "wait 1", "click " + Pages + "/EvolvePage(Clone)/BackButton", "wait 1");
             Assert.True(play.IsOpen(Pages + "/BackpackPage(Clone)"));
-            Assert.Equal(XManagementPage.ManagementTags.Backpack, recorder.Tag);
 
             OpenDetail(play, "pl010", XManagementPage.ManagementTags.Pitcher);
             play.Do("click " + Detail + "/BuffButton", "wait 1", "click " + Pages + "/BuffPage(Clone)/BackButton", "wait 1");
-            Assert.True(play.IsOpen(Pages + "/ManagementPage(Clone)"));
-            Assert.Equal(XManagementPage.ManagementTags.Pitcher, recorder.Tag);
+            Assert.True(play.IsOpen(tags + "/PitcherTagPage(Clone)"));
             Assert.Empty(Errors());
         }
     }
-}
-
-// route: stand-ins for the management and backpack pages (other branches) and a receiver of
-// the tab they are opened with; after merging, the lead checks the real pages' tabs instead.
-public class XStandInPage : XPage { }
-
-public class StandInRecorder : MonoBehaviour
-{
-    public object Tag;
-    void OnStandInPageAwake(KeyValuePair<XPage, object> val) { Tag = val.Value; }
 }

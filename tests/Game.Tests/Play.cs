@@ -45,6 +45,15 @@ public sealed class Play : IDisposable
             "click Main/m_loginWindow/m_ui/Guest", "wait 3");
     }
 
+    /// <summary>A tap on one of several rows that share a name (a console path reaches only the
+    /// first): what `click` sends, then its frame.</summary>
+    public Play Click(Component row)
+    {
+        Session.Tap(row.gameObject);
+        Engine.RunFrame();
+        return this;
+    }
+
     public List<string> Screen(string path = "")
     {
         return Session.Screen(path);
