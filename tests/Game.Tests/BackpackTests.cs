@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -19,50 +17,18 @@ public class BackpackTests
         return play.GuestLogin().Do("click " + Menu + "/m_backpackToggle", "wait 1");
     }
 
-    // No sign-in reward waiting, so closing the intro help opens nothing after it.
-    static void NothingToSignIn(string data)
-    {
-        string file = Path.Combine(data, "registerfast.json");
-        string json = File.ReadAllText(file);
-        int signs = json.IndexOf("\"SignList\"");
-        File.WriteAllText(file, json.Substring(0, signs) + json.Substring(signs).Replace("\"State\": \"01\"", "\"State\": \"00\""));
-    }
-
-    // The texts shown under PATH by labels named NAME, in screen order.
-    static List<string> Shown(Play play, string path, string name)
-    {
-        return play.Screen(path).Where(l => l.Contains("/" + name + ": ")).Select(l => l.Substring(l.IndexOf(": ") + 2)).ToList();
-    }
-
-    // The rows of a grid share one name; the row showing TEXT is given that text as its name, so
-    // the console can tap it.
-    static string Row(string grid, string text)
+    // The rows of a grid share one name, so the row showing TEXT is tapped with Play.Click.
+    static Transform Row(string grid, string text)
     {
         GameObject g = Session.Find(grid);
-        foreach (Transform other in g.transform)
-            if (other.name == text)
-                other.name = "row";
         Transform row = g.GetComponentsInChildren<UILabel>().First(l => l.text == text).transform;
         while (row.parent != g.transform)
             row = row.parent;
-        row.name = text;
-        return grid + "/" + text;
-    }
-
-    // Errors logged since COUNT, leaving out the live game replay of the home page (another part).
-    static List<string> ErrorsSince(int count)
-    {
-        return Engine.Errors.Skip(count).Where(e => !e.Contains("XQuestPagePrefab")).ToList();
-    }
-
-    static void SetBackpackMax(string data, int max)
-    {
-        string file = Path.Combine(data, "api", "getbackpack.json");
-        File.WriteAllText(file, File.ReadAllText(file).Replace("\"BackpackMax\": 40", "\"BackpackMax\": " + max));
+        return row;
     }
 
     [Fact]
-    public void OpeningTheBackpackShowsTheBenchCards()
+    public void OpeningTheBackpackShowsTheBenchCardsOnOnePage()
     {
         using (Play play = new Play())
         {
@@ -70,21 +36,26 @@ public class BackpackTests
 
             Assert.Contains("api/getbackpack", play.Sent());
             Assert.True(play.IsOpen(Cards));
-            Assert.Equal(new[] { "魏延", "夏侯惇", "孫權" }, Shown(play, Cards + "/PageGrid", "NameLabel"));
+            Assert.Equal(new[] { "魏延", "夏侯惇", "孫權" }, play.Labels(Cards + "/PageGrid", "NameLabel"));
             Assert.Equal("3 / 40", play.Label(Cards + "/BackpackCapacity"));
             Assert.Null(Session.Find(Cards + "/BackpackCapacity").GetComponent<iTween>());
             Assert.False(XMain.instance.stobjMgr.IsPlayerNew("pl021"));
             Assert.False(Session.Find(Menu + "/backpackRedPoint").GetComponent<UI2DSprite>().enabled);
+
+            // Paging keeps the one page that holds the whole bench.
+            play.Do("click " + Cards + "/NextPageButton", "click " + Cards + "/PreviousPageButton", "click " + Cards + "/NextPageButton");
+            Assert.Equal(new[] { "魏延", "夏侯惇", "孫權" }, play.Labels(Cards + "/PageGrid", "NameLabel"));
+            Assert.Equal("3 / 40", play.Label(Cards + "/BackpackCapacity"));
+            Assert.Empty(Engine.Errors);
         }
     }
 
     [Fact]
     public void TabsSwitchAndTheHelpOpensOnTheFirstVisitAndFromItsButton()
     {
-        using (Play play = new Play(NothingToSignIn))
+        using (Play play = new Play())
         {
-            play.GuestLogin().Do("click Main/m_teachWindow/m_okImgBut", "wait 1", "click " + Menu + "/m_backpackToggle", "wait 1");
-            int errors = Engine.Errors.Count;
+            play.GuestLogin().CloseIntro().Do("click " + Menu + "/m_backpackToggle", "wait 1");
             Assert.True(play.IsOpen("Main/m_teachWindow"));
             Assert.Equal("背包說明", play.Label("Main/m_teachWindow/m_title"));
 
@@ -108,23 +79,7 @@ public class BackpackTests
                 "click " + Menu + "/m_backpackToggle", "wait 1");
             Assert.True(play.IsOpen(Cards));
             Assert.False(play.IsOpen("Main/m_teachWindow"));
-            Assert.Empty(ErrorsSince(errors));
-        }
-    }
-
-    [Fact]
-    public void PagingKeepsTheOnePageThatHoldsTheWholeBench()
-    {
-        using (Play play = new Play())
-        {
-            OpenBackpack(play);
-            int errors = Engine.Errors.Count;
-
-            play.Do("click " + Cards + "/NextPageButton", "click " + Cards + "/PreviousPageButton", "click " + Cards + "/NextPageButton");
-
-            Assert.Equal(new[] { "魏延", "夏侯惇", "孫權" }, Shown(play, Cards + "/PageGrid", "NameLabel"));
-            Assert.Equal("3 / 40", play.Label(Cards + "/BackpackCapacity"));
-            Assert.Empty(ErrorsSince(errors));
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -134,19 +89,18 @@ public class BackpackTests
         using (Play play = new Play())
         {
             OpenBackpack(play);
-            int errors = Engine.Errors.Count;
             play.Do("click " + Cards + "/NormalStateBar/SwitchButton");
             Assert.Equal("0", play.Label(Cards + "/TotalPrice"));
 
-            play.Do("click " + Row(Cards + "/PageGrid", "魏延"), "click " + Row(Cards + "/PageGrid", "夏侯惇"));
+            play.Click(Row(Cards + "/PageGrid", "魏延")).Click(Row(Cards + "/PageGrid", "夏侯惇"));
             Assert.Equal("650", play.Label(Cards + "/TotalPrice"));
 
             play.Do("click " + Cards + "/SellStateBar/SellButton", "wait 1");
             Assert.Equal("pl021,pl022", play.LastForm("api/sellbenchplayer")["playerid"]);
-            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": 獲得 650 元！"));
-            Assert.Equal(new[] { "孫權" }, Shown(play, Cards + "/PageGrid", "NameLabel"));
+            Assert.True(play.Hint("獲得 650 元！"));
+            Assert.Equal(new[] { "孫權" }, play.Labels(Cards + "/PageGrid", "NameLabel"));
             Assert.Equal("1 / 40", play.Label(Cards + "/BackpackCapacity"));
-            Assert.Empty(ErrorsSince(errors));
+            Assert.Empty(Engine.Errors);
 
             play.Do("click " + Menu + "/m_homeToggle", "wait 1");
             Assert.Equal("52650", play.Label(Menu + "/HomePage(Clone)/m_playerInfo/Silver/SilverBall"));
@@ -159,29 +113,29 @@ public class BackpackTests
         using (Play play = new Play())
         {
             OpenBackpack(play);
-            play.Do("click " + Cards + "/NormalStateBar/SwitchButton", "click " + Row(Cards + "/PageGrid", "魏延"),
-                "click " + Cards + "/SellStateBar/CancelButton");
+            play.Do("click " + Cards + "/NormalStateBar/SwitchButton").Click(Row(Cards + "/PageGrid", "魏延"))
+                .Do("click " + Cards + "/SellStateBar/CancelButton");
             Assert.True(Session.Find(Cards + "/NormalStateBar").activeSelf);
             Assert.False(Session.Find(Cards + "/SellStateBar").activeSelf);
 
             play.Do("click " + Cards + "/NormalStateBar/SwitchButton", "click " + Cards + "/SellStateBar/SellButton", "wait 1");
             Assert.Equal("0", play.Label(Cards + "/TotalPrice"));
             Assert.DoesNotContain("api/sellbenchplayer", play.Sent());
-            Assert.Equal(3, Shown(play, Cards + "/PageGrid", "NameLabel").Count);
+            Assert.Equal(3, play.Labels(Cards + "/PageGrid", "NameLabel").Count);
         }
     }
 
     [Fact]
     public void CapacityFlashesWhenFullAndStopsWhenCardsAreSold()
     {
-        using (Play play = new Play(data => SetBackpackMax(data, 3)))
+        using (Play play = new Play(data => Play.Replace(data, "api/getbackpack.json", "\"BackpackMax\": 40", "\"BackpackMax\": 3")))
         {
             OpenBackpack(play);
             Assert.Equal("3 / 3", play.Label(Cards + "/BackpackCapacity"));
             Assert.NotNull(Session.Find(Cards + "/BackpackCapacity").GetComponent<iTween>());
 
-            play.Do("click " + Cards + "/NormalStateBar/SwitchButton", "click " + Row(Cards + "/PageGrid", "孫權"),
-                "click " + Cards + "/SellStateBar/SellButton", "wait 1");
+            play.Do("click " + Cards + "/NormalStateBar/SwitchButton").Click(Row(Cards + "/PageGrid", "孫權"))
+                .Do("click " + Cards + "/SellStateBar/SellButton", "wait 1");
             Assert.Null(Session.Find(Cards + "/BackpackCapacity").GetComponent<iTween>());
         }
     }
@@ -192,7 +146,6 @@ public class BackpackTests
         using (Play play = new Play())
         {
             OpenBackpack(play);
-            int errors = Engine.Errors.Count;
             play.Do("click " + Page + "/OtherButtons/ExpandButton");
             Assert.True(play.IsOpen("Main/m_popUpWindow"));
             Assert.Equal("backpack_tag_popup_title", play.Label("Main/m_popUpWindow/m_title"));
@@ -200,64 +153,62 @@ public class BackpackTests
             play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
             Assert.Contains("api/backpackextend", play.Sent());
             Assert.Equal("3 / 50", play.Label(Cards + "/BackpackCapacity"));
-            Assert.Empty(ErrorsSince(errors));
+            Assert.Empty(Engine.Errors);
         }
     }
 
+    // A non-usable item offers no use, before or after the list is refreshed by a use.
     [Fact]
     public void UsingAnItemSendsItAndShowsTheNewCount()
     {
         using (Play play = new Play())
         {
             OpenBackpack(play).Do("click " + Page + "/ItemToggle", "wait 1");
-            int errors = Engine.Errors.Count;
-            Assert.Equal(new[] { "BOSS挑戰券", "商店刷新券", "經驗卡", "銀鑰匙", "千里尋才券" }, Shown(play, Items + "/PageGrid", "ItemNameTag"));
-            Assert.Equal(new[] { "x2", "x3", "x5", "x1", "x2" }, Shown(play, Items + "/PageGrid", "ItemCount"));
+            Assert.Equal(new[] { "BOSS挑戰券", "商店刷新券", "經驗卡", "銀鑰匙", "千里尋才券" }, play.Labels(Items + "/PageGrid", "ItemNameTag"));
+            Assert.Equal(new[] { "x2", "x3", "x5", "x1", "x2" }, play.Labels(Items + "/PageGrid", "ItemCount"));
             Assert.Equal("5 / 50", play.Label(Items + "/BackpackCapacity"));
+            play.Click(Row(Items + "/PageGrid", "商店刷新券"));
+            Assert.False(play.IsOpen("Main/m_popUpWindow"));
 
-            play.Do("click " + Row(Items + "/PageGrid", "BOSS挑戰券"));
+            play.Click(Row(Items + "/PageGrid", "BOSS挑戰券"));
             Assert.True(play.IsOpen("Main/m_popUpWindow"));
             play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
-
             Assert.Equal("it001", play.LastForm("api/useitem")["itemid"]);
-            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": 使用完畢！！！"));
-            Assert.Equal("x1", Shown(play, Items + "/PageGrid", "ItemCount")[0]);
-            Assert.Empty(ErrorsSince(errors));
-        }
-    }
-
-    [Fact]
-    public void ANonUsableItemOffersNoUseBeforeOrAfterTheListIsRefreshed()
-    {
-        using (Play play = new Play())
-        {
-            OpenBackpack(play).Do("click " + Page + "/ItemToggle", "wait 1");
-            play.Do("click " + Row(Items + "/PageGrid", "商店刷新券"));
+            Assert.True(play.Hint("使用完畢！！！"));
+            Assert.Equal("x1", play.Labels(Items + "/PageGrid", "ItemCount")[0]);
             Assert.False(play.IsOpen("Main/m_popUpWindow"));
 
-            play.Do("click " + Row(Items + "/PageGrid", "BOSS挑戰券"), "click Main/m_popUpWindow/m_okImgBut", "wait 1");
-            Assert.False(play.IsOpen("Main/m_popUpWindow"));
-            play.Do("click " + Items + "/PageGrid/商店刷新券");
+            play.Click(Row(Items + "/PageGrid", "商店刷新券"));
             Assert.False(play.IsOpen("Main/m_popUpWindow"));
             Assert.Single(play.Sent(), p => p == "api/useitem");
+            Assert.Empty(Engine.Errors);
         }
     }
 
+    // Too few fragments give the notice, also after a star filter has redrawn the list.
     [Fact]
     public void FragmentsShowByKindAndTheStarFiltersNarrowThem()
     {
         using (Play play = new Play())
         {
             OpenBackpack(play).Do("click " + Page + "/PlayerDebirsToggle", "wait 1");
-            int errors = Engine.Errors.Count;
-            Assert.Equal(new[] { "許褚", "呂蒙", "姜維", "孫尚香" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
-            Assert.Equal(new[] { "12", "12", "30", "8" }, Shown(play, Debris + "/PageGrid", "ProgressLabel"));
+            Assert.Equal(new[] { "許褚", "呂蒙", "姜維", "孫尚香" }, play.Labels(Debris + "/PageGrid", "NameLabel"));
+            Assert.Equal(new[] { "12", "12", "30", "8" }, play.Labels(Debris + "/PageGrid", "ProgressLabel"));
+            play.Click(Row(Debris + "/PageGrid", "呂蒙"));
+            Assert.True(play.IsOpen("Main/m_checkWindow"));
+            Assert.Equal("backpack_tag_chip_popup_desc_not", play.Label("Main/m_checkWindow/m_des"));
+            Assert.False(play.IsOpen("Main/m_popUpWindow"));
 
-            play.Do("click " + Debris + "/FourStarToggle");
-            Assert.Equal(new[] { "呂蒙", "姜維" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
-            play.Do("click " + Debris + "/FourStarToggle", "click " + Debris + "/FiveStarToggle");
-            Assert.Equal(new[] { "孫尚香" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
-            Assert.Empty(ErrorsSince(errors));
+            play.Do("click Main/m_checkWindow/m_okImgBut", "wait 1", "click " + Debris + "/FourStarToggle");
+            Assert.Equal(new[] { "呂蒙", "姜維" }, play.Labels(Debris + "/PageGrid", "NameLabel"));
+            play.Click(Row(Debris + "/PageGrid", "呂蒙"));
+            Assert.True(play.IsOpen("Main/m_checkWindow"));
+            Assert.False(play.IsOpen("Main/m_popUpWindow"));
+
+            play.Do("click Main/m_checkWindow/m_okImgBut", "wait 1", "click " + Debris + "/FourStarToggle", "click " + Debris + "/FiveStarToggle");
+            Assert.Equal(new[] { "孫尚香" }, play.Labels(Debris + "/PageGrid", "NameLabel"));
+            Assert.DoesNotContain("api/combinedebris", play.Sent());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -267,37 +218,17 @@ public class BackpackTests
         using (Play play = new Play())
         {
             OpenBackpack(play).Do("click " + Page + "/PlayerDebirsToggle", "wait 1");
-            int errors = Engine.Errors.Count;
-            play.Do("click " + Row(Debris + "/PageGrid", "姜維"));
+            play.Click(Row(Debris + "/PageGrid", "姜維"));
             Assert.True(play.IsOpen("Main/m_popUpWindow"));
 
             play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
             Assert.Equal("pd003", play.LastForm("api/combinedebris")["playerdebrisid"]);
-            Assert.Equal(new[] { "許褚", "呂蒙", "孫尚香" }, Shown(play, Debris + "/PageGrid", "NameLabel"));
+            Assert.Equal(new[] { "許褚", "呂蒙", "孫尚香" }, play.Labels(Debris + "/PageGrid", "NameLabel"));
 
             play.Do("click " + Page + "/CardToggle", "wait 1");
-            Assert.Contains("姜維", Shown(play, Cards + "/PageGrid", "NameLabel"));
+            Assert.Contains("姜維", play.Labels(Cards + "/PageGrid", "NameLabel"));
             Assert.Equal("4 / 40", play.Label(Cards + "/BackpackCapacity"));
-            Assert.Empty(ErrorsSince(errors));
-        }
-    }
-
-    [Fact]
-    public void TooFewFragmentsShowTheNoticeAlsoAfterAFilter()
-    {
-        using (Play play = new Play())
-        {
-            OpenBackpack(play).Do("click " + Page + "/PlayerDebirsToggle", "wait 1");
-            play.Do("click " + Row(Debris + "/PageGrid", "呂蒙"));
-            Assert.True(play.IsOpen("Main/m_checkWindow"));
-            Assert.Equal("backpack_tag_chip_popup_desc_not", play.Label("Main/m_checkWindow/m_des"));
-            Assert.False(play.IsOpen("Main/m_popUpWindow"));
-
-            play.Do("click Main/m_checkWindow/m_okImgBut", "wait 1", "click " + Debris + "/FourStarToggle");
-            play.Do("click " + Row(Debris + "/PageGrid", "呂蒙"));
-            Assert.True(play.IsOpen("Main/m_checkWindow"));
-            Assert.False(play.IsOpen("Main/m_popUpWindow"));
-            Assert.DoesNotContain("api/combinedebris", play.Sent());
+            Assert.Empty(Engine.Errors);
         }
     }
 }

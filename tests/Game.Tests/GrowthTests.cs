@@ -12,7 +12,7 @@ public class GrowthTests
 
     // The detail window as a person opens it: a tap on a lineup card of the management tab,
     // then the card panel's detail button; or a long press on a backpack card.
-    static void OpenDetail(Play play, string playerID, XManagementPage.ManagementTags tag = XManagementPage.ManagementTags.Fielder)
+    static Play OpenDetail(Play play, string playerID, XManagementPage.ManagementTags tag = XManagementPage.ManagementTags.Fielder)
     {
         if (tag == XManagementPage.ManagementTags.Backpack)
         {
@@ -28,22 +28,18 @@ public class GrowthTests
             play.Click(Card(playerID)).Do("wait 1");
             play.Click(Session.Find(Pages).GetComponentInChildren<PlayerCardPanel>().transform.Find("DetailButton"));
         }
-        play.Do("wait 1");
+        return play.Do("wait 1");
+    }
+
+    // Guest login, the player's detail window, then the page behind one of its buttons.
+    static Play OpenPage(Play play, string playerID, string button, XManagementPage.ManagementTags tag = XManagementPage.ManagementTags.Fielder)
+    {
+        return OpenDetail(play.GuestLogin(), playerID, tag).Do("click " + Detail + "/" + button, "wait 1");
     }
 
     static PlayerCardLite Card(string playerID)
     {
         return Session.Find(Pages).GetComponentsInChildren<PlayerCardLite>().First(c => c.GetPlayerVO.PlayerID == playerID);
-    }
-
-    static List<string> Errors()
-    {
-        return Engine.Errors;
-    }
-
-    static bool Hint(Play play, string text)
-    {
-        return play.Screen("Main/hintMessage").Any(l => l.EndsWith(": " + text));
     }
 
     static void TeamValue(string data, string key, int value)
@@ -60,8 +56,7 @@ public class GrowthTests
     {
         using (Play play = new Play())
         {
-            play.GuestLogin();
-            OpenDetail(play, "pl001");
+            OpenDetail(play.GuestLogin(), "pl001");
             Assert.Equal("pl001", play.LastForm("api/playerstats")["playerid"]);
             Assert.Equal("張飛", play.Label(Detail + "/PlayerCard/NameLabel"));
             Assert.Equal("LV12", play.Label(Detail + "/PlayerDataArea/LevelLabel"));
@@ -79,7 +74,7 @@ public class GrowthTests
             Assert.Equal("2.70", play.Label(Detail + "/PlayerRecordTag/P_ERA"));
             Assert.Equal("4", play.Label(Detail + "/PlayerRecordTag/P_W"));
             Assert.Equal(1f, XMain.instance.m_playerDetailWindow.PlayerRecordTag.PitcherArea.GetComponent<UIWidget>().alpha);
-            Assert.Empty(Errors());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -88,9 +83,7 @@ public class GrowthTests
     {
         using (Play play = new Play())
         {
-            play.GuestLogin();
-            OpenDetail(play, "pl019", XManagementPage.ManagementTags.Pitcher);
-            play.Do("click " + Detail + "/LevelUpButton", "wait 1");
+            OpenPage(play, "pl019", "LevelUpButton", XManagementPage.ManagementTags.Pitcher);
             const string page = Pages + "/LevelUpPage(Clone)";
             Assert.Equal("4", play.Label(page + "/LevelLabel"));
             Assert.Equal("5", play.Label(page + "/LevelUpLabel"));
@@ -103,7 +96,7 @@ public class GrowthTests
             Assert.Equal(new Dictionary<string, string> { { "playerid", "pl019" }, { "times", "1" } }, play.LastForm("api/levelup"));
             Assert.Equal("5", play.Label(page + "/LevelLabel"));
             Assert.Equal("472", play.Label(page + "/SkillLabel"));
-            Assert.True(Hint(play, "levelup_upto"));
+            Assert.True(play.Hint("levelup_upto"));
             PlayerAddExp effect = Session.Find(page + "/AddExpEffect").GetComponent<PlayerAddExp>();
             Assert.True(effect.AnimObject.IsPlaying("add_expup"));
             Assert.Equal("49000", play.Label(page + "/TeamInfoBar/SilverBall"));
@@ -114,9 +107,9 @@ public class GrowthTests
 
             // Now at the team's level 5: the cap refuses with its hint and sends nothing.
             play.Do("click " + page + "/FiveTimesButton", "wait 1");
-            Assert.True(Hint(play, "levelup_teamlevellimit"));
+            Assert.True(play.Hint("levelup_teamlevellimit"));
             Assert.Single(play.Sent(), "api/levelup");
-            Assert.Empty(Errors());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -125,13 +118,11 @@ public class GrowthTests
     {
         using (Play play = new Play())
         {
-            play.GuestLogin();
-            OpenDetail(play, "pl019", XManagementPage.ManagementTags.Pitcher);
-            play.Do("click " + Detail + "/LevelUpButton", "wait 1", "click " + Pages + "/LevelUpPage(Clone)/FiveTimesButton", "wait 1");
+            OpenPage(play, "pl019", "LevelUpButton", XManagementPage.ManagementTags.Pitcher).Do("click " + Pages + "/LevelUpPage(Clone)/FiveTimesButton", "wait 1");
             Assert.Equal("5", play.LastForm("api/levelup")["times"]);
             Assert.Equal("5", play.Label(Pages + "/LevelUpPage(Clone)/LevelLabel"));
-            Assert.True(Hint(play, "levelup_alert_levellimit5"));
-            Assert.Empty(Errors());
+            Assert.True(play.Hint("levelup_alert_levellimit5"));
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -142,10 +133,8 @@ public class GrowthTests
     {
         using (Play play = new Play(data => TeamValue(data, key, value)))
         {
-            play.GuestLogin();
-            OpenDetail(play, "pl019", XManagementPage.ManagementTags.Pitcher);
-            play.Do("click " + Detail + "/LevelUpButton", "wait 1", "click " + Pages + "/LevelUpPage(Clone)/OneTimeButton", "wait 1");
-            Assert.True(Hint(play, hint));
+            OpenPage(play, "pl019", "LevelUpButton", XManagementPage.ManagementTags.Pitcher).Do("click " + Pages + "/LevelUpPage(Clone)/OneTimeButton", "wait 1");
+            Assert.True(play.Hint(hint));
             Assert.DoesNotContain("api/levelup", play.Sent());
         }
     }
@@ -155,9 +144,7 @@ public class GrowthTests
     {
         using (Play play = new Play())
         {
-            play.GuestLogin();
-            OpenDetail(play, "pl002");
-            play.Do("click " + Detail + "/EvolveButton", "wait 1");
+            OpenPage(play, "pl002", "EvolveButton");
             const string page = Pages + "/EvolvePage(Clone)";
             Assert.Equal("+0", play.Label(page + "/TalentLabel"));
             Assert.Equal("+1", play.Label(page + "/TalentUpLabel"));
@@ -173,8 +160,8 @@ public class GrowthTests
             Assert.Equal("+2", play.Label(page + "/TalentUpLabel"));
             Assert.Equal("488", play.Label(page + "/SkillLabel"));
             Assert.Equal("42000", play.Label(page + "/TeamInfoBar/SilverBall"));
-            Assert.True(Hint(play, "資質成長到 +1 了！"));
-            Assert.Empty(Errors());
+            Assert.True(play.Hint("資質成長到 +1 了！"));
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -185,9 +172,7 @@ public class GrowthTests
     {
         using (Play play = new Play(data => TeamValue(data, "GameMoney", silver)))
         {
-            play.GuestLogin();
-            OpenDetail(play, playerID);
-            play.Do("click " + Detail + "/EvolveButton", "wait 1");
+            OpenPage(play, playerID, "EvolveButton");
             UIButton start = Session.Find(Pages + "/EvolvePage(Clone)/StartButton").GetComponent<UIButton>();
             Assert.False(start.GetComponent<BoxCollider>().enabled);
             Assert.Equal(silver < 10000, start.state == UIButtonColor.State.Disabled);
@@ -201,9 +186,7 @@ public class GrowthTests
     {
         using (Play play = new Play())
         {
-            play.GuestLogin();
-            OpenDetail(play, "pl002");
-            play.Do("click " + Detail + "/BuffButton", "wait 1");
+            OpenPage(play, "pl002", "BuffButton");
             const string page = Pages + "/BuffPage(Clone)";
             Assert.Equal("pl002", play.LastForm("api/buffinfo")["playerid"]);
             Assert.Equal("4 / 5", play.Label(page + "/SkillProperty/PropertyValue"));
@@ -211,10 +194,10 @@ public class GrowthTests
             Assert.Equal("1000", play.Label(page + "/SilverBallLabel"));
 
             play.Do("click " + page + "/Power", "click " + page + "/Agile", "click " + page + "/Spirit");
-            Assert.True(Hint(play, "[player_card_power] 已上鎖"));
+            Assert.True(play.Hint("[player_card_power] 已上鎖"));
             Assert.Equal("15", play.Label(page + "/GoldBallLabel"));
             play.Do("click " + page + "/Skill");
-            Assert.True(Hint(play, "只能上鎖三項能力值"));
+            Assert.True(play.Hint("只能上鎖三項能力值"));
             Assert.False(Session.Find(page + "/Skill").GetComponent<UIToggle>().value);
             Assert.Equal("15", play.Label(page + "/GoldBallLabel"));
 
@@ -243,7 +226,7 @@ public class GrowthTests
             OpenDetail(play, "pl002");
             Assert.Equal("3", play.Label(Detail + "/PlayerDataArea/SkillPropety/BonusValueLabel"));
             Assert.Equal("2", play.Label(Detail + "/PlayerDataArea/PowerPropety/BonusValueLabel"));
-            Assert.Empty(Errors());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -265,7 +248,7 @@ public class GrowthTests
             OpenDetail(play, "pl010", XManagementPage.ManagementTags.Pitcher);
             play.Do("click " + Detail + "/BuffButton", "wait 1", "click " + Pages + "/BuffPage(Clone)/BackButton", "wait 1");
             Assert.True(play.IsOpen(tags + "/PitcherTagPage(Clone)"));
-            Assert.Empty(Errors());
+            Assert.Empty(Engine.Errors);
         }
     }
 }

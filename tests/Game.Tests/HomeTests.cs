@@ -34,16 +34,6 @@ public class HomeTests
         Edit(data, "api/offlinegame2.json", json => json["TeamVO"] = team.DeepClone());
     }
 
-    // Today's sign-in reward is already taken, so closing the intro opens no sign-in window.
-    static void SignedIn(string data)
-    {
-        Edit(data, "registerfast.json", json =>
-        {
-            foreach (JsonNode sign in json["SignList"].AsArray())
-                sign["State"] = "02";
-        });
-    }
-
     // Runs the steps with the engine's log (standard error) and standard output captured.
     static string Captured(Action steps)
     {
@@ -54,12 +44,6 @@ public class HomeTests
         try { steps(); }
         finally { System.Console.SetError(err); System.Console.SetOut(outWriter); }
         return log.ToString();
-    }
-
-    // Logged errors, but those of the quest page's game replay, which runs behind the lobby.
-    static string[] OwnErrors()
-    {
-        return Engine.Errors.Where(e => !e.Contains("XQuestPagePrefab.PlayGameLog")).ToArray();
     }
 
     [Fact]
@@ -77,7 +61,7 @@ public class HomeTests
             Assert.Equal("55600", play.Label(Home + "/m_playerInfo/Silver/SilverBall"));
             Assert.Equal("6", play.Label(Home + "/m_playerInfo/TeamLevel/TeamLevel"));
             Assert.Contains(play.Screen(Home + "/m_playerInfo/HintMessagePrefab"), l => l.EndsWith(": 3600 silverball"));
-            Assert.Empty(OwnErrors());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -98,13 +82,7 @@ public class HomeTests
     [Fact]
     public void TabsSwitchThroughThePageManagerAndHomeComesBack()
     {
-        // The replies the shop, backpack and management tabs wait for, where no part serves them yet.
-        using (Play play = new Play(data =>
-        {
-            foreach (string api in new[] { "store", "getbackpack", "teamstats" })
-                if (!File.Exists(Path.Combine(data, "api", api + ".json")))
-                    File.WriteAllText(Path.Combine(data, "api", api + ".json"), "{}");
-        }))
+        using (Play play = new Play())
         {
             play.GuestLogin();
             string[,] tabs =
@@ -129,7 +107,7 @@ public class HomeTests
                 "click " + Menu + "/HomeLink", "wait 2"));
             Assert.Contains("Start Page:HomePage(Clone)", back);
             Assert.True(play.IsOpen(Home));
-            Assert.Empty(OwnErrors());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -142,7 +120,7 @@ public class HomeTests
             foreach (string entry in new[] { "leagueButton", "competitionsButton", "recuritButton", "PrepaidButton" })
             {
                 play.Do("click " + Home + "/" + entry);
-                Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": game_construction"));
+                Assert.True(play.Hint("game_construction"));
                 play.Do("wait 3");
             }
         }
@@ -151,9 +129,9 @@ public class HomeTests
     [Fact]
     public void HomeHelpOpensTheTeachWindowWithTheWholeHelp()
     {
-        using (Play play = new Play(SignedIn))
+        using (Play play = new Play())
         {
-            play.GuestLogin().Do("click Main/m_teachWindow/m_okImgBut", "wait 1");
+            play.GuestLogin().CloseIntro();
             Assert.False(play.IsOpen("Main/m_teachWindow"));
 
             play.Do("click " + Home + "/HelpButton", "wait 1");
@@ -217,7 +195,7 @@ public class HomeTests
             Assert.Contains("OpenURL: http://127.0.0.1/", log);
             Assert.DoesNotContain("OpenURL: javascript", log);
             Assert.True(play.IsOpen("Main/BulletinWindow"));
-            Assert.Empty(OwnErrors());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -238,7 +216,7 @@ public class HomeTests
             Assert.True(play.IsOpen("Main/m_inputWindow"));
             play.Do("type Main/m_inputWindow/m_inputField 長安白馬", "click Main/m_inputWindow/m_okImgBut", "wait 1");
             Assert.Equal("長安白馬", play.LastForm("api/setteamname")["teamname"]);
-            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": home_window_changename_success"));
+            Assert.True(play.Hint("home_window_changename_success"));
             Assert.Contains("home_window_signature_desc長安白馬\n", play.Label(Info + "/UI/Desc"));
 
             play.Do("wait 1", "click " + Info + "/UI/ChangeSignature", "wait 1",
@@ -249,14 +227,14 @@ public class HomeTests
             // The logo: tap the first head (the first player code) and confirm.
             play.Do("click " + Info + "/UI/Head", "wait 1");
             HeadItem first = Session.Find(Info + "/headWindow").GetComponentsInChildren<HeadItem>().First();
-            play.Do("click " + Session.PathOf(first.transform), "click " + Info + "/headWindow/UI/OK", "wait 1");
+            play.Click(first).Do("click " + Info + "/headWindow/UI/OK", "wait 1");
             Assert.Equal("F2014", play.LastForm("api/setteamlogo")["teamlogo"]);
             Assert.Equal("F2014", XMain.instance.usrMgr.teamVO.TeamLogo);
-            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": home_window_selecthead_success"));
+            Assert.True(play.Hint("home_window_selecthead_success"));
 
             play.Do("wait 3", "click " + Info + "/UI/VIP");
-            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": game_construction"));
-            Assert.Empty(OwnErrors());
+            Assert.True(play.Hint("game_construction"));
+            Assert.Empty(Engine.Errors);
         }
     }
 }

@@ -22,14 +22,8 @@ public class MailTests
         return Session.Find(Home + "/MailBoxRedPoint").GetComponent<UI2DSprite>().enabled;
     }
 
-    // Errors from this part's classes (the quest page's replay logs its own while the lobby runs).
-    static bool Thrown()
-    {
-        return Engine.Errors.Any(e => e.Contains("Mail") || e.Contains("Task") || e.Contains("MonthCheck"));
-    }
-
     [Fact]
-    public void NewMailDotGoesOffAfterTheMailBoxIsClosed()
+    public void MailBoxListsTheValidMailsNewestFirstAndClosingItPutsOutTheNewMailDot()
     {
         using (Play play = new Play())
         {
@@ -37,26 +31,19 @@ public class MailTests
             Assert.Contains("api/mailbox", play.Sent());
             Assert.True(Dot());
 
-            play.Do("click " + Home + "/MailButton", "wait 1", "click " + Box + "/CloseButton", "wait 1");
-            Assert.False(play.IsOpen(Box));
-            Assert.Equal(3, play.Sent().Count(p => p == "api/mailbox"));
-            Assert.False(Dot());
-        }
-    }
-
-    [Fact]
-    public void MailBoxListsTheValidMailsNewestFirst()
-    {
-        using (Play play = new Play())
-        {
-            play.GuestLogin().Do("click " + Home + "/MailButton", "wait 1");
-
+            play.Do("click " + Home + "/MailButton", "wait 1");
             Assert.True(play.IsOpen(Box));
             Assert.Equal(new[] { "新手禮包", "送你新手禮物", "維護公告", "明日上午維護兩小時", "歡迎加入", "歡迎來到洛陽赤兔！" },
                 play.Screen(Box).Where(l => !l.StartsWith("open:")).Select(l => l.Substring(l.IndexOf(": ") + 2)));
             MailItem[] rows = Rows<MailItem>(Box);
             Assert.Equal(new[] { true, false, false }, rows.Select(r => r.GiftState.activeSelf));
             Assert.Equal(new[] { false, true, true }, rows.Select(r => r.MessageState.activeSelf));
+
+            play.Do("click " + Box + "/CloseButton", "wait 1");
+            Assert.False(play.IsOpen(Box));
+            Assert.Equal(3, play.Sent().Count(p => p == "api/mailbox"));
+            Assert.False(Dot());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -87,7 +74,7 @@ public class MailTests
             Assert.Equal("m003", play.LastForm("api/deletemail")["mailid"]);
             Assert.False(play.IsOpen("Main/m_mailMessageWindow"));
             Assert.Equal(new[] { "歡迎加入" }, Rows<MailItem>(Box).Select(r => r.TitleLabel.text));
-            Assert.False(Thrown());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -100,7 +87,7 @@ public class MailTests
 
             Assert.True(play.IsOpen("Main/m_checkWindow"));
             Assert.Equal("api/deletemail is not served", play.Label("Main/m_checkWindow/m_des"));
-            Assert.False(Thrown());
+            Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
         }
     }
 
@@ -112,11 +99,11 @@ public class MailTests
             play.GuestLogin().Do("click " + Home + "/MailButton", "wait 1", "click " + Row + "/GiftState/ReceiveButton", "wait 1");
 
             Assert.Equal("m002", play.LastForm("api/recievegift")["mailid"]);
-            Assert.Contains("Main/hintMessage/Grid/hintMessageRoll0/label: 球員卡, 孫權(3星) * 1\n道具, 經驗卡 * 2\n碎片, 呂蒙(4星) * 5\n", play.Screen("Main/hintMessage"));
+            Assert.True(play.Hint("球員卡, 孫權(3星) * 1\n道具, 經驗卡 * 2\n碎片, 呂蒙(4星) * 5\n"));
             Assert.Equal(7, XMain.instance.usrMgr.GetItemByID("it003").Count);
             Assert.Equal(17, XMain.instance.usrMgr.GetPlayerDebris("pd001").Count);
             Assert.Equal(new[] { "維護公告", "歡迎加入" }, Rows<MailItem>(Box).Select(r => r.TitleLabel.text));
-            Assert.False(Thrown());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -160,7 +147,7 @@ public class MailTests
             TaskItem first = Rows<TaskItem>(Tasks)[0];
             Assert.True(first.RewardButton.activeSelf);
             Assert.False(first.ReachButton.activeSelf);
-            Assert.False(Thrown());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -183,14 +170,14 @@ public class MailTests
             // The sign-up clip's event (console: send <day 3 row> ShowGetItemLog).
             rows[2].SendMessage("ShowGetItemLog");
             play.Do("wait 1");
-            Assert.Contains("Main/hintMessage/Grid/hintMessageRoll1/label: month_check_window_reached_tip2經驗卡 x2", play.Screen("Main/hintMessage"));
+            Assert.True(play.Hint("month_check_window_reached_tip2經驗卡 x2"));
             Assert.True(rows[2].transform.Find("checkIcon").GetComponent<UISprite>().enabled);
             Assert.Equal(7, XMain.instance.usrMgr.GetItemByID("it003").Count);
 
             play.Do("click " + Month + "/CloseButton", "click " + Home + "/MonthCheckButton");
             Assert.True(play.IsOpen(Month));
             Assert.Equal(1, play.Sent().Count(p => p == "api/signreward"));
-            Assert.False(Thrown());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -198,12 +185,8 @@ public class MailTests
     [Fact]
     public void MonthSignInReusesRebuiltRows()
     {
-        using (Play play = new Play(data =>
-        {
-            string file = Path.Combine(data, "api", "signreward.json");
-            File.WriteAllText(file, File.ReadAllText(file).Replace("\"SignList\": [",
-                "\"SignList\": [{\"SignID\": \"sg000\", \"RewardType\": \"02\", \"RewardCount\": 1, \"RewardId\": \"it001\", \"Day\": 0, \"State\": \"02\", \"Month\": 1},"));
-        }))
+        using (Play play = new Play(data => Play.Replace(data, "api/signreward.json", "\"SignList\": [",
+            "\"SignList\": [{\"SignID\": \"sg000\", \"RewardType\": \"02\", \"RewardCount\": 1, \"RewardId\": \"it001\", \"Day\": 0, \"State\": \"02\", \"Month\": 1},")))
         {
             play.GuestLogin().Do("click Main/m_offlineDataWindow/m_okImgBut", "wait 1");
             Rows<MonthCheckItem>(Month)[2].SendMessage("ShowGetItemLog");
@@ -213,7 +196,7 @@ public class MailTests
 
             play.Do("click " + Month + "/CloseButton", "click " + Home + "/MonthCheckButton", "wait 1");
             Assert.Equal(rebuilt, Rows<MonthCheckItem>(Month));
-            Assert.False(Thrown());
+            Assert.Empty(Engine.Errors);
         }
     }
 }

@@ -24,35 +24,19 @@ public class ManagementTests
         return play;
     }
 
-    // The player names of the cards on a lineup page (in the order of its slots) or in a window.
-    static List<string> Cards(Play play, string page, string parent = "/Container")
+    // The player names of the cards on a lineup page, in the order of its slots.
+    static List<string> Cards(Play play, string page)
     {
-        return play.Screen(page + parent).Where(l => l.Contains("/PlayerCardLite(Clone)/NameLabel: "))
-            .Select(l => l.Substring(l.IndexOf(": ") + 2)).ToList();
-    }
-
-    // No error but those of the home page's live-game replay (the quest page's part).
-    static void NoErrors()
-    {
-        Assert.DoesNotContain(Engine.Errors, e => !e.Contains("QuestInfo"));
-    }
-
-    // A team with no sign-in reward waiting: closing the intro help opens no sign-in window.
-    static void NothingToSign(string data)
-    {
-        string file = Path.Combine(data, "registerfast.json");
-        var json = (Dictionary<string, object>)MiniJSON.Json.Deserialize(File.ReadAllText(file));
-        json.Remove("SignList");
-        File.WriteAllText(file, MiniJSON.Json.Serialize(json));
+        return play.Labels(page + "/Container", "NameLabel");
     }
 
     [Fact]
     public void ManagementOpensOnThePitcherTabWithItsHelpAndSwitchesTabs()
     {
-        using (Play play = new Play(NothingToSign))
+        using (Play play = new Play())
         {
             // The intro help is closed first: the management help opens over no other window.
-            play.GuestLogin().Do("click Main/m_teachWindow/m_okImgBut", "wait 1", "click " + Menu + "/m_managementToggle", "wait 1");
+            play.GuestLogin().CloseIntro().Do("click " + Menu + "/m_managementToggle", "wait 1");
             Assert.Contains("api/teamstats", play.Sent());
             Assert.True(play.IsOpen(Pitcher));
             Assert.True(play.IsOpen("Main/m_teachWindow"));
@@ -76,7 +60,7 @@ public class ManagementTests
                 "click " + Menu + "/m_managementToggle", "wait 1");
             Assert.True(play.IsOpen(Pitcher));
             Assert.False(play.IsOpen("Main/m_teachWindow"));
-            NoErrors();
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -95,50 +79,33 @@ public class ManagementTests
         }
     }
 
+    // Each lineup page sends its own request for a swap; a card dropped on itself goes back.
     [Fact]
-    public void DraggingABatterOntoAnotherSwapsTheBattingOrder()
-    {
-        using (Play play = new Play())
-        {
-            Open(play, "m_orderToggle");
-            Assert.Equal(new[] { "趙雲", "馬超", "關羽", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" }, Cards(play, Order));
-
-            play.Do("drag " + Order + "/Order1 " + Order + "/Order3", "wait 1");
-            Assert.Equal("pl006,pl004,pl003,pl007,pl009,pl001,pl002,pl005,pl008", play.LastForm("api/switchbatterorder")["batorders"]);
-            Assert.Equal(new[] { "關羽", "馬超", "趙雲", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" }, Cards(play, Order));
-            NoErrors();
-        }
-    }
-
-    [Fact]
-    public void DraggingAFielderOntoAnotherSwapsTheirPositions()
-    {
-        using (Play play = new Play())
-        {
-            Open(play, "m_fielderToggle");
-            // Slots 1B, 2B, 3B, C, SS, LF, RF, CF, DH.
-            Assert.Equal(new[] { "許褚", "趙雲", "馬超", "張飛", "黃忠", "關羽", "典韋", "呂布", "張遼" }, Cards(play, Fielder));
-
-            play.Do("drag " + Fielder + "/Position1B " + Fielder + "/PositionC", "wait 1");
-            // Positions 1..9: C, 1B, 2B, 3B, SS, RF, CF, LF, DH.
-            Assert.Equal("pl002,pl001,pl003,pl004,pl005,pl008,pl007,pl006,pl009", play.LastForm("api/setallfielder")["playerid"]);
-            Assert.Equal(new[] { "張飛", "趙雲", "馬超", "許褚", "黃忠", "關羽", "典韋", "呂布", "張遼" }, Cards(play, Fielder));
-            NoErrors();
-        }
-    }
-
-    [Fact]
-    public void DraggingAPitcherOntoAnotherSwapsTheirRoles()
+    public void DraggingACardOntoAnotherSwapsThemOnEachLineupPage()
     {
         using (Play play = new Play())
         {
             Open(play);
             Assert.Equal(new[] { "諸葛亮", "司馬懿", "周瑜", "陸遜", "郭嘉", "龐統", "荀彧", "魯肅", "賈詡", "徐庶", "曹操" }, Cards(play, Pitcher));
-
             play.Do("drag " + Pitcher + "/PositionSP1 " + Pitcher + "/PositionCP", "wait 1");
             Assert.Equal("pl020,pl011,pl012,pl013,pl014,pl015,pl016,pl017,pl018,pl019,pl010", play.LastForm("api/setallpitcher")["playerid"]);
             Assert.Equal(new[] { "曹操", "司馬懿", "周瑜", "陸遜", "郭嘉", "龐統", "荀彧", "魯肅", "賈詡", "徐庶", "諸葛亮" }, Cards(play, Pitcher));
-            NoErrors();
+
+            // Slots 1B, 2B, 3B, C, SS, LF, RF, CF, DH; the request's positions 1..9: C, 1B, 2B, 3B, SS, RF, CF, LF, DH.
+            play.Do("click " + Page + "/m_fielderToggle", "wait 1");
+            Assert.Equal(new[] { "許褚", "趙雲", "馬超", "張飛", "黃忠", "關羽", "典韋", "呂布", "張遼" }, Cards(play, Fielder));
+            play.Do("drag " + Fielder + "/Position1B " + Fielder + "/PositionC", "wait 1");
+            Assert.Equal("pl002,pl001,pl003,pl004,pl005,pl008,pl007,pl006,pl009", play.LastForm("api/setallfielder")["playerid"]);
+            Assert.Equal(new[] { "張飛", "趙雲", "馬超", "許褚", "黃忠", "關羽", "典韋", "呂布", "張遼" }, Cards(play, Fielder));
+
+            string[] order = { "趙雲", "馬超", "關羽", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" };
+            play.Do("click " + Page + "/m_orderToggle", "wait 1", "drag " + Order + "/Order2 " + Order + "/Order2", "wait 1");
+            Assert.DoesNotContain("api/switchbatterorder", play.Sent());
+            Assert.Equal(order, Cards(play, Order));
+            play.Do("drag " + Order + "/Order1 " + Order + "/Order3", "wait 1");
+            Assert.Equal("pl006,pl004,pl003,pl007,pl009,pl001,pl002,pl005,pl008", play.LastForm("api/switchbatterorder")["batorders"]);
+            Assert.Equal(new[] { "關羽", "馬超", "趙雲", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" }, Cards(play, Order));
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -155,7 +122,7 @@ public class ManagementTests
             Assert.Equal("pl006,pl007,pl003,pl009,pl001,pl004,pl002,pl005,pl008", play.LastForm("api/setallfielder")["playerid"]);
             // Slots 1B, 2B, 3B, C, SS, LF, RF, CF, DH.
             Assert.Equal(new[] { "呂布", "趙雲", "張遼", "關羽", "張飛", "黃忠", "馬超", "許褚", "典韋" }, Cards(play, Fielder));
-            NoErrors();
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -168,7 +135,7 @@ public class ManagementTests
             Open(play, "m_fielderToggle").Do("click " + Fielder + "/SwitchPlayerButton", "wait 1");
             Assert.True(play.IsOpen(window));
             Assert.Equal("張飛", play.Label(window + "/SelectedPlayerCard/NameLabel"));
-            Assert.Equal(new[] { "魏延", "夏侯惇" }, Cards(play, window, "/CardTable"));
+            Assert.Equal(new[] { "魏延", "夏侯惇" }, play.Labels(window + "/CardTable", "NameLabel"));
 
             play.Do("click " + window + "/CloseButton", "wait 1");
             Assert.Null(Session.Find(window));
@@ -181,7 +148,7 @@ public class ManagementTests
             Assert.Null(Session.Find(window));
             Assert.Equal("魏延", Cards(play, Fielder)[3]);
             Assert.Equal("魏延", play.Label(Fielder + "/PlayerCardPanel(Clone)/NameLabel"));
-            NoErrors();
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -212,7 +179,7 @@ public class ManagementTests
             Assert.Equal("04,02", play.LastForm("api/applystrategy")["strategytypes"]);
             Assert.Equal("2 / 3", play.Label(page + "/StrategyCapacity"));
             Assert.Equal("commonbutton_001", Session.Find(items + "0/StrategyButton").GetComponent<UISprite>().spriteName);
-            NoErrors();
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -231,18 +198,6 @@ public class ManagementTests
     }
 
     [Fact]
-    public void ACardDroppedOnNoOtherCardGoesBackAndNothingIsSent()
-    {
-        using (Play play = new Play())
-        {
-            Open(play, "m_orderToggle").Do("drag " + Order + "/Order2 " + Order + "/Order2", "wait 1");
-            Assert.DoesNotContain("api/switchbatterorder", play.Sent());
-            Assert.Equal(new[] { "趙雲", "馬超", "關羽", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" }, Cards(play, Order));
-            NoErrors();
-        }
-    }
-
-    [Fact]
     public void FailedTeamStatsStaysOnTheHomePage()
     {
         using (Play play = new Play(data => File.Delete(Path.Combine(data, "api", "teamstats.json"))))
@@ -251,7 +206,7 @@ public class ManagementTests
             Assert.Null(Session.Find(Page));
             Assert.NotNull(Session.Find(Menu + "/HomePage(Clone)"));
             Assert.False(play.IsOpen("Main/m_waitForServerWindow"));
-            Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception") && !e.Contains("QuestInfo"));
+            Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
         }
     }
 }

@@ -54,9 +54,27 @@ public sealed class Play : IDisposable
         return this;
     }
 
+    /// <summary>Closes the intro help and the month sign-in window that opens after it.</summary>
+    public Play CloseIntro()
+    {
+        return Do("click Main/m_teachWindow/m_okImgBut", "wait 1", "click Main/m_monthcheckWindow/CloseButton", "wait 1");
+    }
+
     public List<string> Screen(string path = "")
     {
         return Session.Screen(path);
+    }
+
+    /// <summary>The texts shown under PATH by labels named NAME, in screen order.</summary>
+    public List<string> Labels(string path, string name)
+    {
+        return Screen(path).Where(l => l.Contains("/" + name + ": ")).Select(l => l.Substring(l.IndexOf(": ") + 2)).ToList();
+    }
+
+    /// <summary>Whether a hint message shows TEXT.</summary>
+    public bool Hint(string text)
+    {
+        return Screen("Main/hintMessage").Any(l => l.EndsWith(": " + text));
     }
 
     public string Label(string path)
@@ -77,6 +95,13 @@ public sealed class Play : IDisposable
     public Dictionary<string, string> LastForm(string path)
     {
         return Server.Requests.Last(r => r.Path.TrimStart('/') == path).Form;
+    }
+
+    /// <summary>Replaces FROM by TO in one file of a data folder.</summary>
+    public static void Replace(string data, string file, string from, string to)
+    {
+        string path = Path.Combine(data, file);
+        File.WriteAllText(path, File.ReadAllText(path).Replace(from, to));
     }
 
     public static string Root()

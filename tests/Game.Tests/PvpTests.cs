@@ -17,12 +17,6 @@ public class PvpTests
         return play.GuestLogin().Do("click " + Menu + "/HomePage(Clone)/pvpButton", "wait 1");
     }
 
-    // Exceptions thrown by this area (the lobby's own game replay is another part's).
-    static string[] Thrown()
-    {
-        return Engine.Errors.Where(e => e.Contains("Exception") && !e.Contains("at QuestInfo.")).ToArray();
-    }
-
     static string[] RowLabels<T>(string grid, string label) where T : Component
     {
         return Session.Find(grid).GetComponentsInChildren<T>()
@@ -45,7 +39,7 @@ public class PvpTests
             Assert.Equal("洛陽赤兔", play.Label(Tag + "/m_UserRoll/TeamID"));
             Assert.Equal("pvp_rank_label 1200", play.Label(Tag + "/m_UserRoll/RankLevel"));
             Assert.Equal("5", play.Label(Tag + "/pvpLessTimes"));
-            Assert.Empty(Thrown());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -54,8 +48,8 @@ public class PvpTests
     {
         using (Play play = OpenPvp(new Play()))
         {
-            string file = Path.Combine(play.Data, "api", "pvpopponent.json");
-            File.WriteAllText(file, File.ReadAllText(file).Replace("許昌虎豹騎", "荊州水軍").Replace("西涼鐵騎", "南中藤甲兵"));
+            Play.Replace(play.Data, "api/pvpopponent.json", "許昌虎豹騎", "荊州水軍");
+            Play.Replace(play.Data, "api/pvpopponent.json", "西涼鐵騎", "南中藤甲兵");
             play.Do("click " + Tag + "/Change", "wait 1");
 
             Assert.Equal(3, play.Sent().Count(p => p == "api/pvpopponent"));
@@ -76,7 +70,7 @@ public class PvpTests
             Assert.Equal(string.Format(Localization.Get("quest_nextgame"), "江東水師"),
                 play.Label(Menu + "/QuestPagePrefab(Clone)/nextGameInfo"));
             Assert.Equal(4, XMain.instance.usrMgr.teamVO.DailyPvpLeft);
-            Assert.Empty(Thrown());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -92,39 +86,29 @@ public class PvpTests
             Assert.Contains("api/pvppurchasetimes", play.Sent());
             Assert.Equal("pvp_daily_battle_times10", play.Label(Tag + "/pvpLessTimes"));
             Assert.Equal("130", play.Label(Pvp + "/PlayerInfo/Gold/GoldBall"));
-            Assert.Empty(Thrown());
+            Assert.Empty(Engine.Errors);
         }
     }
 
     [Fact]
-    public void RankingTabListsTeamsInRankOrder()
+    public void RankingAndHistoryTabsListTheirRows()
     {
         using (Play play = OpenPvp(new Play()))
         {
             play.Do("click " + Pvp + "/m_RankToggle", "wait 1");
-
             string grid = Pvp + "/TagManager/RankTagPage(Clone)/m_Grid";
             Assert.True(play.IsOpen(Pvp + "/TagManager/RankTagPage(Clone)"));
             Assert.Null(Session.Find(Tag));
             Assert.Equal(new[] { "長安禁衛軍", "成都白毦兵", "建業解煩營", "洛陽赤兔" }, RowLabels<PvpRankRoll>(grid, "TeamID"));
             Assert.Equal(new[] { "rankplace 1", "rankplace 2", "rankplace 3", "rankplace 1200" }, RowLabels<PvpRankRoll>(grid, "RankLevel"));
-            Assert.Empty(Thrown());
-        }
-    }
 
-    [Fact]
-    public void HistoryTabListsBattles()
-    {
-        using (Play play = OpenPvp(new Play()))
-        {
             play.Do("click " + Pvp + "/m_RecordToggle", "wait 1");
-
-            string grid = Pvp + "/TagManager/RecordTagPage(Clone)/m_Grid";
+            grid = Pvp + "/TagManager/RecordTagPage(Clone)/m_Grid";
             Assert.Equal(new[] { "許昌虎豹騎", "西涼鐵騎" }, RowLabels<PvpRecordRoll>(grid, "TeamID"));
             Assert.Equal(new[] { "pvp_win_label", "pvp_lose_label" }, RowLabels<PvpRecordRoll>(grid, "WinLoseIcon"));
             Assert.Equal(new[] { "1250backpack_card_next_btn1200", "" }, RowLabels<PvpRecordRoll>(grid, "RankPlace"));
             Assert.Equal(XMain.instance.usrMgr.GetPVPLog().Select(l => l.BuildTime.ToString()), RowLabels<PvpRecordRoll>(grid, "Time"));
-            Assert.Empty(Thrown());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -142,8 +126,7 @@ public class PvpTests
             Assert.False(Session.Find(Store + "/StoreItem4").activeSelf);
 
             // Buy one: the row's own buy button.
-            UIButton buy = Session.Find(Store + "/StoreItem2").GetComponentInChildren<UIButton>();
-            play.Do("click " + Session.PathOf(buy.transform), "wait 1");
+            play.Click(Session.Find(Store + "/StoreItem2").GetComponentInChildren<UIButton>()).Do("wait 1");
             Assert.Equal("pp002", play.LastForm("api/pvppurchase")["productid"]);
             Assert.Equal("80", play.Label(Store + "/myHonorPoint"));
             Assert.Equal("80", play.Label(Pvp + "/m_moneyState/Honor"));
@@ -156,7 +139,7 @@ public class PvpTests
             Assert.Equal("孫尚香碎片", play.Label(Store + "/StoreItem1/Name"));
             Assert.Equal("x3", play.Label(Store + "/StoreItem1/Count"));
             Assert.Equal("100", play.Label(Pvp + "/m_moneyState/GoldBall"));
-            Assert.Empty(Thrown());
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -175,12 +158,11 @@ public class PvpTests
             Assert.False(XLobby.instance.m_menuManager.m_questToggle.value);
 
             play.Do("click Main/m_checkWindow/m_okImgBut", "wait 1", "click " + Pvp + "/m_ExchangeToggle", "wait 1");
-            UIButton buy = Session.Find(Store + "/StoreItem1").GetComponentInChildren<UIButton>();
-            play.Do("click " + Session.PathOf(buy.transform), "wait 1");
+            play.Click(Session.Find(Store + "/StoreItem1").GetComponentInChildren<UIButton>()).Do("wait 1");
             Assert.True(play.IsOpen("Main/m_checkWindow"));
             Assert.StartsWith("pvp_purchase_fail_title\n", play.Label("Main/m_checkWindow/m_des"));
             Assert.Equal("120", play.Label(Store + "/myHonorPoint"));
-            Assert.Empty(Thrown());
+            Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
         }
     }
 }

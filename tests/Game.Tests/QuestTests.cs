@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -31,16 +30,6 @@ public class QuestTests
     static string Text(Transform t, string path)
     {
         return t.Find(path).GetComponent<UILabel>().text;
-    }
-
-    // A tap on a button of a row, as the console's click delivers it.
-    static void Tap(Play play, Transform row, string button)
-    {
-        GameObject go = row.Find(button).gameObject;
-        go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-        go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-        play.Do("wait 1");
     }
 
     [Fact]
@@ -103,7 +92,7 @@ public class QuestTests
             Assert.Equal("官渡守軍 : 下一場再來！", play.Label(Page + "/talkBoard/chatScrollGrid/ChatRoll3/label"));
             Assert.True(Session.Find(Page + "/logBtn").activeSelf);
 
-            Edit(play.Data, "api/chatroompublic.json", "\"ChatList\": [",
+            Play.Replace(play.Data, "api/chatroompublic.json", "\"ChatList\": [",
                 "\"ChatList\": [{\"ChatID\": \"ch009\", \"TeamName\": \"虎牢鐵騎\", \"Message\": \"再一場\", \"BuildTime\": 1735732950000},");
             play.Do("wait 11");
             Assert.Equal("虎牢鐵騎 : 再一場", play.Label(Page + "/talkBoard/chatScrollGrid/ChatRoll4/label"));
@@ -136,7 +125,7 @@ public class QuestTests
         {
             play.Do("wait 5", "click " + Page + "/SkipGame", "wait 1", "click Main/m_popUpWindow/m_okImgBut", "wait 1");
             Assert.Equal("gm001", play.LastForm("api/gameskip")["gameid"]);
-            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": quest_speed_up_success"));
+            Assert.True(play.Hint("quest_speed_up_success"));
 
             play.Do("wait 10");
             Assert.Contains("api/gameset", play.Sent());
@@ -144,25 +133,19 @@ public class QuestTests
         }
     }
 
-    static void Edit(string data, string name, string from, string to)
-    {
-        string file = Path.Combine(data, name);
-        File.WriteAllText(file, File.ReadAllText(file).Replace(from, to));
-    }
-
     // The limits: no fast game left gives the code's hint and sends nothing; skipping while only
     // the countdown runs gives its hint.
     [Fact]
     public void FastGameAndSkipKeepTheirLimits()
     {
-        using (Play play = QuestTab(new Play(data => Edit(data, "registerfast.json", "\"DailyFastGameLeft\": 3", "\"DailyFastGameLeft\": 0"))))
+        using (Play play = QuestTab(new Play(data => Play.Replace(data, "registerfast.json", "\"DailyFastGameLeft\": 3", "\"DailyFastGameLeft\": 0"))))
         {
             play.Do("click " + Page + "/FastGame", "wait 1", "click Main/m_popUpWindow/m_okImgBut", "wait 1");
             Assert.DoesNotContain("api/fastquestgame", play.Sent());
-            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": quest_fast_game_hint"));
+            Assert.True(play.Hint("quest_fast_game_hint"));
 
             play.Do("wait 56", "click " + Page + "/SkipGame", "wait 1");
-            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": quest_speed_up_nogameplaying"));
+            Assert.True(play.Hint("quest_speed_up_nogameplaying"));
             Assert.DoesNotContain("api/gameskip", play.Sent());
         }
     }
@@ -184,10 +167,9 @@ public class QuestTests
     [Fact]
     public void QuestListShowsNormalAndEliteQuestsAndItsHelp()
     {
-        // No sign-in reward waits, so closing the intro help opens nothing more.
-        using (Play play = QuestTab(new Play(data => Edit(data, "registerfast.json", "\"SignList\"", "\"_SignList\""))))
+        using (Play play = QuestTab(new Play()))
         {
-            play.Do("click Main/m_teachWindow/m_okImgBut", "wait 3", "click " + Page + "/QuestList", "wait 2");
+            play.CloseIntro().Do("click " + Page + "/QuestList", "wait 2");
             Assert.True(play.IsOpen(List));
             Assert.Equal(new[] { "api/questlist", "api/elitelist" }, play.Sent().Skip(play.Sent().Count - 2));
             Assert.Equal("questlist_isplaying", Text(Row("官渡之戰"), "QuestBtn/State"));
@@ -205,7 +187,7 @@ public class QuestTests
             Assert.Equal(2, Session.Find(List).GetComponentsInChildren<QuestRoll>().Length);
 
             play.Do("click " + List + "/BottomBar/BuyBtn", "wait 1", "click Main/m_popUpWindow/m_okImgBut", "wait 1");
-            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": game_construction"));
+            Assert.True(play.Hint("game_construction"));
             Assert.Empty(Engine.Errors);
         }
     }
@@ -216,18 +198,18 @@ public class QuestTests
         using (Play play = QuestTab(new Play()))
         {
             play.Do("click " + Page + "/QuestList", "wait 2");
-            Tap(play, Row("虎牢關"), "QuestBtn");
+            play.Click(Row("虎牢關").Find("QuestBtn")).Do("wait 1");
             Assert.Equal("Q0102", play.LastForm("api/playquest")["questcode"]);
             Assert.Equal("Q0102", XMain.instance.QuestMgr.PlayQuestCode);
             Assert.True(XLobby.instance.m_menuManager.m_questToggle.value);
 
             play.Do("click " + Page + "/QuestList", "wait 2");
-            Tap(play, Row("官渡之戰"), "BossBtn");
+            play.Click(Row("官渡之戰").Find("BossBtn")).Do("wait 1");
             Assert.Equal("Q0103", play.LastForm("api/playboss")["questcode"]);
             Assert.Equal("quest_nextgame", play.Label(Page + "/nextGameInfo"));
 
             play.Do("click " + Page + "/QuestList", "wait 2", "click " + List + "/specialListBtn", "wait 1");
-            Tap(play, Row("精英・長坂坡"), "BossBtn");
+            play.Click(Row("精英・長坂坡").Find("BossBtn")).Do("wait 1");
             Assert.Equal("E0101", play.LastForm("api/playelite")["questcode"]);
             Assert.Equal("E0101", XMain.instance.QuestMgr.PlayEliteQuestCode);
             Assert.Equal("Q0103", XMain.instance.QuestMgr.PlayQuestCode);

@@ -19,17 +19,6 @@ public class ShopTests
         return play;
     }
 
-    static bool Hint(Play play, string text)
-    {
-        return play.Screen("Main/hintMessage").Any(l => l.EndsWith(": " + text));
-    }
-
-    // The home page's game replay (the quest part) may still throw in the lobby; these jobs must not.
-    static void NothingThrew()
-    {
-        Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception") && !e.Contains("at QuestInfo."));
-    }
-
     [Fact]
     public void ShopListsTheStoreAndItsOtherTabsFallBackToTheItemTab()
     {
@@ -52,9 +41,9 @@ public class ShopTests
                 Assert.False(Session.Find(Shop + "/" + tab).GetComponent<UIToggle>().value);
                 Assert.True(Session.Find(Shop + "/m_ItemToggle").GetComponent<UIToggle>().value);
             }
-            Assert.True(Hint(play, "game_construction"));
+            Assert.True(play.Hint("game_construction"));
             Assert.True(play.IsOpen(Items));
-            NothingThrew();
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -68,7 +57,7 @@ public class ShopTests
             play.Do("wait 1");
 
             Assert.Equal("pr001", play.LastForm("api/purchase")["productid"]);
-            Assert.True(Hint(play, "shop_purchase_sucess_title"));
+            Assert.True(play.Hint("shop_purchase_sucess_title"));
             Assert.Equal("經驗卡", play.Label(Items + "/Items/Item1/Name"));
             Assert.False(Session.Find(Items + "/Items/Item5").activeSelf);
             Assert.Equal("140", play.Label(Shop + "/m_moneyState/GoldBall"));
@@ -83,10 +72,10 @@ public class ShopTests
         {
             play.Do("click " + Items + "/Items/Item1/Buy", "wait 1");
 
-            Assert.True(Hint(play, "api/purchase is not served"));
+            Assert.True(play.Hint("api/purchase is not served"));
             Assert.Equal("商店刷新券", play.Label(Items + "/Items/Item1/Name"));
             Assert.False(play.IsOpen("Main/m_checkWindow"));
-            NothingThrew();
+            Assert.Empty(Engine.Errors);
         }
     }
 
@@ -105,33 +94,23 @@ public class ShopTests
             play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
 
             Assert.Contains("api/refreshstore", play.Sent());
-            Assert.True(Hint(play, "shop_purchase_refreshitem_success"));
+            Assert.True(play.Hint("shop_purchase_refreshitem_success"));
             Assert.Equal("千里尋才券", play.Label(Items + "/Items/Item1/Name"));
             Assert.Equal("4500", play.Label(Items + "/Items/Item5/Price/Number"));
             Assert.Equal(4, XMain.instance.usrMgr.teamVO.DailyRefreshStoreLeft);
         }
     }
 
-    // Without a sign-in reward to show, closing the intro help opens nothing after it.
-    static void NoSignUp(string data)
-    {
-        string file = Path.Combine(data, "registerfast.json");
-        var json = JsonNode.Parse(File.ReadAllText(file)).AsObject();
-        json.Remove("SignList");
-        File.WriteAllText(file, json.ToJsonString());
-    }
-
     static Play OpenTrade(Play play)
     {
-        play.GuestLogin().Do("click Main/m_teachWindow/m_okImgBut", "click Main/m_offlineDataWindow/m_okImgBut", "wait 1",
-            "click Lobby/UI Root/Camera/MenuManager/m_transactionToggle", "wait 1");
+        play.GuestLogin().CloseIntro().Do("click Lobby/UI Root/Camera/MenuManager/m_transactionToggle", "wait 1");
         return play;
     }
 
     [Fact]
     public void TradePageShowsItsHelpOnTheFirstVisitAndFromItsButton()
     {
-        using (Play play = OpenTrade(new Play(NoSignUp)))
+        using (Play play = OpenTrade(new Play()))
         {
             Assert.True(play.IsOpen(Tag));
             Assert.Equal("交易說明", play.Label("Main/m_teachWindow/m_title"));
@@ -143,7 +122,7 @@ public class ShopTests
                 play.Do("click " + Trade + "/" + tab);
                 Assert.True(Session.Find(Trade + "/m_TransToggle").GetComponent<UIToggle>().value);
             }
-            Assert.True(Hint(play, "game_construction"));
+            Assert.True(play.Hint("game_construction"));
             Assert.True(play.IsOpen(Tag));
 
             play.Do("click " + Trade + "/Help", "wait 1");
@@ -151,29 +130,21 @@ public class ShopTests
         }
     }
 
-    // The bench cards share one name: a tap reaches the card's object as the console's click does.
+    // The bench cards share one name, so they are tapped with Play.Click.
     static PlayerCardLite[] Cards()
     {
         return Session.Find(Tag + "/cardSelectTable/pageGrid").GetComponentsInChildren<PlayerCardLite>();
     }
 
-    static void Tap(Play play, PlayerCardLite card)
-    {
-        card.SendMessage("OnPress", true);
-        card.SendMessage("OnPress", false);
-        card.SendMessage("OnClick");
-        play.Do("wait 0.04");
-    }
-
     [Fact]
     public void TradingTheSelectedBenchPlayersShowsWhatTheTradeGave()
     {
-        using (Play play = OpenTrade(new Play(NoSignUp)))
+        using (Play play = OpenTrade(new Play()))
         {
             play.Do("click Main/m_teachWindow/m_okImgBut", "click " + Tag + "/cardTransactionTable/SelectButton");
             Assert.Equal(new[] { "魏延", "夏侯惇", "孫權" }, Cards().Select(c => c.NameLabel.text));
-            Tap(play, Cards()[0]);
-            Tap(play, Cards()[2]);
+            play.Click(Cards()[0]);
+            play.Click(Cards()[2]);
             Assert.Equal("2/6", play.Label(Tag + "/cardSelectTable/cardSelectTableInfo"));
 
             play.Do("click " + Tag + "/cardSelectTable/CheckButton");
@@ -183,21 +154,20 @@ public class ShopTests
             Assert.True(Session.Find(Tag + "/tradeAni").GetComponent<Animation>().isPlaying);
 
             play.Do("send " + Tag + "/tradeAni Sign_a_end", "wait 1");
-            Assert.True(Hint(play, "5star 黃忠"));
-            Assert.True(Hint(play, "5star 孫尚香 debris *10"));
-            Assert.True(Hint(play, "7 經驗卡"));
+            Assert.True(play.Hint("5star 黃忠"));
+            Assert.True(play.Hint("5star 孫尚香 debris *10"));
+            Assert.True(play.Hint("7 經驗卡"));
             Assert.Equal("45", play.Label(Trade + "/m_moneyState/RewardPoint"));
             string[] left = XMain.instance.usrMgr.GetMyPlayerList().Select(p => p.PlayerID).ToArray();
             Assert.DoesNotContain("pl021", left);
             Assert.DoesNotContain("pl023", left);
-            NothingThrew();
+            Assert.Empty(Engine.Errors);
         }
     }
 
     // Four more bench players (copies of pl021), seven in all.
     static void SevenOnTheBench(string data)
     {
-        NoSignUp(data);
         string file = Path.Combine(data, "registerfast.json");
         var json = JsonNode.Parse(File.ReadAllText(file)).AsObject();
         var players = json["PlayerVoList"].AsArray();
@@ -220,14 +190,14 @@ public class ShopTests
             play.Do("click Main/m_teachWindow/m_okImgBut", "click " + Tag + "/cardTransactionTable/SelectButton");
             PlayerCardLite[] cards = Cards();
             foreach (PlayerCardLite card in cards)
-                Tap(play, card);
+                play.Click(card);
             Assert.Equal("6/6", play.Label(Tag + "/cardSelectTable/cardSelectTableInfo"));
             Assert.False(cards[6].collider.enabled);
             Assert.True(cards.Take(6).All(c => c.collider.enabled));
 
             // Back to one manual pick, the third strongest; auto-select adds the strongest others.
             foreach (int i in new[] { 0, 1, 3, 4, 5 })
-                Tap(play, cards[i]);
+                play.Click(cards[i]);
             play.Do("click " + Tag + "/cardSelectTable/CheckButton", "click " + Tag + "/cardTransactionTable/AutoButton",
                 "click " + Tag + "/cardTransactionTable/transBtn", "wait 1");
             Assert.Equal(new[] { 2, 0, 1, 3, 4, 5 }.Select(i => cards[i].GetPlayerVO.PlayerID),
