@@ -231,9 +231,13 @@ public class HomeTests
             Assert.Equal("F2014", play.LastForm("api/setteamlogo")["teamlogo"]);
             Assert.Equal("F2014", XMain.instance.usrMgr.teamVO.TeamLogo);
             Assert.True(play.Hint("home_window_selecthead_success"));
+            Assert.Equal("f2014_icon", Session.Find(Info).GetComponent<XUserInfoWindow>().myHead.sprite2D.name);
 
             play.Do("wait 3", "click " + Info + "/UI/VIP");
             Assert.True(play.Hint("game_construction"));
+            // The header draws the logo when the home page wakes again.
+            play.Do("click " + Menu + "/m_questToggle", "wait 1", "click " + Menu + "/m_homeToggle", "wait 1");
+            Assert.Equal("f2014_icon", Session.Find(Home + "/m_playerInfo").GetComponent<PlayerInfo>().GetComponentInChildren<UITexture>().mainTexture.name);
             Assert.Empty(Engine.Errors);
         }
     }
