@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -53,17 +54,30 @@ public class Session
 
     public static GameObject Find(string path)
     {
-        string[] parts = path.Split(new[] { '/' }, 2);
+        string[] parts = path.Split('/');
         foreach (GameObject root in Engine.Roots)
         {
             if (root.name != parts[0])
                 continue;
-            if (parts.Length == 1)
-                return root.gameObject;
-            Transform t = root.transform.Find(parts[1]);
+            Transform t = root.transform;
+            for (int i = 1; i < parts.Length && t != null; i++)
+                t = Child(t, parts[i]);
             if (t != null)
                 return t.gameObject;
         }
+        return null;
+    }
+
+    // A path step is a child's name, or NAME[N] for the N-th child of that name (rows of a list
+    // share one name).
+    static Transform Child(Transform parent, string step)
+    {
+        Match m = Regex.Match(step, @"^(.*)\[(\d+)\]$");
+        string name = m.Success ? m.Groups[1].Value : step;
+        int n = m.Success ? int.Parse(m.Groups[2].Value) : 1;
+        foreach (Transform c in parent)
+            if (c.name == name && --n == 0)
+                return c;
         return null;
     }
 
@@ -284,9 +298,19 @@ public class Session
 
     public static string PathOf(Transform t)
     {
-        string p = t.name;
+        string p = Step(t);
         for (Transform u = t.parent; u != null; u = u.parent)
-            p = u.name + "/" + p;
+            p = Step(u) + "/" + p;
         return p;
+    }
+
+    static string Step(Transform t)
+    {
+        int n = 0, at = 0;
+        if (t.parent != null)
+            foreach (Transform c in t.parent)
+                if (c.name == t.name && ++n > 0 && c == t)
+                    at = n;
+        return at > 1 ? t.name + "[" + at + "]" : t.name;
     }
 }

@@ -123,7 +123,7 @@ public class MailTests
 
             play.Do("click " + Tasks + "/DailyToggle");
             Assert.Equal(new[] { "每日比賽", "每日登入" }, Rows<TaskItem>(Tasks).Select(r => r.TitleLabel.text));
-            Assert.Contains(Tasks + "/ListGrid/TaskItem(Clone)/ItemArea/Reward1/ItemNameTag: 4星 姜維 碎片", play.Screen(Tasks));
+            Assert.Contains(Tasks + "/ListGrid/TaskItem(Clone)[2]/ItemArea/Reward1/ItemNameTag: 4星 姜維 碎片", play.Screen(Tasks));
 
             play.Do("click " + Tasks + "/AchievementToggle");
             Assert.Equal(new[] { "首次勝利" }, Rows<TaskItem>(Tasks).Select(r => r.TitleLabel.text));
