@@ -5,9 +5,6 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    // The tab toggles of the backpack form one group; the lobby's bottom tabs use group 1.
-    const int BackpackTabGroup = 12;
-
     static partial void BackpackPrefabs()
     {
         Engine.RegisterPrefab("Prefabs/PlayerCardLite", () => Prefab("PlayerCardLite", PlayerCardLitePrefab));
@@ -30,11 +27,7 @@ public static partial class Scenes
             Page<XPlayerDebirsTagPage>("PlayerDebirsTagPage", PlayerDebirsTagPagePrefab),
             Page<XItemTagPage>("ItemTagPage", ItemTagPagePrefab),
         };
-        Wire(page.CardToggle, page, "OnCardActive");
-        Wire(page.PlayerDebirsToggle, page, "OnPlayerDebirsActive");
-        Wire(page.ItemToggle, page, "OnItemActive");
-        foreach (UIToggle t in new[] { page.CardToggle, page.PlayerDebirsToggle, page.ItemToggle })
-            t.group = BackpackTabGroup;
+        Tabs(page, page.CardToggle, "OnCardActive", page.PlayerDebirsToggle, "OnPlayerDebirsActive", page.ItemToggle, "OnItemActive");
         page.CardToggle.startsActive = true;
         Button(page, "OtherButtons/SortButton", "OnSortButtonClick");
         Button(page, "OtherButtons/ExpandButton", "OnExpandButtonClick");

@@ -23,11 +23,7 @@ public static partial class Scenes
 
         XTaskListWindow tasks = xmain.m_taskListWindow;
         Button(tasks, "CloseButton", "Close");
-        Wire(tasks.DailyToggle, tasks, "OnDailyActive");
-        Wire(tasks.LevelToggle, tasks, "OnLevelActive");
-        Wire(tasks.AchievementToggle, tasks, "OnAchievementActive");
-        foreach (UIToggle t in new[] { tasks.DailyToggle, tasks.LevelToggle, tasks.AchievementToggle })
-            t.group = 2;
+        Tabs(tasks, tasks.DailyToggle, "OnDailyActive", tasks.LevelToggle, "OnLevelActive", tasks.AchievementToggle, "OnAchievementActive");
         tasks.LevelToggle.startsActive = true;
 
         // The month sign-in window never fades in: it has no pop-up animator to hide its panel.

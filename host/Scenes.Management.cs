@@ -26,13 +26,8 @@ public static partial class Scenes
     static void ManagementPagePrefab(XManagementPage page)
     {
         page.gameObject.AddComponent<XFielderTagProtocol>();
-        Wire(page.m_teamRecordToggle, page, "OnTeamRecordActive");
-        Wire(page.m_strategyToggle, page, "OnStrategyActive");
-        Wire(page.m_fielderToggle, page, "OnFielderActive");
-        Wire(page.m_pitcherToggle, page, "OnPitcherActive");
-        Wire(page.m_orderToggle, page, "OnOrderActive");
-        foreach (UIToggle t in new[] { page.m_teamRecordToggle, page.m_strategyToggle, page.m_fielderToggle, page.m_pitcherToggle, page.m_orderToggle })
-            t.group = 2;
+        Tabs(page, page.m_teamRecordToggle, "OnTeamRecordActive", page.m_strategyToggle, "OnStrategyActive", page.m_fielderToggle, "OnFielderActive",
+            page.m_pitcherToggle, "OnPitcherActive", page.m_orderToggle, "OnOrderActive");
         Button(page, "HelpButton", "ExplainWindow");
         XPageManager tags = Add<XPageManager>(page.gameObject, "TagManager");
         tags.m_pagePrefabList = new XPage[]

@@ -24,12 +24,8 @@ public static partial class Scenes
             Page<XRecordTagPage>("RecordTagPage", page => RowPrefab(page, "pvpRecordRollPrefab", "PvpRecordRoll", PvpRecordRollPrefab)),
             Page<XExchangeTagPage>("ExchangeTagPage", ExchangeTagPagePrefab),
         };
-        Wire(pvp.m_PvpToggle, pvp, "OnPvpActive");
-        Wire(pvp.m_RankToggle, pvp, "OnRankActive");
-        Wire(pvp.m_RecordToggle, pvp, "OnRecordActive");
-        Wire(pvp.m_ExchangeToggle, pvp, "OnExchangeActive");
-        foreach (UIToggle t in new[] { pvp.m_PvpToggle, pvp.m_RankToggle, pvp.m_RecordToggle, pvp.m_ExchangeToggle })
-            t.group = 2;
+        Tabs(pvp, pvp.m_PvpToggle, "OnPvpActive", pvp.m_RankToggle, "OnRankActive", pvp.m_RecordToggle, "OnRecordActive",
+            pvp.m_ExchangeToggle, "OnExchangeActive");
         pvp.m_PvpToggle.startsActive = true;
     }
 

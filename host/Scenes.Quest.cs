@@ -30,14 +30,11 @@ public static partial class Scenes
 
     static void QuestListPagePrefab(XQuestListPage page)
     {
-        QuestScrollList list = (QuestScrollList)typeof(XQuestListPage).GetField("QuestList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+        QuestScrollList list = Get<QuestScrollList>(page, "QuestList");
         list.m_ScrollView.gameObject.AddComponent<UIPanel>();
         UIToggle normal = Add<UIToggle>(page.gameObject, "normalListBtn");
-        UIToggle special = Add<UIToggle>(page.gameObject, "specialListBtn");
-        normal.group = special.group = 2;
+        Tabs(page, normal, "NormalType", Add<UIToggle>(page.gameObject, "specialListBtn"), "SpecialType");
         normal.SetActive(true);
-        Wire(normal, page, "NormalType");
-        Wire(special, page, "SpecialType");
         Add<UILabel>(page.gameObject, "BottomBar/Info/challengeTimesLabel");
         Add<UILabel>(page.gameObject, "BottomBar/Info/InfoLabel");
         Button(page, "BottomBar/BuyBtn", "BuyBossChallengeTimes");
@@ -212,7 +209,7 @@ public static partial class Scenes
         }));
         Set(chat, "hidingLabel", Hiding(chat.gameObject));
         Engine.FillReferences(chat);
-        UIInput field = (UIInput)typeof(XChatPage).GetField("my_TextField", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(chat);
+        UIInput field = Get<UIInput>(chat, "my_TextField");
         EventDelegate.Add(field.onChange, new EventDelegate(chat, "TextFieldOnChange"));
         Button(chat, "SendBtn", "SendTextToServer");
         Button(chat, "WorldChannel", "WorldChannel");

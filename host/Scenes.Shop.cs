@@ -24,22 +24,10 @@ public static partial class Scenes
         Button(Add<StoreItem>(row, ""), "Buy", "BuyItem");
     }
 
-    /// <summary>Tab toggles of one group; the first starts on.</summary>
-    static void ShopTabs(int group, MonoBehaviour handler, params object[] toggleAndMethod)
-    {
-        for (int i = 0; i < toggleAndMethod.Length; i += 2)
-        {
-            UIToggle t = (UIToggle)toggleAndMethod[i];
-            t.group = group;
-            t.startsActive = i == 0;
-            Wire(t, handler, (string)toggleAndMethod[i + 1]);
-        }
-    }
-
     static void ShopPagePrefab(XShopPage page)
     {
-        ShopTabs(3, page, page.m_ItemToggle, "OnShopItemActive", page.m_PrepaidToggle, "OnPrepaidPageActive",
-            page.m_SilverToggle, "OnSilverPageActive");
+        Tabs(page, page.m_ItemToggle, "OnShopItemActive", page.m_PrepaidToggle, "OnPrepaidPageActive", page.m_SilverToggle, "OnSilverPageActive");
+        page.m_ItemToggle.startsActive = true;
         Add<XPageManager>(page.gameObject, "Tags").m_pagePrefabList = new[] { Page<XShopItemPage>("ShopItemPage", ShopItemPagePrefab) };
     }
 
@@ -59,8 +47,9 @@ public static partial class Scenes
 
     static void TransactionPagePrefab(XTransactionPage page)
     {
-        ShopTabs(4, page, page.m_TransToggle, "OnTransationTagActive", page.m_ExchangeToggle, "OnTransactionExchangeTagActive",
+        Tabs(page, page.m_TransToggle, "OnTransationTagActive", page.m_ExchangeToggle, "OnTransactionExchangeTagActive",
             page.m_BlackMarketToggle, "OnBlackMarketTagActive");
+        page.m_TransToggle.startsActive = true;
         Button(page, "Help", "ExplainWindow");
         Add<XPageManager>(page.gameObject, "Tags").m_pagePrefabList = new[] { Page<XTransactionTagPage>("TransactionTagPage", TransactionTagPagePrefab) };
     }

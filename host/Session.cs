@@ -306,11 +306,16 @@ public class Session
 
     static string Step(Transform t)
     {
-        int n = 0, at = 0;
-        if (t.parent != null)
-            foreach (Transform c in t.parent)
-                if (c.name == t.name && ++n > 0 && c == t)
-                    at = n;
-        return at > 1 ? t.name + "[" + at + "]" : t.name;
+        if (t.parent == null)
+            return t.name;
+        int n = 0;
+        foreach (Transform c in t.parent)
+        {
+            if (c.name == t.name)
+                n++;
+            if (c == t)
+                break;
+        }
+        return n > 1 ? t.name + "[" + n + "]" : t.name;
     }
 }
