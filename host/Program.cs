@@ -9,9 +9,19 @@ public static class Program
         string line;
         while ((line = System.Console.ReadLine()) != null)
         {
-            if (!session.Execute(line))
-                break;
+            try
+            {
+                if (!session.Execute(line))
+                    return 0;
+            }
+            catch (System.Exception ex)
+            {
+                // As in the player, an exception raised in an event handler is logged and the game goes on.
+                UnityEngine.Engine.LogException(ex);
+            }
         }
+        // The end of input closes the player, as "quit" does.
+        session.Execute("quit");
         return 0;
     }
 }

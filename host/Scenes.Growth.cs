@@ -27,7 +27,7 @@ public static partial class Scenes
     {
         Add<XLevelUpProtocol>(lobby, "");
         Add<XEvolveProtocol>(lobby, "");
-        Add<XBuffProtocol>(lobby, "").PageManager = menu.GetComponent<XPageManager>();
+        lobby.AddComponent<XBuffProtocol>().PageManager = menu.GetComponent<XPageManager>();
         pages.Add(Page<XLevelUpPage>("LevelUpPage", LevelUpPagePrefab));
         pages.Add(Page<XEvolvePage>("EvolvePage", EvolvePagePrefab));
         pages.Add(Page<XBuffPage>("BuffPage", BuffPagePrefab));
@@ -78,7 +78,10 @@ public static partial class Scenes
             Wire(t.Value, p, "ToggleTrigger");
         }
         foreach (PlayerProperties prop in new[] { p.SkillProperty, p.PowerProperty, p.AgileProperty, p.SpiritProperty })
+        {
+            Object.DestroyImmediate(prop.SecondBar.foregroundWidget.gameObject);
             prop.SecondBar.foregroundWidget = Add<UISprite>(prop.SecondBar.gameObject, "Foreground");
+        }
         Button(p, "ChoiceState/StartButton", "StartBuffButton");
         Button(p, "DecideState/ConfirmButton", "ConfirmButtonOnClick");
         Button(p, "DecideState/CancelButton", "CancelButtonOnClick");

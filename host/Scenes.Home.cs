@@ -2,6 +2,7 @@
 // in scene "Main" the home page opens (text input, team level-up).
 using System.Collections.Generic;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 public static partial class Scenes
 {
@@ -19,6 +20,7 @@ public static partial class Scenes
     static partial void HomeMain(GameObject main, XMain xmain)
     {
         InputWindow input = xmain.m_inputWindow;
+        Object.DestroyImmediate(input.m_inputField.label.gameObject);
         input.m_inputField.label = input.m_inputLabel;
         Wire(input.m_okImgBut, input, "OnPressOK");
         EventDelegate.Add(input.m_inputField.onChange, new EventDelegate(input, "InputFieldOnChange"));

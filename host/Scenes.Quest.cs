@@ -93,7 +93,7 @@ public static partial class Scenes
         q.gameScrollView = Add<UIScrollView>(q.logBoard, "gameScrollView");
         q.gameScrollGrid = Add<UIGrid>(q.logBoard, "gameScrollView/gameScrollGrid");
         q.talkBoard = Child(go, "talkBoard");
-        ChatParts(Add<XChatPage>(q.talkBoard, ""));
+        ChatParts(q.talkBoard.AddComponent<XChatPage>());
         q.talkBoard.SetActive(false);
         // The board rows are prefabs of their own, instantiated into the grids.
         q.messageRollPrefab = Prefab("MessageRoll", roll =>

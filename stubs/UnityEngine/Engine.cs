@@ -295,7 +295,7 @@ namespace UnityEngine
             return true;
         }
 
-        internal static void LogException(Exception ex)
+        public static void LogException(Exception ex)
         {
             Debug.LogError(ex.GetType().FullName + ": " + ex.Message + "\n" + ex.StackTrace);
         }

@@ -72,7 +72,7 @@ public class HomeTests
         {
             play.GuestLogin();
             // The page woke before the reply, with no messages yet; its retry found them.
-            Assert.Equal("歡迎來到三國棒球！", play.Label(Home + "/scrollingText/Label"));
+            Assert.Equal("歡迎加入球隊！", play.Label(Home + "/scrollingText/Label"));
             float x = Session.Find(Home + "/scrollingText/Label").transform.localPosition.x;
             play.Do("wait 2");
             Assert.True(Session.Find(Home + "/scrollingText/Label").transform.localPosition.x < x);
@@ -85,6 +85,10 @@ public class HomeTests
         using (Play play = new Play())
         {
             play.GuestLogin();
+            // The linker brings the home page back from a page without a page manager of its own.
+            play.Do("click " + Menu + "/m_questToggle", "wait 2");
+            Assert.Contains("Start Page:HomePage(Clone)", Captured(() => play.Do("click " + Menu + "/HomeLink", "wait 2")));
+            play.Do("click " + Menu + "/m_homeToggle", "wait 2"); // the tab bar still had the quest tab on
             string[,] tabs =
             {
                 { "m_questToggle", "QuestPage" }, { "m_transactionToggle", "TransactionPage" },
@@ -102,9 +106,8 @@ public class HomeTests
                 Assert.True(play.IsOpen(Home));
             }
 
-            // Back and forth through the history, then the linker to the home page.
-            string back = Captured(() => play.Do("click " + Menu + "/PreviousPage", "wait 2", "click " + Menu + "/NextPage", "wait 2",
-                "click " + Menu + "/HomeLink", "wait 2"));
+            // Back and forth through the history.
+            string back = Captured(() => play.Do("click " + Menu + "/PreviousPage", "wait 2", "click " + Menu + "/NextPage", "wait 2"));
             Assert.Contains("Start Page:HomePage(Clone)", back);
             Assert.True(play.IsOpen(Home));
             Assert.Empty(Engine.Errors);

@@ -66,14 +66,15 @@ public class MailTests
     {
         using (Play play = new Play())
         {
-            play.GuestLogin().Do("click " + Home + "/MailButton", "wait 1", "click " + Row + "/DeleteButton", "wait 1");
-            Assert.Equal("m002", play.LastForm("api/deletemail")["mailid"]);
-            Assert.Equal(new[] { "維護公告", "歡迎加入" }, Rows<MailItem>(Box).Select(r => r.TitleLabel.text));
+            // The reply lists no mail: the others stay as they were.
+            play.GuestLogin().Do("click " + Home + "/MailButton", "wait 1", "click " + Row + "[3]/DeleteButton", "wait 1");
+            Assert.Equal("m001", play.LastForm("api/deletemail")["mailid"]);
+            Assert.Equal(new[] { "新手禮包", "維護公告" }, Rows<MailItem>(Box).Select(r => r.TitleLabel.text));
 
-            play.Do("click " + Row + "/ReadButton", "wait 1", "click Main/m_mailMessageWindow/DeleteButton", "wait 1");
+            play.Do("click " + Row + "[2]/ReadButton", "wait 1", "click Main/m_mailMessageWindow/DeleteButton", "wait 1");
             Assert.Equal("m003", play.LastForm("api/deletemail")["mailid"]);
             Assert.False(play.IsOpen("Main/m_mailMessageWindow"));
-            Assert.Equal(new[] { "歡迎加入" }, Rows<MailItem>(Box).Select(r => r.TitleLabel.text));
+            Assert.Equal(new[] { "新手禮包" }, Rows<MailItem>(Box).Select(r => r.TitleLabel.text));
             Assert.Empty(Engine.Errors);
         }
     }

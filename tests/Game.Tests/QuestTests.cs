@@ -220,4 +220,20 @@ public class QuestTests
             Assert.Empty(Engine.Errors);
         }
     }
+
+    [Fact]
+    public void AfterABossPlayTheHomeHeaderShowsTheWholeTeam()
+    {
+        using (Play play = QuestTab(new Play()))
+        {
+            play.Do("click " + Page + "/QuestList", "wait 2");
+            play.Click(Row("官渡之戰").Find("BossBtn")).Do("wait 1", "click " + Menu + "/m_homeToggle", "wait 2");
+            string info = Menu + "/HomePage(Clone)/m_playerInfo/";
+            Assert.Equal("洛陽赤兔", play.Label(info + "TeamID/TeamID"));
+            Assert.Equal("5", play.Label(info + "TeamLevel/TeamLevel"));
+            Assert.Equal("52000", play.Label(info + "Silver/SilverBall"));
+            Assert.Equal("11346", play.Label(info + "TeamPower/TeamPower"));
+            Assert.Empty(Engine.Errors);
+        }
+    }
 }
