@@ -9,10 +9,6 @@ public class ChatVOExt : ChatVO
 	{
 	}
 
-	public ChatVOExt(ChatVO vo) : base(vo)
-	{
-	}
-
 	/// <summary>
 	/// Takes over every value of vo, as Copy does.
 	/// </summary>

@@ -35,11 +35,6 @@ public class DressPoseRecorder : MonoBehaviour
 	public List<Pose> poses = new List<Pose>();
 
 	/// <summary>
-	/// The pose last applied, -1 before any.
-	/// </summary>
-	public int currentPose = -1;
-
-	/// <summary>
 	/// Puts every recorded transform of the pose back; a pose that was not recorded changes
 	/// nothing.
 	/// </summary>
@@ -55,6 +50,5 @@ public class DressPoseRecorder : MonoBehaviour
 			tp.target.localRotation = tp.localRotation;
 			tp.target.localScale = tp.localScale;
 		}
-		currentPose = pose;
 	}
 }

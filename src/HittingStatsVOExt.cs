@@ -9,10 +9,6 @@ public class HittingStatsVOExt : HittingStatsVO
 	{
 	}
 
-	public HittingStatsVOExt(HittingStatsVO vo) : base(vo)
-	{
-	}
-
 	/// <summary>
 	/// Takes over every value of vo, as Copy does.
 	/// </summary>

@@ -9,10 +9,6 @@ public class ItemVOExt : ItemVO
 	{
 	}
 
-	public ItemVOExt(ItemVO vo) : base(vo)
-	{
-	}
-
 	/// <summary>
 	/// Takes over every value of vo, as Copy does.
 	/// </summary>

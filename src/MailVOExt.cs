@@ -12,10 +12,6 @@ public class MailVOExt : MailVO
 	{
 	}
 
-	public MailVOExt(MailVO vo) : base(vo)
-	{
-	}
-
 	/// <summary>
 	/// Takes over the server values; the read state stays as it is.
 	/// </summary>

@@ -9,10 +9,6 @@ public class PitchingStatsVOExt : PitchingStatsVO
 	{
 	}
 
-	public PitchingStatsVOExt(PitchingStatsVO vo) : base(vo)
-	{
-	}
-
 	/// <summary>
 	/// Takes over every value of vo, as Copy does.
 	/// </summary>

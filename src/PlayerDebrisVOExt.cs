@@ -10,10 +10,6 @@ public class PlayerDebrisVOExt : PlayerDebrisVO
 	{
 	}
 
-	public PlayerDebrisVOExt(PlayerDebrisVO vo) : base(vo)
-	{
-	}
-
 	public void SetValue(PlayerDebrisVO vo)
 	{
 		Copy(vo);

@@ -9,10 +9,6 @@ public class ProductVOExt : ProductVO
 	{
 	}
 
-	public ProductVOExt(ProductVO vo) : base(vo)
-	{
-	}
-
 	public void SetValue(ProductVO vo)
 	{
 		Copy(vo);

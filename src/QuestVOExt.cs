@@ -9,10 +9,6 @@ public class QuestVOExt : QuestVO
 	{
 	}
 
-	public QuestVOExt(QuestVO vo) : base(vo)
-	{
-	}
-
 	/// <summary>
 	/// Takes over every value of vo, as Copy does.
 	/// </summary>

@@ -9,10 +9,6 @@ public class SkillVOExt : SkillVO
 	{
 	}
 
-	public SkillVOExt(SkillVO vo) : base(vo)
-	{
-	}
-
 	/// <summary>
 	/// Takes over every value of vo, as Copy does.
 	/// </summary>

@@ -9,10 +9,6 @@ public class StrategyVOExt : StrategyVO
 	{
 	}
 
-	public StrategyVOExt(StrategyVO vo) : base(vo)
-	{
-	}
-
 	/// <summary>
 	/// Takes over every value of vo, as Copy does.
 	/// </summary>

@@ -9,10 +9,6 @@ public class TeamStatsVOExt : TeamStatsVO
 	{
 	}
 
-	public TeamStatsVOExt(TeamStatsVO vo) : base(vo)
-	{
-	}
-
 	/// <summary>
 	/// Takes over every value of vo, as Copy does.
 	/// </summary>

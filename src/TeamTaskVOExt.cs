@@ -9,10 +9,6 @@ public class TeamTaskVOExt : TeamTaskVO
 	{
 	}
 
-	public TeamTaskVOExt(TeamTaskVO vo) : base(vo)
-	{
-	}
-
 	/// <summary>
 	/// Takes over every value of vo, as Copy does.
 	/// </summary>

@@ -10,10 +10,6 @@ public class TeamVOExt : TeamVO
 	{
 	}
 
-	public TeamVOExt(TeamVO vo) : base(vo)
-	{
-	}
-
 	public void SetValue(TeamVO vo)
 	{
 		Copy(vo);

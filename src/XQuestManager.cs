@@ -17,8 +17,9 @@ public class XQuestManager : MonoBehaviour
     public string PlayQuestCode = string.Empty;
     public string PlayQuestCodeMax = string.Empty;
     /// <summary>
-    /// Holds the code sent with the last play request until its reply arrives. Boss and elite
-    /// requests write here too, so overlapping requests leave only the last code.
+    /// Holds the code sent with the last play request until its reply arrives. Boss requests
+    /// write here too, so overlapping requests leave only the last code; elite requests write
+    /// PlayEliteQuestCode_temp.
     /// </summary>
     string PlayQuestCode_temp = string.Empty;
     public BaseTeamRespVO PlayBossResult;

@@ -617,13 +617,27 @@ public class XUserManager : MonoBehaviour
 
     /// <summary>
     /// playerIDs hold the fielders of positions 1..9 in order. They are written into teamVO at
-    /// once (the pages have already swapped them); a reply team overrides them.
+    /// once (the pages have already swapped them), and each player who left the field hands his
+    /// batting-order slot to one who came in; a reply team overrides them.
     /// </summary>
     public void SetAllFielder(List<string> playerIDs, HttpStringDelegate callBack)
     {
         for (int i = 0; i < playerIDs.Count && i + 1 < (int)PlayerPosition.PositionSP1; i++)
         {
             _SetPositionPlayerID((PlayerPosition)(i + 1), playerIDs[i]);
+        }
+        if (teamVO.BatOrders != null)
+        {
+            List<string> orders = new List<string>(teamVO.BatOrders);
+            List<string> came = playerIDs.FindAll(id => !orders.Contains(id));
+            for (int i = 0, n = 0; i < orders.Count && n < came.Count; i++)
+            {
+                if (!playerIDs.Contains(orders[i]))
+                {
+                    orders[i] = came[n++];
+                }
+            }
+            teamVO.BatOrders = orders;
         }
         _RebuildDefence();
         _Send(XNetManager.API_SETALLFIELDER, _Params("playerid", _Join(playerIDs)), callBack);
@@ -643,18 +657,20 @@ public class XUserManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The strongest fielders (non-pitchers) take positions 1..9, strongest first; a position with
-    /// no fielder left keeps its player.
+    /// The strongest fielders (non-pitchers) take positions 1..9, strongest first; positions with
+    /// no fielder left take, in order, the players of positions 1..9 not placed yet.
     /// </summary>
     public void AutoFormatingFielders(HttpStringDelegate callBack)
     {
-        List<PlayerVOExt> best = SortByStrengthValue(PitcherFilter(GetMyPlayerList(), false));
-        List<string> ids = new List<string>();
+        List<string> ids = SortByStrengthValue(PitcherFilter(GetMyPlayerList(), false)).ConvertAll(p => p.PlayerID);
         for (int i = 1; i < (int)PlayerPosition.PositionSP1; i++)
         {
-            ids.Add(i - 1 < best.Count ? best[i - 1].PlayerID : _GetPositionPlayerID((PlayerPosition)i));
+            if (!ids.Contains(_GetPositionPlayerID((PlayerPosition)i)))
+            {
+                ids.Add(_GetPositionPlayerID((PlayerPosition)i));
+            }
         }
-        SetAllFielder(ids, callBack);
+        SetAllFielder(ids.GetRange(0, System.Math.Min(ids.Count, (int)PlayerPosition.PositionSP1 - 1)), callBack);
     }
 
     /// <summary>

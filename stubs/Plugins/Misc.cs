@@ -1,5 +1,4 @@
-// Replacement for small outside pieces: UnitySpineImporter.SkinController (keeps the chosen skin) and the in-game log Console that XMain adds (keeps the lines it receives). Stand-ins written from this project's callers.
-using System.Collections.Generic;
+// Replacement for small outside pieces: UnitySpineImporter.SkinController (keeps the chosen skin) and the in-game log Console that XMain adds. Stand-ins written from this project's callers.
 using UnityEngine;
 
 namespace UnitySpineImporter
@@ -15,14 +14,7 @@ namespace UnitySpineImporter
 	}
 }
 
-/// <summary>The in-game log console: keeps the log lines it is given (nothing is drawn).</summary>
+/// <summary>The in-game log console (nothing is drawn).</summary>
 public class Console : MonoBehaviour
 {
-	public static readonly List<string> Lines = new List<string>();
-
-	public static void Append(string line)
-	{
-		lock (Lines)
-			Lines.Add(line);
-	}
 }

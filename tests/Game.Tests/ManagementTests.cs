@@ -109,19 +109,22 @@ public class ManagementTests
         }
     }
 
+    // The bench fielder 魏延 (pl021) made stronger than 典韋 (pl008): he takes 典韋's field place and batting slot.
     [Fact]
-    public void AutoArrangePutsTheStrongestFieldersAndPitchersInTheLineup()
+    public void AutoArrangePutsTheStrongestInTheLineupAndTheNewcomerInTheLeaversBattingSlot()
     {
-        using (Play play = new Play())
+        using (Play play = new Play(data => Play.Replace(data, "registerfast.json", "\"PowerValue\": 501,", "\"PowerValue\": 601,")))
         {
             Open(play).Do("click " + Pitcher + "/AutoFormatingButton", "wait 1");
             Assert.Equal("pl010,pl020,pl011,pl012,pl013,pl015,pl014,pl016,pl018,pl017,pl019", play.LastForm("api/setallpitcher")["playerid"]);
             Assert.Equal(new[] { "諸葛亮", "曹操", "司馬懿", "周瑜", "陸遜", "龐統", "郭嘉", "荀彧", "賈詡", "魯肅", "徐庶" }, Cards(play, Pitcher));
 
             play.Do("click " + Page + "/m_fielderToggle", "wait 1", "click " + Fielder + "/AutoFormatingButton", "wait 1");
-            Assert.Equal("pl006,pl007,pl003,pl009,pl001,pl004,pl002,pl005,pl008", play.LastForm("api/setallfielder")["playerid"]);
+            Assert.Equal("pl006,pl007,pl003,pl009,pl001,pl004,pl002,pl005,pl021", play.LastForm("api/setallfielder")["playerid"]);
             // Slots 1B, 2B, 3B, C, SS, LF, RF, CF, DH.
-            Assert.Equal(new[] { "呂布", "趙雲", "張遼", "關羽", "張飛", "黃忠", "馬超", "許褚", "典韋" }, Cards(play, Fielder));
+            Assert.Equal(new[] { "呂布", "趙雲", "張遼", "關羽", "張飛", "黃忠", "馬超", "許褚", "魏延" }, Cards(play, Fielder));
+            play.Do("click " + Page + "/m_orderToggle", "wait 1");
+            Assert.Equal(new[] { "趙雲", "馬超", "關羽", "呂布", "張遼", "張飛", "許褚", "黃忠", "魏延" }, Cards(play, Order));
             Assert.Empty(Engine.Errors);
         }
     }

@@ -12,11 +12,6 @@ namespace ServerUtils.VO
         protected const string JSON_MESSAGE = "Message";
         protected const string JSON_BUILDTIME = "BuildTime";
 
-        private const string COMMENT_CHATID = "ChatID";
-        private const string COMMENT_TEAMNAME = "球隊名稱";
-        private const string COMMENT_MESSAGE = "訊息";
-        private const string COMMENT_BUILDTIME = "建立時間";
-
         private string chatID;
         private string teamName;
         private string message;
@@ -32,11 +27,6 @@ namespace ServerUtils.VO
         public ChatVO(ChatVO vo)
         {
             Copy(vo);
-        }
-
-        public ChatVO(string jsonText)
-            : this(new JsonObject(jsonText))
-        {
         }
 
         public ChatVO(JsonObject json)
@@ -57,22 +47,6 @@ namespace ServerUtils.VO
             this.buildTime = UnixToCSharpTime(jsonNumber);
         }
 
-        public JsonObject ToJSON()
-        {
-            JsonObject json = new JsonObject();
-            if (this.chatID != null) {
-                json.Add(JSON_CHATID, this.chatID);
-            }
-            if (this.teamName != null) {
-                json.Add(JSON_TEAMNAME, this.teamName);
-            }
-            if (this.message != null) {
-                json.Add(JSON_MESSAGE, this.message);
-            }
-            json.Add(JSON_BUILDTIME, CSharpToUnixTime(this.buildTime));
-            return json;
-        }
-
         // Copy the values from the parameter VO into this VO
         public void Copy(ChatVO vo)
         {
@@ -80,16 +54,6 @@ namespace ServerUtils.VO
             this.teamName = vo.TeamName;
             this.message = vo.Message;
             this.buildTime = vo.BuildTime;
-        }
-
-        public string GetPrimaryKey()
-        {
-            return this.chatID;
-        }
-
-        public void SetPrimaryKey(string key)
-        {
-            this.chatID = key;
         }
 
         public string ChatID
