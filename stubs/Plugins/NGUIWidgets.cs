@@ -187,18 +187,54 @@ public static class NGUITools
 	}
 }
 
-/// <summary>No localization file ships, so the dictionary stays empty and Get gives the key back.</summary>
+/// <summary>Texts of Localization.txt beside the assemblies (NGUI's CSV: KEY, then a column a language), read once; Get gives the text of the column named by language, or the key when the key, the column or the file is missing.</summary>
 public static class Localization
 {
-	static readonly Dictionary<string, string> s_texts = new Dictionary<string, string>();
+	static Dictionary<string, string[]> s_texts;
+	static string[] s_languages;
 
 	public static string language { get; set; } = "English";
 
 	public static string Get(string key)
 	{
-		string val;
-		if (key != null && s_texts.TryGetValue(key, out val))
-			return val;
+		if (s_texts == null)
+			Load(System.IO.Path.Combine(System.AppContext.BaseDirectory, "Localization.txt"));
+		string[] row;
+		int col = System.Array.IndexOf(s_languages, language);
+		if (key != null && col > 0 && s_texts.TryGetValue(key, out row) && col < row.Length)
+			return row[col];
 		return key;
+	}
+
+	// A field in double quotes may hold commas and line breaks; a doubled quote in it is one quote.
+	static void Load(string file)
+	{
+		s_texts = new Dictionary<string, string[]>();
+		s_languages = new string[0];
+		if (!System.IO.File.Exists(file))
+			return;
+		string text = System.IO.File.ReadAllText(file) + "\n";
+		List<string> row = new List<string>();
+		System.Text.StringBuilder field = new System.Text.StringBuilder();
+		bool quoted = false;
+		for (int i = 0; i < text.Length; i++)
+		{
+			char c = text[i];
+			if (quoted && c == '"' && i + 1 < text.Length && text[i + 1] == '"') { field.Append(c); i++; }
+			else if (c == '"') quoted = !quoted;
+			else if (quoted || (c != ',' && c != '\n' && c != '\r')) field.Append(c);
+			else if (c != '\r')
+			{
+				row.Add(field.ToString());
+				field.Clear();
+				if (c == ',')
+					continue;
+				if (s_languages.Length == 0)
+					s_languages = row.ToArray();
+				else if (row[0].Length > 0)
+					s_texts[row[0]] = row.ToArray();
+				row = new List<string>();
+			}
+		}
 	}
 }

@@ -148,7 +148,7 @@ public class BackpackTests
             OpenBackpack(play);
             play.Do("click " + Page + "/OtherButtons/ExpandButton");
             Assert.True(play.IsOpen("Main/m_popUpWindow"));
-            Assert.Equal("backpack_tag_popup_title", play.Label("Main/m_popUpWindow/m_title"));
+            Assert.Equal("背包", play.Label("Main/m_popUpWindow/m_title"));
 
             play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
             Assert.Contains("api/backpackextend", play.Sent());
@@ -196,7 +196,7 @@ public class BackpackTests
             Assert.Equal(new[] { "12", "12", "30", "8" }, play.Labels(Debris + "/PageGrid", "ProgressLabel"));
             play.Click(Row(Debris + "/PageGrid", "呂蒙"));
             Assert.True(play.IsOpen("Main/m_checkWindow"));
-            Assert.Equal("backpack_tag_chip_popup_desc_not", play.Label("Main/m_checkWindow/m_des"));
+            Assert.Equal("碎片不足，合成需要30個碎片", play.Label("Main/m_checkWindow/m_des"));
             Assert.False(play.IsOpen("Main/m_popUpWindow"));
 
             play.Do("click Main/m_checkWindow/m_okImgBut", "wait 1", "click " + Debris + "/FourStarToggle");

@@ -62,7 +62,7 @@ public class GrowthTests
             Assert.Equal("LV12", play.Label(Detail + "/PlayerDataArea/LevelLabel"));
             Assert.Equal("574", play.Label(Detail + "/PlayerDataArea/SkillPropety/TotalValueLabel"));
             Assert.Equal("強打", play.Label(Detail + "/PlayerSkillTag/Grid/SkillItem(Clone)/SkillName"));
-            Assert.Equal("skillitem_desc_none_friendship", play.Label(Detail + "/PlayerFriendshipTag/Grid/SkillItem(Clone)/SkillDesc"));
+            Assert.Equal("尚未擁有友情技能", play.Label(Detail + "/PlayerFriendshipTag/Grid/SkillItem(Clone)/SkillDesc"));
             Assert.Equal(".250", play.Label(Detail + "/PlayerRecordTag/F_AVG"));
             Assert.Equal("2", play.Label(Detail + "/PlayerRecordTag/F_HR"));
 
@@ -96,7 +96,7 @@ public class GrowthTests
             Assert.Equal(new Dictionary<string, string> { { "playerid", "pl019" }, { "times", "1" } }, play.LastForm("api/levelup"));
             Assert.Equal("5", play.Label(page + "/LevelLabel"));
             Assert.Equal("472", play.Label(page + "/SkillLabel"));
-            Assert.True(play.Hint("levelup_upto"));
+            Assert.True(play.Hint("升到5級！"));
             PlayerAddExp effect = Session.Find(page + "/AddExpEffect").GetComponent<PlayerAddExp>();
             Assert.True(effect.AnimObject.IsPlaying("add_expup"));
             Assert.Equal("49000", play.Label(page + "/TeamInfoBar/SilverBall"));
@@ -107,7 +107,7 @@ public class GrowthTests
 
             // Now at the team's level 5: the cap refuses with its hint and sends nothing.
             play.Do("click " + page + "/FiveTimesButton", "wait 1");
-            Assert.True(play.Hint("levelup_teamlevellimit"));
+            Assert.True(play.Hint("球員等級不能超過球隊等級"));
             Assert.Single(play.Sent(), "api/levelup");
             Assert.Empty(Engine.Errors);
         }
@@ -121,14 +121,14 @@ public class GrowthTests
             OpenPage(play, "pl019", "LevelUpButton", XManagementPage.ManagementTags.Pitcher).Do("click " + Pages + "/LevelUpPage(Clone)/FiveTimesButton", "wait 1");
             Assert.Equal("5", play.LastForm("api/levelup")["times"]);
             Assert.Equal("5", play.Label(Pages + "/LevelUpPage(Clone)/LevelLabel"));
-            Assert.True(play.Hint("levelup_alert_levellimit5"));
+            Assert.True(play.Hint("已達球隊等級上限：5"));
             Assert.Empty(Engine.Errors);
         }
     }
 
     [Theory]
-    [InlineData("GrowthPoint", 20, "levelup_growthpointnotenough")]
-    [InlineData("GameMoney", 2000, "levelup_silverballnotenough")]
+    [InlineData("GrowthPoint", 20, "成長點數不足")]
+    [InlineData("GameMoney", 2000, "銀球不足")]
     public void LevelUpWithoutEnoughGrowthPointsOrSilverSendsNothing(string key, int value, string hint)
     {
         using (Play play = new Play(data => TeamValue(data, key, value)))
@@ -194,7 +194,7 @@ public class GrowthTests
             Assert.Equal("1000", play.Label(page + "/SilverBallLabel"));
 
             play.Do("click " + page + "/Power", "click " + page + "/Agile", "click " + page + "/Spirit");
-            Assert.True(play.Hint("[player_card_power] 已上鎖"));
+            Assert.True(play.Hint("[力量] 已上鎖"));
             Assert.Equal("15", play.Label(page + "/GoldBallLabel"));
             play.Do("click " + page + "/Skill");
             Assert.True(play.Hint("只能上鎖三項能力值"));

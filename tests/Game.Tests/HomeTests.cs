@@ -60,7 +60,7 @@ public class HomeTests
             Assert.Equal("11346", play.Label(Home + "/m_playerInfo/TeamPower/TeamPower"));
             Assert.Equal("55600", play.Label(Home + "/m_playerInfo/Silver/SilverBall"));
             Assert.Equal("6", play.Label(Home + "/m_playerInfo/TeamLevel/TeamLevel"));
-            Assert.Contains(play.Screen(Home + "/m_playerInfo/HintMessagePrefab"), l => l.EndsWith(": 3600 silverball"));
+            Assert.Contains(play.Screen(Home + "/m_playerInfo/HintMessagePrefab"), l => l.EndsWith(": 3600 銀球"));
             Assert.Empty(Engine.Errors);
         }
     }
@@ -120,7 +120,7 @@ public class HomeTests
             foreach (string entry in new[] { "leagueButton", "competitionsButton", "recuritButton", "PrepaidButton" })
             {
                 play.Do("click " + Home + "/" + entry);
-                Assert.True(play.Hint("game_construction"));
+                Assert.True(play.Hint("功能建置中，敬請期待"));
                 play.Do("wait 3");
             }
         }
@@ -206,7 +206,7 @@ public class HomeTests
         {
             play.GuestLogin().Do("click " + Home + "/m_playerInfo/TeamIcon", "wait 1");
             Assert.True(play.IsOpen(Info));
-            Assert.Contains("home_window_signature_desc洛陽赤兔\n", play.Label(Info + "/UI/Desc"));
+            Assert.Contains("球隊：洛陽赤兔\n", play.Label(Info + "/UI/Desc"));
 
             // Rename; an emptied text leaves OK disabled, so that tap sends nothing.
             play.Do("click " + Info + "/UI/ChangeName", "wait 1",
@@ -216,13 +216,13 @@ public class HomeTests
             Assert.True(play.IsOpen("Main/m_inputWindow"));
             play.Do("type Main/m_inputWindow/m_inputField 長安白馬", "click Main/m_inputWindow/m_okImgBut", "wait 1");
             Assert.Equal("長安白馬", play.LastForm("api/setteamname")["teamname"]);
-            Assert.True(play.Hint("home_window_changename_success"));
-            Assert.Contains("home_window_signature_desc長安白馬\n", play.Label(Info + "/UI/Desc"));
+            Assert.True(play.Hint("球隊名稱已更改"));
+            Assert.Contains("球隊：長安白馬\n", play.Label(Info + "/UI/Desc"));
 
             play.Do("wait 1", "click " + Info + "/UI/ChangeSignature", "wait 1",
                 "type Main/m_inputWindow/m_inputField 赤兔馬上，天下無敵！", "click Main/m_inputWindow/m_okImgBut", "wait 1");
             Assert.Equal("赤兔馬上，天下無敵！", play.LastForm("api/setsignature")["signature"]);
-            Assert.Equal("home_window_signature_titledesc赤兔馬上，天下無敵！", play.Label(Info + "/UI/Signature"));
+            Assert.Equal("簽名：赤兔馬上，天下無敵！", play.Label(Info + "/UI/Signature"));
 
             // The logo: tap the first head (the first player code) and confirm.
             play.Do("click " + Info + "/UI/Head", "wait 1");
@@ -230,11 +230,11 @@ public class HomeTests
             play.Click(first).Do("click " + Info + "/headWindow/UI/OK", "wait 1");
             Assert.Equal("F2014", play.LastForm("api/setteamlogo")["teamlogo"]);
             Assert.Equal("F2014", XMain.instance.usrMgr.teamVO.TeamLogo);
-            Assert.True(play.Hint("home_window_selecthead_success"));
+            Assert.True(play.Hint("頭像已更換"));
             Assert.Equal("f2014_icon", Session.Find(Info).GetComponent<XUserInfoWindow>().myHead.sprite2D.name);
 
             play.Do("wait 3", "click " + Info + "/UI/VIP");
-            Assert.True(play.Hint("game_construction"));
+            Assert.True(play.Hint("功能建置中，敬請期待"));
             // The header draws the logo when the home page wakes again.
             play.Do("click " + Menu + "/m_questToggle", "wait 1", "click " + Menu + "/m_homeToggle", "wait 1");
             Assert.Equal("f2014_icon", Session.Find(Home + "/m_playerInfo").GetComponent<PlayerInfo>().GetComponentInChildren<UITexture>().mainTexture.name);

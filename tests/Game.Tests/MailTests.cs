@@ -141,8 +141,8 @@ public class MailTests
 
             Assert.Equal("T001", play.LastForm("api/taskreward")["taskcode"]);
             string hints = Home + "/m_playerInfo/HintMessagePrefab/Grid/";
-            Assert.Contains(hints + "hintMessageRoll0/label: 500 silverball", play.Screen(Home));
-            Assert.Contains(hints + "hintMessageRoll1/label: 50 exp", play.Screen(Home));
+            Assert.Contains(hints + "hintMessageRoll0/label: 500 銀球", play.Screen(Home));
+            Assert.Contains(hints + "hintMessageRoll1/label: 50 經驗", play.Screen(Home));
             Assert.Equal(6, XMain.instance.usrMgr.GetItemByID("it003").Count);
             TaskItem first = Rows<TaskItem>(Tasks)[0];
             Assert.True(first.RewardButton.activeSelf);
@@ -170,7 +170,7 @@ public class MailTests
             // The sign-up clip's event (console: send <day 3 row> ShowGetItemLog).
             rows[2].SendMessage("ShowGetItemLog");
             play.Do("wait 1");
-            Assert.True(play.Hint("month_check_window_reached_tip2經驗卡 x2"));
+            Assert.True(play.Hint("獲得：經驗卡 x2"));
             Assert.True(rows[2].transform.Find("checkIcon").GetComponent<UISprite>().enabled);
             Assert.Equal(7, XMain.instance.usrMgr.GetItemByID("it003").Count);
 
@@ -178,6 +178,17 @@ public class MailTests
             Assert.True(play.IsOpen(Month));
             Assert.Equal(1, play.Sent().Count(p => p == "api/signreward"));
             Assert.Empty(Engine.Errors);
+        }
+    }
+
+    // Each row's day label is the localized text with the row's day filled in.
+    [Fact]
+    public void MonthSignInRowsShowTheirDays()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click Main/m_offlineDataWindow/m_okImgBut", "wait 1");
+            Assert.Equal(new[] { "第1天", "第2天", "第3天", "第4天", "第5天", "第6天", "第7天" }, play.Labels(Month, "day"));
         }
     }
 

@@ -32,12 +32,12 @@ public class PvpTests
             Assert.True(play.IsOpen(Tag));
             Assert.Equal("許昌虎豹騎", play.Label(Tag + "/m_HighEnemyRoll/TeamID"));
             Assert.Equal("LV 7", play.Label(Tag + "/m_HighEnemyRoll/TeamLevel"));
-            Assert.Equal("player_card_strength 13200", play.Label(Tag + "/m_HighEnemyRoll/TeamPower"));
-            Assert.Equal("pvp_rank_label 980", play.Label(Tag + "/m_HighEnemyRoll/RankLevel"));
+            Assert.Equal("戰力 13200", play.Label(Tag + "/m_HighEnemyRoll/TeamPower"));
+            Assert.Equal("排名 980", play.Label(Tag + "/m_HighEnemyRoll/RankLevel"));
             Assert.Equal("江東水師", play.Label(Tag + "/m_MidEnemyRoll/TeamID"));
             Assert.Equal("西涼鐵騎", play.Label(Tag + "/m_LowEnemyRoll/TeamID"));
             Assert.Equal("洛陽赤兔", play.Label(Tag + "/m_UserRoll/TeamID"));
-            Assert.Equal("pvp_rank_label 1200", play.Label(Tag + "/m_UserRoll/RankLevel"));
+            Assert.Equal("排名 1200", play.Label(Tag + "/m_UserRoll/RankLevel"));
             Assert.Equal("5", play.Label(Tag + "/pvpLessTimes"));
             Assert.Empty(Engine.Errors);
         }
@@ -67,7 +67,7 @@ public class PvpTests
 
             Assert.Equal("tm102", play.LastForm("api/pvp")["teamid"]);
             Assert.True(XLobby.instance.m_menuManager.m_questToggle.value);
-            Assert.Equal(string.Format(Localization.Get("quest_nextgame"), "江東水師"),
+            Assert.Equal("下一場：江東水師",
                 play.Label(Menu + "/QuestPagePrefab(Clone)/nextGameInfo"));
             Assert.Equal(4, XMain.instance.usrMgr.teamVO.DailyPvpLeft);
             Assert.Empty(Engine.Errors);
@@ -84,7 +84,7 @@ public class PvpTests
 
             play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
             Assert.Contains("api/pvppurchasetimes", play.Sent());
-            Assert.Equal("pvp_daily_battle_times10", play.Label(Tag + "/pvpLessTimes"));
+            Assert.Equal("今日剩餘挑戰次數：10", play.Label(Tag + "/pvpLessTimes"));
             Assert.Equal("130", play.Label(Pvp + "/PlayerInfo/Gold/GoldBall"));
             Assert.Empty(Engine.Errors);
         }
@@ -100,13 +100,13 @@ public class PvpTests
             Assert.True(play.IsOpen(Pvp + "/TagManager/RankTagPage(Clone)"));
             Assert.Null(Session.Find(Tag));
             Assert.Equal(new[] { "長安禁衛軍", "成都白毦兵", "建業解煩營", "洛陽赤兔" }, RowLabels<PvpRankRoll>(grid, "TeamID"));
-            Assert.Equal(new[] { "rankplace 1", "rankplace 2", "rankplace 3", "rankplace 1200" }, RowLabels<PvpRankRoll>(grid, "RankLevel"));
+            Assert.Equal(new[] { "名次 1", "名次 2", "名次 3", "名次 1200" }, RowLabels<PvpRankRoll>(grid, "RankLevel"));
 
             play.Do("click " + Pvp + "/m_RecordToggle", "wait 1");
             grid = Pvp + "/TagManager/RecordTagPage(Clone)/m_Grid";
             Assert.Equal(new[] { "許昌虎豹騎", "西涼鐵騎" }, RowLabels<PvpRecordRoll>(grid, "TeamID"));
-            Assert.Equal(new[] { "pvp_win_label", "pvp_lose_label" }, RowLabels<PvpRecordRoll>(grid, "WinLoseIcon"));
-            Assert.Equal(new[] { "1250backpack_card_next_btn1200", "" }, RowLabels<PvpRecordRoll>(grid, "RankPlace"));
+            Assert.Equal(new[] { "勝", "敗" }, RowLabels<PvpRecordRoll>(grid, "WinLoseIcon"));
+            Assert.Equal(new[] { "1250→1200", "" }, RowLabels<PvpRecordRoll>(grid, "RankPlace"));
             Assert.Equal(XMain.instance.usrMgr.GetPVPLog().Select(l => l.BuildTime.ToString()), RowLabels<PvpRecordRoll>(grid, "Time"));
             Assert.Empty(Engine.Errors);
         }
@@ -160,7 +160,7 @@ public class PvpTests
             play.Do("click Main/m_checkWindow/m_okImgBut", "wait 1", "click " + Pvp + "/m_ExchangeToggle", "wait 1");
             play.Click(Session.Find(Store + "/StoreItem1").GetComponentInChildren<UIButton>()).Do("wait 1");
             Assert.True(play.IsOpen("Main/m_checkWindow"));
-            Assert.StartsWith("pvp_purchase_fail_title\n", play.Label("Main/m_checkWindow/m_des"));
+            Assert.StartsWith("兌換失敗\n", play.Label("Main/m_checkWindow/m_des"));
             Assert.Equal("120", play.Label(Store + "/myHonorPoint"));
             Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
         }

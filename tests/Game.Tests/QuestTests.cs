@@ -54,7 +54,7 @@ public class QuestTests
             Assert.Equal("gm001", play.LastForm("api/gameset")["gameid"]);
             Assert.Equal("2", play.Label(Page + "/sceneController/Team1score"));
             Assert.Contains(play.Screen(Page + "/logBoard"), l => l.Contains("獲得經驗值 20、銀球 300"));
-            Assert.Contains(play.Screen(Page + "/logBoard"), l => l.Contains(": restTime"));
+            Assert.Contains(play.Screen(Page + "/logBoard"), l => l.Contains(": 下一場比賽倒數"));
 
             play.Do("wait 12");
             Assert.Equal(2, play.Sent().Count(p => p == "api/quest"));
@@ -125,7 +125,7 @@ public class QuestTests
         {
             play.Do("wait 5", "click " + Page + "/SkipGame", "wait 1", "click Main/m_popUpWindow/m_okImgBut", "wait 1");
             Assert.Equal("gm001", play.LastForm("api/gameskip")["gameid"]);
-            Assert.True(play.Hint("quest_speed_up_success"));
+            Assert.True(play.Hint("比賽已加速完成"));
 
             play.Do("wait 10");
             Assert.Contains("api/gameset", play.Sent());
@@ -142,10 +142,10 @@ public class QuestTests
         {
             play.Do("click " + Page + "/FastGame", "wait 1", "click Main/m_popUpWindow/m_okImgBut", "wait 1");
             Assert.DoesNotContain("api/fastquestgame", play.Sent());
-            Assert.True(play.Hint("quest_fast_game_hint"));
+            Assert.True(play.Hint("今日快速比賽次數已用完"));
 
             play.Do("wait 56", "click " + Page + "/SkipGame", "wait 1");
-            Assert.True(play.Hint("quest_speed_up_nogameplaying"));
+            Assert.True(play.Hint("目前沒有進行中的比賽"));
             Assert.DoesNotContain("api/gameskip", play.Sent());
         }
     }
@@ -172,9 +172,9 @@ public class QuestTests
             play.CloseIntro().Do("click " + Page + "/QuestList", "wait 2");
             Assert.True(play.IsOpen(List));
             Assert.Equal(new[] { "api/questlist", "api/elitelist" }, play.Sent().Skip(play.Sent().Count - 2));
-            Assert.Equal("questlist_isplaying", Text(Row("官渡之戰"), "QuestBtn/State"));
-            Assert.Equal("questlist_unlock", Text(Row("虎牢關"), "QuestBtn/State"));
-            Assert.Equal("questlist_lock", Text(Row("赤壁之戰"), "QuestBtn/State"));
+            Assert.Equal("比賽中", Text(Row("官渡之戰"), "QuestBtn/State"));
+            Assert.Equal("可挑戰", Text(Row("虎牢關"), "QuestBtn/State"));
+            Assert.Equal("未解鎖", Text(Row("赤壁之戰"), "QuestBtn/State"));
             Assert.Equal("2", play.Label(List + "/BottomBar/Info/challengeTimesLabel"));
             Assert.Equal(XMain.instance.usrMgr.settingVO.HelpTitleQuest, play.Label("Main/m_teachWindow/m_title"));
 
@@ -187,7 +187,7 @@ public class QuestTests
             Assert.Equal(2, Session.Find(List).GetComponentsInChildren<QuestRoll>().Length);
 
             play.Do("click " + List + "/BottomBar/BuyBtn", "wait 1", "click Main/m_popUpWindow/m_okImgBut", "wait 1");
-            Assert.True(play.Hint("game_construction"));
+            Assert.True(play.Hint("功能建置中，敬請期待"));
             Assert.Empty(Engine.Errors);
         }
     }
@@ -206,7 +206,7 @@ public class QuestTests
             play.Do("click " + Page + "/QuestList", "wait 2");
             play.Click(Row("官渡之戰").Find("BossBtn")).Do("wait 1");
             Assert.Equal("Q0103", play.LastForm("api/playboss")["questcode"]);
-            Assert.Equal("quest_nextgame", play.Label(Page + "/nextGameInfo"));
+            Assert.Equal("下一場：官渡之戰的Boss", play.Label(Page + "/nextGameInfo"));
 
             play.Do("click " + Page + "/QuestList", "wait 2", "click " + List + "/specialListBtn", "wait 1");
             play.Click(Row("精英・長坂坡").Find("BossBtn")).Do("wait 1");

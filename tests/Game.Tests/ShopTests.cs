@@ -41,7 +41,7 @@ public class ShopTests
                 Assert.False(Session.Find(Shop + "/" + tab).GetComponent<UIToggle>().value);
                 Assert.True(Session.Find(Shop + "/m_ItemToggle").GetComponent<UIToggle>().value);
             }
-            Assert.True(play.Hint("game_construction"));
+            Assert.True(play.Hint("功能建置中，敬請期待"));
             Assert.True(play.IsOpen(Items));
             Assert.Empty(Engine.Errors);
         }
@@ -57,7 +57,7 @@ public class ShopTests
             play.Do("wait 1");
 
             Assert.Equal("pr001", play.LastForm("api/purchase")["productid"]);
-            Assert.True(play.Hint("shop_purchase_sucess_title"));
+            Assert.True(play.Hint("購買成功"));
             Assert.Equal("經驗卡", play.Label(Items + "/Items/Item1/Name"));
             Assert.False(Session.Find(Items + "/Items/Item5").activeSelf);
             Assert.Equal("140", play.Label(Shop + "/m_moneyState/GoldBall"));
@@ -90,11 +90,11 @@ public class ShopTests
 
             // Free refreshes are left, so the count line follows the cost line.
             play.Do("click " + Items + "/Refresh");
-            Assert.Equal("shop_purchase_refreshitem_descshop_purchase_refreshitem_count", play.Label("Main/m_popUpWindow/m_des"));
+            Assert.Equal("花費20金球刷新商品？（今日還可刷新5次）", play.Label("Main/m_popUpWindow/m_des"));
             play.Do("click Main/m_popUpWindow/m_okImgBut", "wait 1");
 
             Assert.Contains("api/refreshstore", play.Sent());
-            Assert.True(play.Hint("shop_purchase_refreshitem_success"));
+            Assert.True(play.Hint("商品已刷新"));
             Assert.Equal("千里尋才券", play.Label(Items + "/Items/Item1/Name"));
             Assert.Equal("4500", play.Label(Items + "/Items/Item5/Price/Number"));
             Assert.Equal(4, XMain.instance.usrMgr.teamVO.DailyRefreshStoreLeft);
@@ -122,7 +122,7 @@ public class ShopTests
                 play.Do("click " + Trade + "/" + tab);
                 Assert.True(Session.Find(Trade + "/m_TransToggle").GetComponent<UIToggle>().value);
             }
-            Assert.True(play.Hint("game_construction"));
+            Assert.True(play.Hint("功能建置中，敬請期待"));
             Assert.True(play.IsOpen(Tag));
 
             play.Do("click " + Trade + "/Help", "wait 1");
@@ -154,8 +154,8 @@ public class ShopTests
             Assert.True(Session.Find(Tag + "/tradeAni").GetComponent<Animation>().isPlaying);
 
             play.Do("send " + Tag + "/tradeAni Sign_a_end", "wait 1");
-            Assert.True(play.Hint("5star 黃忠"));
-            Assert.True(play.Hint("5star 孫尚香 debris *10"));
+            Assert.True(play.Hint("5星 黃忠"));
+            Assert.True(play.Hint("5星 孫尚香 碎片 *10"));
             Assert.True(play.Hint("7 經驗卡"));
             Assert.Equal("45", play.Label(Trade + "/m_moneyState/RewardPoint"));
             string[] left = XMain.instance.usrMgr.GetMyPlayerList().Select(p => p.PlayerID).ToArray();

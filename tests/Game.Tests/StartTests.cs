@@ -74,7 +74,7 @@ public class StartTests
             play.Do("type " + window + "/m_inputField", "click " + window + "/m_okImgBut",
                 "type " + window + "/m_inputField TooLongName", "click " + window + "/m_okImgBut");
             Assert.DoesNotContain("api/createteam", play.Sent());
-            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": new_account_name_warming"));
+            Assert.Contains(play.Screen("Main/hintMessage"), l => l.EndsWith(": 球隊名稱最多六個字"));
 
             play.Do("type " + window + "/m_inputField Tigers", "click " + window + "/m_okImgBut", "wait 3");
             var form = play.LastForm("api/createteam");
