@@ -24,11 +24,6 @@ namespace ServerUtils.VO
         {
         }
 
-        public ChatVO(ChatVO vo)
-        {
-            Copy(vo);
-        }
-
         public ChatVO(JsonObject json)
         {
             FromJSON(json);
