@@ -106,6 +106,8 @@ public class Counter : MonoBehaviour {
 	
 	private void OnApplicationPause()
 	{
+		if(paused)
+			return;
 		last = System.DateTime.Now;
 		paused = true;
 	}
