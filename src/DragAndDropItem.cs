@@ -137,6 +137,7 @@ public class DragAndDropItem : MonoBehaviour
 			{
 				OnCollision(isCollision);
 			}
+			isCollision = false;
 		}
 
 		SetBoxCollider(isPressed);
