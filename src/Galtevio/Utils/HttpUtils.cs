@@ -155,8 +155,9 @@ namespace Galtevio.Utils
 			Debug.Log ("Post Cost: " + (long)(postEnd - postStart).TotalMilliseconds);
 			
 			if(string.IsNullOrEmpty(www.error)) {
-				// Indexing throws KeyNotFoundException if STATUS is absent.
-				string status = www.responseHeaders[HEADER_STATUS];
+				// A missing STATUS leaves status null, which is reported as failure.
+				string status = null;
+				www.responseHeaders.TryGetValue(HEADER_STATUS, out status);
 				if("true".Equals(status)){
 					dele(true, www.bytes, null);
 				}else{
@@ -198,7 +199,8 @@ namespace Galtevio.Utils
 			
 			if(string.IsNullOrEmpty(www.error)) {
 				string respText = detectGZip (www, getCost);
-				string status = www.responseHeaders[HEADER_STATUS];
+				string status = null;
+				www.responseHeaders.TryGetValue(HEADER_STATUS, out status);
 				if("true".Equals(status)){
 					dele(true, respText, null);
 				}else{
