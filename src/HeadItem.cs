@@ -87,9 +87,8 @@ public class HeadItem : MonoBehaviour
 
     public void CloseCollider()
     {
-        // Enables the collider rather than disabling it, because this.gameObject is never null
-        // while the script runs.
-        this.transform.collider.enabled = (this.gameObject != null);
+        // Disables the collider so the item no longer receives clicks.
+        this.transform.collider.enabled = false;
     }
     #endregion
 }
