@@ -58,10 +58,9 @@ public class JsonArray {
 	
 	public double OptDouble (int index)
 	{
-		// A whole number such as 3 is stored as long and this cast throws; JsonObject.OptDouble
-		// handles that case.
+		// A whole number such as 3 is stored as long, so that case is unboxed as long first.
 		if (index >= 0 && index < jsonList.Count)
-			return (double)jsonList [index];		
+			return jsonList [index] is long ? (long)jsonList [index] : (double)jsonList [index];		
 		return 0;
 	}
 	
