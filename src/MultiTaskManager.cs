@@ -13,13 +13,13 @@ public class MultiTaskManager : MonoBehaviour {
 	}
 	public void AddTask(string name, float weight = 1f){
 		if (allTasks.Count > 0) {
-			float tw = 0f;
+			float wp = 0f;
 			foreach (var v in allTasks) {
-				tw += v.Value.weight;
+				wp += v.Value.weight * v.Value.progress;
 			}
-			// Rescaled so TotalProgress is unchanged by adding a task: one weight-1 task at 0.5
-			// becomes 1.0 out of 2.
-			currentProgress = currentProgress / tw * (tw + weight);
+			// Kept as the weighted sum of task progress: one weight-1 task at 0.5
+			// stays 0.5 out of 2.
+			currentProgress = wp;
 		}
 
 		task t = new task();
