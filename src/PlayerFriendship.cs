@@ -44,8 +44,8 @@ public class PlayerFriendship : MonoBehaviour
     }
 
     /// <summary>
-    /// Destroys the tracked items but keeps the list, so a second call before CreateItems destroys
-    /// already destroyed objects.
+    /// Destroys the tracked items and empties the list, so a second call before CreateItems does
+    /// nothing.
     /// </summary>
     public void ClearItems()
     {
@@ -60,6 +60,7 @@ public class PlayerFriendship : MonoBehaviour
             {
                 DestroyImmediate(skillItemList[i].gameObject);
             }
+            skillItemList.Clear();
         }
     }
 }
