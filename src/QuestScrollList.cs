@@ -49,10 +49,11 @@ public class QuestScrollList : MonoBehaviour
 
 	public void ClearScrollItem()
 	{
-		// The count and the index are read again after each removal.
-		for(int i=0; i<m_Grid.GetChildList().Count ; i++ )  {
-			m_Grid.RemoveChild(m_Grid.GetChild(i));
-			Destroy(m_Grid.GetChild(i).gameObject);
+		// Rows are removed from the last one back to the first.
+		for(int i=m_Grid.GetChildList().Count-1; i>=0 ; i-- )  {
+			Transform child = m_Grid.GetChild(i);
+			m_Grid.RemoveChild(child);
+			Destroy(child.gameObject);
 		}
 	}
 }
