@@ -423,21 +423,21 @@ namespace ServerUtils.VO
         }
         public bool IsRewardTypesPlayer()
         {
-            return REWARDTYPES_PLAYER.Equals(this.rewardTypes);
+            return this.rewardTypes != null && this.rewardTypes.Contains(REWARDTYPES_PLAYER);
 	    }
         public bool IsRewardTypesItem()
         {
-            return REWARDTYPES_ITEM.Equals(this.rewardTypes);
+            return this.rewardTypes != null && this.rewardTypes.Contains(REWARDTYPES_ITEM);
 	    }
         public bool IsRewardTypesPlayerDebris()
         {
-            return REWARDTYPES_PLAYERDEBRIS.Equals(this.rewardTypes);
+            return this.rewardTypes != null && this.rewardTypes.Contains(REWARDTYPES_PLAYERDEBRIS);
 	    }
 	    public string GetNameOfRewardTypes()
 	    {
 		    foreach(string[] pair in REWARDTYPES_NAMES)
 		    {
-			    if (pair[0].Equals(this.rewardTypes))
+			    if (this.rewardTypes != null && this.rewardTypes.Contains(pair[0]))
 				    return pair[1];
 		    }
 		    return null;
