@@ -299,8 +299,8 @@ namespace ServerUtils.VO {
 		}
 
 		static readonly string[][] BOSSSTATE_COMMENTS = new string[][] {
-			new string[]{BOSSSTATE_CLEAR, "未通關"},
-			new string[]{BOSSSTATE_UNCLEAR, "已通關"}
+			new string[]{BOSSSTATE_CLEAR, "已通關"},
+			new string[]{BOSSSTATE_UNCLEAR, "未通關"}
 		};
 		public string GetCommentOfBossState() {
 			return GetCommentOfBossState (bossState);
