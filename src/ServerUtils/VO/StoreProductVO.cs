@@ -414,31 +414,31 @@ namespace ServerUtils.VO
         #region 球員
 		public bool IsProductTypePlayer () 
 		{
-			return PRODUCTTYPE_PLAYER.Equals(productType);
+			return productType != null && productType.Contains(PRODUCTTYPE_PLAYER);
 		}
         #endregion
         #region 物品
 		public bool IsProductTypeItem () 
 		{
-			return PRODUCTTYPE_ITEM.Equals(productType);
+			return productType != null && productType.Contains(PRODUCTTYPE_ITEM);
 		}
         #endregion
         #region 球員碎片
 		public bool IsProductTypePlayerDebris () 
 		{
-			return PRODUCTTYPE_PLAYERDEBRIS.Equals(productType);
+			return productType != null && productType.Contains(PRODUCTTYPE_PLAYERDEBRIS);
 		}
         #endregion
         #region 金幣
 		public bool IsProductTypeGold () 
 		{
-			return PRODUCTTYPE_GOLD.Equals(productType);
+			return productType != null && productType.Contains(PRODUCTTYPE_GOLD);
 		}
         #endregion
         #region 銀幣
 		public bool IsProductTypeSilver () 
 		{
-			return PRODUCTTYPE_SILVER.Equals(productType);
+			return productType != null && productType.Contains(PRODUCTTYPE_SILVER);
 		}
         #endregion
 
@@ -447,7 +447,7 @@ namespace ServerUtils.VO
 			string[][] names = PRODUCTTYPE_NAMES;
 			for (int i = 0; i < names.Length; i++) 
 			{
-				if (names[i][0].Equals(productType)) 
+				if (productType != null && productType.Contains(names[i][0])) 
 				{
 					return names[i][1];
 				}
@@ -543,25 +543,25 @@ namespace ServerUtils.VO
         #region 金幣
 		public bool IsCurrencysGold () 
 		{
-			return CURRENCYS_GOLD.Equals(currencys);
+			return currencys != null && currencys.Contains(CURRENCYS_GOLD);
 		}
         #endregion
         #region 銀幣
 		public bool IsCurrencysSilver () 
 		{
-			return CURRENCYS_SILVER.Equals(currencys);
+			return currencys != null && currencys.Contains(CURRENCYS_SILVER);
 		}
         #endregion
         #region 點數
 		public bool IsCurrencysPoint () 
 		{
-			return CURRENCYS_POINT.Equals(currencys);
+			return currencys != null && currencys.Contains(CURRENCYS_POINT);
 		}
         #endregion
         #region 榮譽幣
 		public bool IsCurrencysHonor () 
 		{
-			return CURRENCYS_HONOR.Equals(currencys);
+			return currencys != null && currencys.Contains(CURRENCYS_HONOR);
 		}
         #endregion
 
@@ -570,7 +570,7 @@ namespace ServerUtils.VO
 			string[][] names = CURRENCYS_NAMES;
 			for (int i = 0; i < names.Length; i++) 
 			{
-				if (names[i][0].Equals(currencys)) 
+				if (currencys != null && currencys.Contains(names[i][0])) 
 				{
 					return names[i][1];
 				}
