@@ -741,7 +741,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsRewardTypesPlayer()
 		{
-			return REWARDTYPES_PLAYER.Equals(rewardTypes);
+			return rewardTypes != null && rewardTypes.Contains(REWARDTYPES_PLAYER);
 		}
 
 		/// <summary>
@@ -749,7 +749,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsRewardTypesItem()
 		{
-			return REWARDTYPES_ITEM.Equals(rewardTypes);
+			return rewardTypes != null && rewardTypes.Contains(REWARDTYPES_ITEM);
 		}
 
 		/// <summary>
@@ -757,7 +757,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsRewardTypesPlayerDebris()
 		{
-			return REWARDTYPES_PLAYERDEBRIS.Equals(rewardTypes);
+			return rewardTypes != null && rewardTypes.Contains(REWARDTYPES_PLAYERDEBRIS);
 		}
 
 		/// <summary>
@@ -767,7 +767,7 @@ namespace ServerUtils.VO
 		{
 			for (int i = 0; i < REWARDTYPES_NAMES.Length; i++)
 			{
-				if (REWARDTYPES_NAMES[i][0].Equals(rewardTypes))
+				if (rewardTypes != null && rewardTypes.Contains(REWARDTYPES_NAMES[i][0]))
 				{
 					return REWARDTYPES_NAMES[i][1];
 				}
