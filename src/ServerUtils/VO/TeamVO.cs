@@ -2243,7 +2243,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy01()
 		{
-			return STRATEGYTYPES_STRATEGY01.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY01);
 		}
 
 		/// <summary>
@@ -2251,7 +2251,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy02()
 		{
-			return STRATEGYTYPES_STRATEGY02.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY02);
 		}
 
 		/// <summary>
@@ -2259,7 +2259,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy03()
 		{
-			return STRATEGYTYPES_STRATEGY03.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY03);
 		}
 
 		/// <summary>
@@ -2267,7 +2267,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy04()
 		{
-			return STRATEGYTYPES_STRATEGY04.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY04);
 		}
 
 		/// <summary>
@@ -2275,7 +2275,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy05()
 		{
-			return STRATEGYTYPES_STRATEGY05.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY05);
 		}
 
 		/// <summary>
@@ -2283,7 +2283,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy06()
 		{
-			return STRATEGYTYPES_STRATEGY06.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY06);
 		}
 
 		/// <summary>
@@ -2291,7 +2291,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy07()
 		{
-			return STRATEGYTYPES_STRATEGY07.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY07);
 		}
 
 		/// <summary>
@@ -2299,7 +2299,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy08()
 		{
-			return STRATEGYTYPES_STRATEGY08.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY08);
 		}
 
 		/// <summary>
@@ -2307,7 +2307,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy09()
 		{
-			return STRATEGYTYPES_STRATEGY09.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY09);
 		}
 
 		/// <summary>
@@ -2315,7 +2315,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy11()
 		{
-			return STRATEGYTYPES_STRATEGY11.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY11);
 		}
 
 		/// <summary>
@@ -2323,7 +2323,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy12()
 		{
-			return STRATEGYTYPES_STRATEGY12.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY12);
 		}
 
 		/// <summary>
@@ -2331,7 +2331,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy13()
 		{
-			return STRATEGYTYPES_STRATEGY13.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY13);
 		}
 
 		/// <summary>
@@ -2339,7 +2339,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy14()
 		{
-			return STRATEGYTYPES_STRATEGY14.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY14);
 		}
 
 		/// <summary>
@@ -2347,7 +2347,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy15()
 		{
-			return STRATEGYTYPES_STRATEGY15.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY15);
 		}
 
 		/// <summary>
@@ -2355,7 +2355,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy16()
 		{
-			return STRATEGYTYPES_STRATEGY16.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY16);
 		}
 
 		/// <summary>
@@ -2363,7 +2363,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		public bool IsStrategyTypesStrategy17()
 		{
-			return STRATEGYTYPES_STRATEGY17.Equals(this.strategyTypes);
+			return this.strategyTypes != null && this.strategyTypes.Contains(STRATEGYTYPES_STRATEGY17);
 		}
 
 		/// <summary>
@@ -2373,7 +2373,7 @@ namespace ServerUtils.VO
 		{
 			foreach (string[] pair in STRATEGYTYPES_NAMES)
 			{
-				if (pair[0].Equals(this.strategyTypes)) return pair[1];
+				if (this.strategyTypes != null && this.strategyTypes.Contains(pair[0])) return pair[1];
 			}
 			return null;
 		}
