@@ -26,7 +26,7 @@ public class StarBar : MonoBehaviour {
 		if(StarsList == null) Debug.LogError("StarsList is null.");
 		for(int i=0; i<StarsList.Count; i++)
 		{
-			if(StarsList[i].gameObject.activeInHierarchy)
+			if(StarsList[i].gameObject.activeSelf)
 			{
 				StarsList[i].gameObject.SetActive(false);	
 			}
