@@ -375,7 +375,7 @@ public class StatisticsData : MonoBehaviour
 	/// </summary>
 	private void SetScoreBoard(int innings)
 	{
-		// Only the half being played is written, so the other row keeps its earlier text.
+		// Only the half being played is written, so before inning 11 the other row keeps its earlier text.
 		if (innings < 11)
 		{
 			if (this.m_Istate == StatisticsData.InningState.Top)
@@ -404,6 +404,7 @@ public class StatisticsData : MonoBehaviour
 			if (this.m_Istate == StatisticsData.InningState.Top)
 			{
 				this.m_inning[9, 0].text = this.GetInningData(innings).awayScore.ToString();
+				this.m_inning[9, 1].text = string.Empty;
 			}
 			else if (this.m_Istate == StatisticsData.InningState.Bottom)
 			{
