@@ -200,9 +200,28 @@ public class XCardTagPage : XPage
 
 		for(int index = 0; index < backpackList.Count; index++)
 		{
+			if(index >= cardList.Count)
+			{
+				// Entries beyond the existing cards get a new card set up for the current mode.
+				var teamCard = Instantiate(Resources.Load("Prefabs/PlayerCardLite")) as GameObject;
+				teamCard.transform.parent = PageGrid.transform;
+				teamCard.transform.localScale = Vector3.one;
+				teamCard.transform.localPosition = Vector3.zero;
+				Destroy(teamCard.GetComponent<Rigidbody>());
+				teamCard.GetComponent<PlayerCardLite>().SetClickType(SellStateBar.activeSelf ? PlayerCardLite.ClickType.Other : PlayerCardLite.ClickType.LongPress);
+				teamCard.GetComponent<PlayerCardLite>().SetToggleActive(false);
+				Destroy(teamCard.GetComponent<DragAndDropItem>());
+				teamCard.GetComponent<UIToggle>().group = 0;
+				teamCard.GetComponent<UIToggle>().value = false;
+				teamCard.GetComponent<UIToggle>().enabled = SellStateBar.activeSelf;
+				teamCard.GetComponent<BoxCollider>().enabled = true;
+				teamCard.AddComponent<UIDragScrollView>().scrollView = ScrollView;
+				cardList.Add(teamCard);
+			}
 			cardList[index].gameObject.SetActive(true);
 			cardList[index].GetComponent<PlayerCardLite>().SetPlayerData(backpackList[index], OnCardSelected);
 		}
+		PageGrid.Reposition();
 
 		// Surplus cards are destroyed from the end, so RemoveAt never shifts an index still to be
 		// visited.
