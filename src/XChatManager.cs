@@ -33,9 +33,8 @@ public class XChatManager : MonoBehaviour
 
     public List<ChatVOExt> GetChatMsg()
     {
-        // msgtmp is msgs itself, so each call reverses the stored list in place and a second call
-        // restores the order.
-        List<ChatVOExt> msgtmp = msgs;
+        // msgtmp is a copy of msgs, so reversing it leaves the stored list in its order.
+        List<ChatVOExt> msgtmp = new List<ChatVOExt>(msgs);
         msgtmp.Reverse();
         return msgtmp;
     }

@@ -122,7 +122,7 @@ public class XChatPage : MonoBehaviour
 				}
 			}
 			// The build time of the first message becomes the watermark for IsNewLine.
-			lastBuildTime = XMain.instance.chatMgr.GetChatMsg()[0].BuildTime;
+			lastBuildTime = XMain.instance.chatMgr.msgs[0].BuildTime;
 		}
 	}
 	
@@ -141,7 +141,7 @@ public class XChatPage : MonoBehaviour
 					SetLog(msg.TeamName + " : " + msg.Message);
 				}
 			}
-			lastBuildTime = XMain.instance.chatMgr.GetChatMsg()[0].BuildTime;
+			lastBuildTime = XMain.instance.chatMgr.msgs[0].BuildTime;
 		}
 	}
 	#endregion
