@@ -51,7 +51,7 @@ public class XChatPage : MonoBehaviour
 
 		updateTimer += Time.deltaTime;
 
-		// isQueryServer keeps requests from overlapping. Only a successful reply clears it.
+		// isQueryServer keeps requests from overlapping. Any reply clears it.
 		if(updateTimer >= XMain.instance.usrMgr.settingVO.ChatRefreshTime && !isQueryServer)
 		{
 			XMain.instance.chatMgr.RequestGetMsg(RequestGetMsgReply);
@@ -110,10 +110,10 @@ public class XChatPage : MonoBehaviour
 	#region Callback
 	private void RequestGetMsgReply(bool isSuccess, string resp, string error)
 	{
+		isQueryServer = false;
+
 		if(isSuccess)
 		{
-			isQueryServer = false;
-
 			foreach(var msg in XMain.instance.chatMgr.GetChatMsg())
 			{
 				if(IsNewLine(msg))
@@ -122,7 +122,8 @@ public class XChatPage : MonoBehaviour
 				}
 			}
 			// The build time of the first message becomes the watermark for IsNewLine.
-			lastBuildTime = XMain.instance.chatMgr.msgs[0].BuildTime;
+			if(XMain.instance.chatMgr.msgs.Count > 0)
+				lastBuildTime = XMain.instance.chatMgr.msgs[0].BuildTime;
 		}
 	}
 	
@@ -141,7 +142,8 @@ public class XChatPage : MonoBehaviour
 					SetLog(msg.TeamName + " : " + msg.Message);
 				}
 			}
-			lastBuildTime = XMain.instance.chatMgr.msgs[0].BuildTime;
+			if(XMain.instance.chatMgr.msgs.Count > 0)
+				lastBuildTime = XMain.instance.chatMgr.msgs[0].BuildTime;
 		}
 	}
 	#endregion

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -102,6 +103,26 @@ public class QuestTests
             Assert.Equal("加油！", play.LastForm("api/chatpublic")["msg"]);
             Assert.Equal("洛陽赤兔 : 加油！", play.Label(Page + "/talkBoard/chatScrollGrid/ChatRoll5/label"));
             Assert.Empty(Engine.Errors);
+        }
+    }
+
+    [Fact]
+    public void TalkBoardKeepsPollingAfterAnEmptyAndAFailedReply()
+    {
+        string chat = null;
+        using (Play play = QuestTab(new Play(data =>
+        {
+            chat = File.ReadAllText(Path.Combine(data, "api", "chatroompublic.json"));
+            File.WriteAllText(Path.Combine(data, "api", "chatroompublic.json"), "{\"ChatList\": []}");
+        })))
+        {
+            play.Do("click " + Page + "/talkBtn", "wait 1");
+            File.Delete(Path.Combine(play.Data, "api", "chatroompublic.json"));
+            play.Do("wait 11");
+            File.WriteAllText(Path.Combine(play.Data, "api", "chatroompublic.json"), chat);
+            play.Do("wait 11");
+            Assert.Equal("官渡守軍 : 下一場再來！", play.Label(Page + "/talkBoard/chatScrollGrid/ChatRoll3/label"));
+            Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
         }
     }
 
