@@ -33,8 +33,8 @@ public class XCheckWindow : MonoBehaviour
             // 80 high; OnFinished resets it to zero.
             WindowFrame.transform.localPosition += new Vector3(0, bufferHeight / 2, 0);
             _m_tempAge = age;
-            // A null delegate leaves the previous one in place, so only OKThenClose, which clears
-            // it, stops it from being reused.
+            // The delegate is cleared when the window finishes closing, so a null delegate leaves
+            // none set.
             if (del != null)
                 _m_onOKDel = del;
             _m_scalePopUpAnimator.FadeIn();
@@ -87,6 +87,7 @@ public class XCheckWindow : MonoBehaviour
         m_title.text = string.Empty;
         m_des.text = string.Empty;
         m_okBut.text = string.Empty;
+        _m_onOKDel = null;
         // Resets alignment to Center, in case a caller changed it while the window was shown.
         m_des.alignment = NGUIText.Alignment.Center;
         gameObject.SetActive(false);
