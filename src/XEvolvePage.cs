@@ -70,7 +70,11 @@ public class XEvolvePage : XPage
             LimitNotice.gameObject.SetActive(true);
         }
         else
+        {
+            Needs.SetActive(true);
+            Silvers.SetActive(true);
             LimitNotice.gameObject.SetActive(false);
+        }
 
         CurrentCard.SetPlayerData(vo);
 
@@ -100,9 +104,10 @@ public class XEvolvePage : XPage
         AgileUpLabel.text = vo.NextTalentAgile != 0 ? vo.NextTalentAgile.ToString() : string.Empty;
         SpiritUpLabel.text = vo.NextTalentSpirit != 0 ? vo.NextTalentSpirit.ToString() : string.Empty;
         SilverBallLabel.text = vo.NextTalentSilver.ToString();
-        // The button is only ever disabled here, never enabled again. A later call with enough
-        // silver or shards leaves the collider off, for example after a successful evolve that
-        // reuses this page.
+        // The button is enabled first on every call, then disabled when silver or shards fall
+        // short.
+        StartButton.GetComponent<BoxCollider>().enabled = true;
+        StartButton.SetState(UIButtonColor.State.Normal, true);
         if (XMain.instance.usrMgr.teamVO.GameMoney < vo.NextTalentSilver)
         {
             StartButton.GetComponent<BoxCollider>().enabled = false;
