@@ -338,8 +338,7 @@ public class XFielderTagPage : XPage
 
     private void itemOnCollision(bool isCollision)
     {
-        // Every card that reports a collision is swapped with the dragged position. If more than
-        // one collides, several swaps run in a row.
+        // Only the first card that reports a collision is swapped with the dragged position.
         for (int i = 0; i < playerCardList.Count + 1; i++)
         {
             if (playerCardList.ContainsKey((PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString())))
@@ -347,6 +346,7 @@ public class XFielderTagPage : XPage
                 if (playerCardList[(PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString())].GetComponent<DragAndDropItem>().IsCollisioned)
                 {
                     switchPlayers(onSelectedPosition, (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString()));
+                    break;
                 }
             }
         }
