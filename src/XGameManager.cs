@@ -40,6 +40,7 @@ public class XGameManager : MonoBehaviour
     }
     private void CupGameReply(bool isSuccess, string responseText, string errorText)
     {
+        if (!isSuccess || String.IsNullOrEmpty(responseText)) return;
         QuestRespVO vo =new QuestRespVO();
         vo.FromJSON(responseText);
         // One QuestRespVO is stored as both gamelog and gamestats, so they refer to the same
