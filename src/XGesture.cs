@@ -49,6 +49,7 @@ public class XGesture : MonoBehaviour
                 // The ray is cast from the mouse position, not the touch position. The recorded
                 // touch positions are what the gesture is measured from.
                 Ray ray = Camera.main.ScreenPointToRay(new Vector2(Input.mousePosition.x, Input.mousePosition.y) );
+                _m_beginPos = Vector2.zero;
                 
                 if( _m_collider.Raycast (ray, out hitInfo, 1000.0f) )
                 { 
