@@ -107,9 +107,9 @@ public class XMailManager : MonoBehaviour
             {
                 foreach (MailVO mail in respVO.Mailbox)
                 {
-                    // Indexes without ContainsKey, so a MailID the client has not cached throws
-                    // KeyNotFoundException.
-                    mails[mail.MailID].SetValue(mail);
+                    // A MailID the client has not cached is skipped.
+                    if (mails.ContainsKey(mail.MailID))
+                        mails[mail.MailID].SetValue(mail);
                 }
             }
         }
@@ -156,7 +156,8 @@ public class XMailManager : MonoBehaviour
         {
             foreach (MailVO mail in respVO.Mailbox)
             {
-                mails[mail.MailID].SetValue(mail);
+                if (mails.ContainsKey(mail.MailID))
+                    mails[mail.MailID].SetValue(mail);
             }
         }
         
