@@ -138,9 +138,9 @@ public static class XMath
 	    while (n > 1)
 	    {
 	        n--;
-	        // Range excludes n, so an element never stays in its own slot. This is Sattolo's
-	        // variant, not a uniform shuffle.
-	        int k = UnityEngine.Random.Range(0,n);
+	        // Range excludes its max, so n + 1 lets an element stay in its own slot. This is the
+	        // Fisher-Yates uniform shuffle.
+	        int k = UnityEngine.Random.Range(0,n + 1);
 	        T value = list[k];
 	        list[k] = list[n];
 	        list[n] = value;
