@@ -24,8 +24,8 @@ public class XPageManager : MonoBehaviour
 
 
     /// <summary>
-    /// If m_onNextPageDel or m_onPreviousPageDel returns false, the switch is cancelled, but the
-    /// history index has already moved.
+    /// If m_onNextPageDel or m_onPreviousPageDel returns false, the switch is cancelled and the
+    /// history index is restored.
     /// </summary>
     [HideInInspector]//在 inspector 上隱藏而已 而這裡的意思是：「當要去下一頁時，該做什麼
     public Func<string, bool> m_onNextPageDel;
@@ -214,6 +214,10 @@ public class XPageManager : MonoBehaviour
                 {
                     OnSwitchPage(pageName, null, false);
                 }
+                else
+                {
+                    _m_currentPageHistoryIndex--;
+                }
             }
             else
             {
@@ -244,6 +248,10 @@ public class XPageManager : MonoBehaviour
                 if (m_onPreviousPageDel(pageName))
                 {
                     OnSwitchPage(pageName, null, false);
+                }
+                else
+                {
+                    _m_currentPageHistoryIndex++;
                 }
             }
             else
