@@ -47,6 +47,14 @@ public class XPageScaleAnimator : XPageAnimator
 			}
 			return false;
 		}
+		else if(fadeType == XPageFader.FadeType.FadeBack)
+		{
+			if( _m_lastPos == m_fadeBack.end )
+			{
+				return true;
+			}
+			return false;
+		}
 		else if(fadeType == XPageFader.FadeType.FadeForward)
 		{
 			if( _m_lastPos == m_fadeForward.end )
