@@ -158,7 +158,7 @@ public class XPlayerDetailWindow : MonoBehaviour
             {
                 if (XMain.instance.usrMgr.GetHittingPlayerStats(playerData.PlayerID) != null)
                 {
-                    PlayerRecordTag.SetNullData(true);
+                    PlayerRecordTag.SetNullData(false);
                     PlayerRecordTag.SetData(XMain.instance.usrMgr.GetHittingPlayerStats(playerData.PlayerID));
                 }
                 else
