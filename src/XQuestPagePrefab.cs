@@ -694,7 +694,7 @@ public class XQuestPagePrefab : MonoBehaviour
     {
         if (isSuccess)
         {
-            if (nowGameData != null && !XMain.instance.gameMgr.gamelog.GameVO.GameID.Equals(nowGameData.GameVO.GameID))
+            if (nowGameData != null && (XMain.instance.gameMgr.gamelog == null || !XMain.instance.gameMgr.gamelog.GameVO.GameID.Equals(nowGameData.GameVO.GameID)))
             {
                 // If the server's current game differs from the one being replayed, logCnt jumps
                 // to the last event so the stale replay ends on its next step.
