@@ -229,7 +229,7 @@ public class XSFX : MonoBehaviour
                     }
                     break;
                 case Mode.FadeOut:
-                    if (m_psFadeOut != null)
+                    if (m_psFadeOut != null && !m_isPsFadeOutLoop)
                     {
                         pss = m_psFadeOut.GetComponentsInChildren<ParticleSystem>();
                     }
