@@ -43,6 +43,7 @@ public class XSelectHeadWindow : MonoBehaviour
             gameObject.SetActive(true);
             SetReference();
             currentPage = 1;
+            onSelectedCode = string.Empty;
             prepareData();
             createData();
             resetCardState();

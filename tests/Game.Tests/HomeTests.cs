@@ -236,6 +236,12 @@ public class HomeTests
             Assert.True(play.Hint("頭像已更換"));
             Assert.Equal("f2014_icon", Session.Find(Info).GetComponent<XUserInfoWindow>().myHead.sprite2D.name);
 
+            // A head tapped and then closed away is not sent by the next OK.
+            play.Do("wait 3", "click " + Info + "/UI/Head", "wait 1");
+            play.Click(Session.Find(Info + "/headWindow").GetComponentsInChildren<HeadItem>().Last())
+                .Do("click " + Info + "/headWindow/UI/Close", "wait 1", "click " + Info + "/UI/Head", "wait 1", "click " + Info + "/headWindow/UI/OK", "wait 1");
+            Assert.Single(play.Sent(), "api/setteamlogo");
+
             play.Do("wait 3", "click " + Info + "/UI/VIP");
             Assert.True(play.Hint("功能建置中，敬請期待"));
             // The header draws the logo when the home page wakes again.
