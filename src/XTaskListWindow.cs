@@ -65,11 +65,11 @@ public class XTaskListWindow : MonoBehaviour
     public void Show()
     {
         XMain.instance.SendAnalyticsEvent(XMain.AnalyticType.OnClick, "TaskListWindow_Show");
-        // The wait window is shown even if this window is already active. Only the request path
+        // The wait window is shown only when a request is sent. Only the request path
         // closes it.
-        XMain.instance.m_waitForServerWindow.Show();
         if (!gameObject.activeSelf)
         {
+            XMain.instance.m_waitForServerWindow.Show();
             XMain.instance.QuestMgr.RequestTaskList(requestTaskListCallback);
             gameObject.SetActive(true);
         }
@@ -188,6 +188,7 @@ public class XTaskListWindow : MonoBehaviour
         }
         else
         {
+            refreshList();
             _m_scalePopUpAnimator.FadeIn();
             yield return null;
             XMain.instance.m_waitForServerWindow.Close();
@@ -307,15 +308,24 @@ public class XTaskListWindow : MonoBehaviour
             return;
 
         // Regroups tasks from QuestMgr on every refresh, so claimed rewards show up. The item pool
-        // is not resized.
+        // grows when the largest category outgrows it.
         prepareData();
+        while (itemList.Count < bufferList.Count)
+        {
+            GameObject item = (GameObject)Instantiate(Resources.Load("Prefabs/TaskItem"));
+            ListGrid.AddChild(item.transform);
+            item.transform.localScale = Vector3.one;
+            item.transform.localPosition = Vector3.zero;
+            item.GetComponent<UIDragScrollView>().scrollView = ListGrid.GetComponent<UIScrollView>();
+            itemList.Add(item.GetComponent<TaskItem>());
+        }
         Debug.Log("refreshList....");
 
         ScrollBar.value = 0f;
 
         List<TeamTaskVO> list = dataDict[taskListType];
 
-        for (int i = 0; i < bufferList.Count; i++)
+        for (int i = 0; i < itemList.Count; i++)
         {
             if (i < list.Count)
             {

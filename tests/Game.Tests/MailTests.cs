@@ -133,6 +133,20 @@ public class MailTests
     }
 
     [Fact]
+    public void ReopenedTaskListShowsTheNewReply()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click " + Home + "/TaskButton", "wait 1", "click " + Tasks + "/CloseButton", "wait 1");
+            Play.Replace(play.Data, "api/task.json", "\"球隊等級10\"", "\"球隊等級20\"");
+            Play.Replace(play.Data, "api/task.json", "\"TaskList\": [", "\"TaskList\": [{\"TaskCode\": \"T009\", \"TaskCategory\": \"00\", \"TaskName\": \"球隊等級8\", \"State\": \"00\"},");
+            play.Do("click " + Home + "/TaskButton", "wait 1");
+            Assert.Equal(new[] { "球隊等級5", "球隊等級20", "球隊等級3", "球隊等級8" }, Rows<TaskItem>(Tasks).Select(r => r.TitleLabel.text));
+            Assert.Empty(Engine.Errors);
+        }
+    }
+
+    [Fact]
     public void ClaimingATaskRewardShowsTheRewardsAndRefreshesTheList()
     {
         using (Play play = new Play())
