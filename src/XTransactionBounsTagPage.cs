@@ -84,12 +84,13 @@ public class XTransactionBounsTagPage : XPage
     }
 
     /// <summary>
-    /// The success hint is shown without checking isSuccess.
+    /// The success hint is shown only when isSuccess is true.
     /// </summary>
     private void TransactionBounsReply(bool isSuccess, string resp, string errorCode)
     {
-        XMain.instance.hintMessage.ShowHint(
-            Localization.Get("transaction_trade_success"));
+        if (isSuccess)
+            XMain.instance.hintMessage.ShowHint(
+                Localization.Get("transaction_trade_success"));
         SetUserInfo();
         SetItemInfo();
         timeoutFlag = false;
