@@ -60,10 +60,11 @@ public class XWaitForServerWindow : MonoBehaviour
 	void Update()
 	{
 		timer += Time.deltaTime;
-		// FadeOut and the close clip are called on every frame until OnFinished deactivates the
-		// object, because nothing clears closeFlag here.
+		// FadeOut and the close clip are called once, because closeFlag is cleared when the
+		// fade-out starts.
 		if(closeFlag && timer >= closeDelay && gameObject.activeSelf)
 		{
+			closeFlag = false;
 			_m_scalePopUpAnimator.FadeOut( new System.Action( OnFinished ) );
 			
  			if (m_closeClip != null)
