@@ -294,7 +294,7 @@ public class XOrderTagPage : XPage
 
     void itemOnCollision(bool isCollision)
     {
-        // Swaps the dragged card's player with every card that reports IsCollisioned.
+        // Swaps the dragged card's player with the first card that reports IsCollisioned.
         for (int i = 0; i < playerCardList.Count; i++)
         {
             if (playerCardList.ContainsKey((BatOrder)(int.Parse(i.ToString()))))
@@ -302,6 +302,7 @@ public class XOrderTagPage : XPage
                 if (playerCardList[(BatOrder)(int.Parse(i.ToString()))].gameObject.GetComponent<DragAndDropItem>().IsCollisioned)
                 {
                     switchOrders(onSelectedNumber, (BatOrder)(int.Parse(i.ToString())));
+                    break;
                 }
             }
         }

@@ -469,8 +469,7 @@ public class XPitcherTagPage : XPage
 	/// <param name="isCollision">If set to <c>true</c> is collision.</param>
 	void itemOnCollision(bool isCollision)
 	{
-		// Every card currently flagged as colliding is swapped with the picked position, so more
-		// than one flag at once would cause more than one swap.
+		// Only the first card flagged as colliding is swapped with the picked position.
 		for (int i = 0; i < this.playerCardList.Count + 1; i++)
 		{
 			if (playerCardList.ContainsKey( (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString()) ))
@@ -478,6 +477,7 @@ public class XPitcherTagPage : XPage
 				if(playerCardList[(PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString()) ].GetComponent<DragAndDropItem>().IsCollisioned )
 				{					
 					this.switchPlayers(this.onSelectedPosition, (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString()));
+					break;
 				}
 			}
 		}
