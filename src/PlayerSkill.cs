@@ -63,7 +63,7 @@ public class PlayerSkill : MonoBehaviour
 
 	/// <summary>
 	/// Destroys rows immediately so the following CreateItems and Reposition do not lay out old
-	/// rows; the list is not cleared, so only call once per CreateItems.
+	/// rows, and empties the list, so a second call before CreateItems does nothing.
 	/// </summary>
 	public void ClearItems()
 	{
@@ -77,6 +77,7 @@ public class PlayerSkill : MonoBehaviour
 			{
                 DestroyImmediate(skillItemList[i].gameObject);
 			}
+            skillItemList.Clear();
 		}
 	}
 }
