@@ -25,9 +25,6 @@ public class XPageMoveAnimator : XPageAnimator
 
 	Vector3 _m_lastPos = Vector3.zero;
 
-    /// <summary>
-    /// FadeBack is never reported as ended here because it is not checked.
-    /// </summary>
     public override bool isEnd(XPageFader.FadeType fadeType)
     {
 		if( fadeType == XPageFader.FadeType.FadeIn)
@@ -41,6 +38,14 @@ public class XPageMoveAnimator : XPageAnimator
 		else if(fadeType == XPageFader.FadeType.FadeOut)
 		{
 			if( _m_lastPos == m_fadeOut.end )
+			{
+				return true;
+			}
+			return false;
+		}
+		else if(fadeType == XPageFader.FadeType.FadeBack)
+		{
+			if( _m_lastPos == m_fadeBack.end )
 			{
 				return true;
 			}
