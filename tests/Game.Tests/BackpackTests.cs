@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Step 11: the backpack's card, fragment and item tabs, from the start.
+// The backpack's card, fragment and item tabs, from the start.
 public class BackpackTests
 {
     const string Menu = "Lobby/UI Root/Camera/MenuManager";

@@ -2,7 +2,7 @@ using System;
 using ServerUtils.VO;
 using Xunit;
 
-// Step 1: the data layer reads the server's JSON into the VOs.
+// The data layer reads the server's JSON into the VOs.
 public class DataLayerTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Step 10 (level up, evolve, buff, back) and the player detail window of step 9, from the start.
+// Level up, evolve, buff, back, and the player detail window, from the start.
 public class GrowthTests
 {
     const string Detail = "Main/m_playerDetailWindow";

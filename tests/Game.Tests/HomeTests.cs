@@ -7,7 +7,7 @@ using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-// Step 6: the lobby's home page — header bar, marquee, tabs and page history, help, team
+// The lobby's home page — header bar, marquee, tabs and page history, help, team
 // level-up, bulletin and profile — driven from the start.
 public class HomeTests
 {

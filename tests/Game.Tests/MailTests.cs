@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Step 7: new-mail dot, mail box, read/delete/claim mail, task list and rewards, month sign-in.
+// New-mail dot, mail box, read/delete/claim mail, task list and rewards, month sign-in.
 public class MailTests
 {
     const string Home = "Lobby/UI Root/Camera/MenuManager/HomePage(Clone)";

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Step 9: the management page, its tabs, the lineup pages (drag and drop, auto-arrange, switch
+// The management page, its tabs, the lineup pages (drag and drop, auto-arrange, switch
 // player), tactics and the player detail, from the start.
 public class ManagementTests
 {

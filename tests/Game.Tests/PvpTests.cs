@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Step 13: the PvP page from the home page's PvP entry: opponents, challenge, tries, ranking,
+// The PvP page from the home page's PvP entry: opponents, challenge, tries, ranking,
 // history and the honor store.
 public class PvpTests
 {

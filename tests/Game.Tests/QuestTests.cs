@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Step 8: the quest page (live replay, statistics, boards and chat, fast game, skip, resume) and
+// The quest page (live replay, statistics, boards and chat, fast game, skip, resume) and
 // the quest list with its plays, from the start.
 public class QuestTests
 {

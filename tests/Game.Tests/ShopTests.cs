@@ -4,7 +4,7 @@ using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-// Step 12: the shop (list, buy one, buy all, refresh) and the trade page (help, tabs, trading
+// The shop (list, buy one, buy all, refresh) and the trade page (help, tabs, trading
 // bench players), from the start.
 public class ShopTests
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Step 5: boot, guest login, new team, Facebook login and failed requests, from the start.
+// Boot, guest login, new team, Facebook login and failed requests, from the start.
 public class StartTests
 {
     [Fact]
