@@ -31,7 +31,7 @@ public class GameEventBatting : GameEventObject
 	/// This defaults to "Out0", but the constructor overwrites it with OptString, so an absent key
 	/// can still leave it null.
 	/// </summary>
-	private string outt = "Out0";
+	private string outs = "Out0";
     private string outBase = null;
 	private List<string> scorePlayers = null;
     private string strategyType = null;
@@ -103,19 +103,19 @@ public class GameEventBatting : GameEventObject
 	{
 		get 
 		{ 
-			if(this.outt.Equals("Out0"))
+			if(this.outs.Equals("Out0"))
 			{
 				return 0;
 			}
-			else if(this.outt.Equals("Out1"))
+			else if(this.outs.Equals("Out1"))
 			{
 				return 1;
 			}
-			else if(this.outt.Equals("Out2"))
+			else if(this.outs.Equals("Out2"))
 			{
 				return 2;
 			}
-			else if(this.outt.Equals("Out3"))
+			else if(this.outs.Equals("Out3"))
 			{
 				return 3;
 			}
@@ -254,7 +254,7 @@ public class GameEventBatting : GameEventObject
 			}
 		}
 		this.score = jo.OptInteger(JSON_KEY_SCORE);
-		this.outt = jo.OptString(JSON_KEY_OUT);
+		this.outs = jo.OptString(JSON_KEY_OUT);
         this.outBase = jo.OptString(JSON_KEY_OUTBASE);
 		this.strategyType = jo.OptString(JSON_KEY_STRATEGYTYPE);
 		this.speed = jo.OptInteger(JSON_KEY_SPEED);
@@ -309,7 +309,7 @@ public class GameEventBatting : GameEventObject
 		this.score = jo.OptInteger(JSON_KEY_SCORE);
 		// If Out is absent, Out throws, because it calls Equals on this field without checking for
 		// null.
-		this.outt = jo.OptString(JSON_KEY_OUT);
+		this.outs = jo.OptString(JSON_KEY_OUT);
         this.outBase = jo.OptString(JSON_KEY_OUTBASE);
         this.strategyType = jo.OptString(JSON_KEY_STRATEGYTYPE);
 		

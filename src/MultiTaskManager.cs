@@ -13,13 +13,13 @@ public class MultiTaskManager : MonoBehaviour {
 	}
 	public void AddTask(string name, float weight = 1f){
 		if (allTasks.Count > 0) {
-			float wp = 0f;
+			float weightedProgress = 0f;
 			foreach (var v in allTasks) {
-				wp += v.Value.weight * v.Value.progress;
+				weightedProgress += v.Value.weight * v.Value.progress;
 			}
 			// Kept as the weighted sum of task progress: one weight-1 task at 0.5
 			// stays 0.5 out of 2.
-			currentProgress = wp;
+			currentProgress = weightedProgress;
 		}
 
 		task t = new task();
@@ -31,11 +31,11 @@ public class MultiTaskManager : MonoBehaviour {
 	
 	public float TotalProgress{
 		get {
-			float tw = 0f;
+			float totalWeight = 0f;
 			foreach (var v in allTasks) {
-				tw += v.Value.weight;
+				totalWeight += v.Value.weight;
 			}
-			return currentProgress / tw;
+			return currentProgress / totalWeight;
 		}
 	}
 

@@ -41,13 +41,13 @@ public class NewAccountSelectPlayer : MonoBehaviour
 			{
 				// Modulo wraps the forward counter, e.g. counter 7 over 5 players shows index 2;
 				// an empty list throws on divide by zero.
-				int fxd = rollingCnt % TestData.NewAccountFielderList().Count;
-				m_card.SetPlayerData(new PlayerVOExt((PlayerVO)TestData.NewAccountFielderList()[fxd]));
+				int fielderIndex = rollingCnt % TestData.NewAccountFielderList().Count;
+				m_card.SetPlayerData(new PlayerVOExt((PlayerVO)TestData.NewAccountFielderList()[fielderIndex]));
 			}
 			else
 			{
-				int fxd = rollingCnt % XMain.instance.usrMgr.NewFielderList.Count;
-				m_card.SetPlayerData(new PlayerVOExt(XMain.instance.usrMgr.NewFielderList[fxd]));
+				int fielderIndex = rollingCnt % XMain.instance.usrMgr.NewFielderList.Count;
+				m_card.SetPlayerData(new PlayerVOExt(XMain.instance.usrMgr.NewFielderList[fielderIndex]));
 			}
 
 		}
@@ -55,13 +55,13 @@ public class NewAccountSelectPlayer : MonoBehaviour
 		{
 			if(XMain.instance.usrMgr.NewPitcherList == null)
 			{
-				int pxd = rollingCnt % TestData.NewAccountPitcherList().Count;
-				m_card.SetPlayerData(new PlayerVOExt((PlayerVO)TestData.NewAccountPitcherList()[pxd]));
+				int pitcherIndex = rollingCnt % TestData.NewAccountPitcherList().Count;
+				m_card.SetPlayerData(new PlayerVOExt((PlayerVO)TestData.NewAccountPitcherList()[pitcherIndex]));
 			}
 			else
 			{
-				int pxd = rollingCnt % XMain.instance.usrMgr.NewPitcherList.Count;
-				m_card.SetPlayerData(new PlayerVOExt(XMain.instance.usrMgr.NewPitcherList[pxd]));
+				int pitcherIndex = rollingCnt % XMain.instance.usrMgr.NewPitcherList.Count;
+				m_card.SetPlayerData(new PlayerVOExt(XMain.instance.usrMgr.NewPitcherList[pitcherIndex]));
 			}
 		}
 		// Throws if SetData matched neither type and no card was set before.

@@ -16,7 +16,7 @@ public class NewAccountWindow : MonoBehaviour
     private XScalePopUpAnimator _m_scalePopUpAnimator;
     private Action m_endFunc;
 
-    private bool temp_state = false;
+    private bool wasInputSelected = false;
 
     private static NewAccountWindow _m_instance = null;
 
@@ -187,13 +187,13 @@ public class NewAccountWindow : MonoBehaviour
     /// </summary>
     void Update()
     {
-        if (m_inputField.isSelected != temp_state)
+        if (m_inputField.isSelected != wasInputSelected)
         {
             if (m_inputField.value.Equals(Localization.Get("new_account_name_input")))
             {
                 m_inputField.value = string.Empty;
             }
-            temp_state = m_inputField.isSelected;
+            wasInputSelected = m_inputField.isSelected;
         }
     }
 }

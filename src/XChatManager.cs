@@ -33,10 +33,10 @@ public class XChatManager : MonoBehaviour
 
     public List<ChatVOExt> GetChatMsg()
     {
-        // msgtmp is a copy of msgs, so reversing it leaves the stored list in its order.
-        List<ChatVOExt> msgtmp = new List<ChatVOExt>(msgs);
-        msgtmp.Reverse();
-        return msgtmp;
+        // reversed is a copy of msgs, so reversing it leaves the stored list in its order.
+        List<ChatVOExt> reversed = new List<ChatVOExt>(msgs);
+        reversed.Reverse();
+        return reversed;
     }
 
     private void RequestGetMsgReply(bool isSuccess, string responseText, string errorText)

@@ -41,7 +41,7 @@ public class XLevelUpPage : XPage
     /// Snapshot of the player before a request, so the five-step callback can count how many levels
     /// were actually gained.
     /// </summary>
-    private PlayerVOExt tempData= new PlayerVOExt();
+    private PlayerVOExt playerBeforeRequest= new PlayerVOExt();
 
 
     void Start()
@@ -111,7 +111,7 @@ public class XLevelUpPage : XPage
 		}
 
         // Must run before the request so the snapshot holds the pre-request level.
-        tempData.SetValue(playerData);
+        playerBeforeRequest.SetValue(playerData);
         AddExpEffect.PlayAdd();
         XMain.instance.usrMgr.RequestLevelUp(playerData.PlayerID, 5, requestLevelUp5TimesCallBack);
 	}
@@ -134,7 +134,7 @@ public class XLevelUpPage : XPage
             return;
         }
         
-        tempData.SetValue(playerData);
+        playerBeforeRequest.SetValue(playerData);
         AddExpEffect.PlayAdd();
 	    XMain.instance.usrMgr.RequestLevelUp(playerData.PlayerID, 1, requestLevelUpCallBack);
 	}
@@ -165,7 +165,7 @@ public class XLevelUpPage : XPage
 
 			// Fewer than five levels gained means a limit stopped it; each applicable limit gets
 			// its own hint, e.g. silver short by 120 shows the alert text followed by 120.
-			if (newPlayerData.Level - tempData.Level < 5) {
+			if (newPlayerData.Level - playerBeforeRequest.Level < 5) {
 				if (newPlayerData.NextLevelSilver > XMain.instance.usrMgr.teamVO.GameMoney) {
 					XMain.instance.hintMessage.ShowHint(Localization.Get("levelup_alert_silverball") + (newPlayerData.NextLevelSilver - XMain.instance.usrMgr.teamVO.GameMoney).ToString());
 				}

@@ -115,14 +115,14 @@ public class XPageManager : MonoBehaviour
             tempArgs = arg;
             tempHistory = updateHistory;
 
-            XPage pagePrefab1 = null;
+            XPage previousPagePrefab = null;
             foreach (XPage comp in m_pagePrefabList)
             {
                 // The paused branch looks up previousPageName, not the requested name, and records
                 // that name in history.
                 if (comp.name == previousPageName)
                 {
-                    pagePrefab1 = comp;
+                    previousPagePrefab = comp;
 
                     if (updateHistory)
                     {
@@ -145,7 +145,7 @@ public class XPageManager : MonoBehaviour
 
             if (m_onPausedPageDel != null)
             {
-                m_onPausedPageDel(pagePrefab1, arg);
+                m_onPausedPageDel(previousPagePrefab, arg);
             }
         }
         else

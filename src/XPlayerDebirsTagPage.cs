@@ -85,19 +85,19 @@ public class XPlayerDebirsTagPage : XPage
 	{
 		this.itemDataList = XMain.instance.usrMgr.GetPlayerDebrises();
 
-		List<PlayerDebrisVOExt> lstWith = new List<PlayerDebrisVOExt>();
-		List<PlayerDebrisVOExt> lstWithout = new List<PlayerDebrisVOExt>();
+		List<PlayerDebrisVOExt> fourStarList = new List<PlayerDebrisVOExt>();
+		List<PlayerDebrisVOExt> fiveStarList = new List<PlayerDebrisVOExt>();
 		for (int i = 0; i < itemDataList.Count; i++)
 		{
 			// Only four- and five-star entries go into the filtered lists. Other star values
 			// appear only under All.
 			if(itemDataList[i].Star == PlayerStar.StarFour)
 			{
-				lstWith.Add(itemDataList[i]);
+				fourStarList.Add(itemDataList[i]);
 			}
 			else if(itemDataList[i].Star == PlayerStar.StarFive)
 			{
-				lstWithout.Add(itemDataList[i]);
+				fiveStarList.Add(itemDataList[i]);
 			}
 		}
 		
@@ -109,8 +109,8 @@ public class XPlayerDebirsTagPage : XPage
 		// All points to the same list as itemDataList, not a copy, so this sorting also changes
 		// the All view.
 		this.starDict.Add(StarFilter.All,itemDataList);
-		this.starDict.Add(StarFilter.OnlyFour,lstWith);
-		this.starDict.Add(StarFilter.OnlyFive,lstWithout);
+		this.starDict.Add(StarFilter.OnlyFour,fourStarList);
+		this.starDict.Add(StarFilter.OnlyFive,fiveStarList);
 
 	}
 

@@ -9,11 +9,11 @@ public class XScrollAdjust : MonoBehaviour
 
     private void Start()
     {
-        Vector3 lpb = transform.InverseTransformPoint(m_begin.position);
-        Vector3 lpe = transform.InverseTransformPoint(m_end.position);
+        Vector3 beginLocal = transform.InverseTransformPoint(m_begin.position);
+        Vector3 endLocal = transform.InverseTransformPoint(m_end.position);
         // Height of the clip area is the vertical distance between m_begin and m_end in this
         // object's local space; both must be assigned.
-        float heightOfClipping = Mathf.Abs(lpb.y - lpe.y);
+        float heightOfClipping = Mathf.Abs(beginLocal.y - endLocal.y);
         
         if(m_panel != null)
         {

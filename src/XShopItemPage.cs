@@ -120,13 +120,13 @@ public class XShopItemPage : XPage
 		if (isChcek)
 		{
 			XMain.instance.SendAnalyticsEvent(XMain.AnalyticType.OnClick, "BuyAllStoreItemCheck");
-			List<string> list = new List<string>();
-			List<ProductVOExt> list2 = XMain.instance.usrMgr.Store();
-			foreach (ProductVOExt current in list2)
+			List<string> productIDs = new List<string>();
+			List<ProductVOExt> products = XMain.instance.usrMgr.Store();
+			foreach (ProductVOExt current in products)
 			{
-				list.Add(current.ProductID);
+				productIDs.Add(current.ProductID);
 			}
-			XMain.instance.usrMgr.Purchase(list, new Galtevio.Utils.HttpStringDelegate(this.PurchaseReply));
+			XMain.instance.usrMgr.Purchase(productIDs, new Galtevio.Utils.HttpStringDelegate(this.PurchaseReply));
 			XMain.instance.m_waitForServerWindow.Show();
 		}
 	}

@@ -123,7 +123,7 @@ public class XTaskListWindow : MonoBehaviour
         List<TeamTaskVO> originList = XMain.instance.QuestMgr.GetTaskList();
         List<TeamTaskVO> daily = new List<TeamTaskVO>();
         List<TeamTaskVO> level = new List<TeamTaskVO>();
-        List<TeamTaskVO> achi = new List<TeamTaskVO>();
+        List<TeamTaskVO> achievement = new List<TeamTaskVO>();
 
         for (int i = 0; i < originList.Count; i++)
         {
@@ -137,14 +137,14 @@ public class XTaskListWindow : MonoBehaviour
             }
             else if (originList[i].IsTaskCategoryAchievement())
             {
-                achi.Add(originList[i]);
+                achievement.Add(originList[i]);
             }//end if
         }
 
         List<int> countList = new List<int>();
         countList.Add(daily.Count);
         countList.Add(level.Count);
-        countList.Add(achi.Count);
+        countList.Add(achievement.Count);
 
         // Uses <= so that on a tie the later category wins. With counts 3, 3 and 1, bufferIndex is
         // 1 (level).
@@ -168,12 +168,12 @@ public class XTaskListWindow : MonoBehaviour
         }
         else if (bufferIndex == 2)
         {
-            bufferList = achi;
+            bufferList = achievement;
         }//end if
 
         dataDict.Add(TaskListTags.Daily, daily);
         dataDict.Add(TaskListTags.Level, level);
-        dataDict.Add(TaskListTags.Achievement, achi);
+        dataDict.Add(TaskListTags.Achievement, achievement);
     }
 
     //-----
