@@ -37,7 +37,7 @@ public class TeachWindow : MonoBehaviour
 	private Vector2 smallSize;
 
     private XScalePopUpAnimator _m_scalePopUpAnimator;
-    private System.Object _m_tempAge;
+    private System.Object _m_tempArg;
     private OnOK _m_onOKDel;
     private Mode _m_mode;
     private float bufferHeight;
@@ -153,5 +153,5 @@ public class TeachWindow : MonoBehaviour
         OKThenDoNothing,
     }
 
-    public delegate void OnOK(System.Object age);
+    public delegate void OnOK(System.Object arg);
 }

@@ -12,12 +12,12 @@ public class XCheckWindow : MonoBehaviour
     public AudioClip m_closeClip;
 
     private XScalePopUpAnimator _m_scalePopUpAnimator;
-    private System.Object _m_tempAge;
+    private System.Object _m_tempArg;
     private OnOK _m_onOKDel;
     private Mode _m_mode;
     private float bufferHeight;
 
-    public void Show(string title, string desc, string okBut, OnOK del, System.Object age, Mode mode = Mode.OKThenClose)
+    public void Show(string title, string desc, string okBut, OnOK del, System.Object arg, Mode mode = Mode.OKThenClose)
     {
         if (!gameObject.activeSelf)
         {
@@ -32,7 +32,7 @@ public class XCheckWindow : MonoBehaviour
             // Shifts the frame up by half the description height, for example 40 when the label is
             // 80 high; OnFinished resets it to zero.
             WindowFrame.transform.localPosition += new Vector3(0, bufferHeight / 2, 0);
-            _m_tempAge = age;
+            _m_tempArg = arg;
             // The delegate is cleared when the window finishes closing, so a null delegate leaves
             // none set.
             if (del != null)
@@ -60,7 +60,7 @@ public class XCheckWindow : MonoBehaviour
                 m_okImgBut.isEnabled = false;
                 if (_m_onOKDel != null)
                 {
-                    _m_onOKDel(_m_tempAge);
+                    _m_onOKDel(_m_tempArg);
                 }
                 _m_onOKDel = null;
                 Close();
@@ -69,7 +69,7 @@ public class XCheckWindow : MonoBehaviour
             case Mode.OKThenDoNothing:
                 if (_m_onOKDel != null)
                 {
-                    _m_onOKDel(_m_tempAge);
+                    _m_onOKDel(_m_tempArg);
                 }
                 break;
         }
@@ -99,5 +99,5 @@ public class XCheckWindow : MonoBehaviour
         OKThenDoNothing,
     }
 
-    public delegate void OnOK(System.Object age);
+    public delegate void OnOK(System.Object arg);
 }

@@ -87,12 +87,12 @@ public class XItemTagPage : XPage
         quote, false, confirmButtonOnClick, vo);
 	}
 
-    void confirmButtonOnClick(bool yesOrNo, object age)
+    void confirmButtonOnClick(bool yesOrNo, object arg)
     {
         if (yesOrNo) {
             XMain.instance.SendAnalyticsEvent(XMain.AnalyticType.OnClick, "ItemPage_ConfirmUseButton");
             // The popup hands back the ItemVOExt passed to Show as its extra argument.
-            ItemVOExt vo = (ItemVOExt)age;
+            ItemVOExt vo = (ItemVOExt)arg;
             XMain.instance.usrMgr.RequestUseItem(vo.ItemID, requestUseItemCallback);
         } else {
             XMain.instance.SendAnalyticsEvent(XMain.AnalyticType.OnClick, "ItemPage_CancelUseButton");

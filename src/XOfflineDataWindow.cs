@@ -10,7 +10,7 @@ public class XOfflineDataWindow : MonoBehaviour
 	public AudioClip m_closeClip;
 
     private XScalePopUpAnimator _m_scalePopUpAnimator;
-    private System.Object _m_tempAge;
+    private System.Object _m_tempArg;
     private OnOK _m_onOKDel;
     private Mode _m_mode;
 

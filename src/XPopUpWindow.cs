@@ -7,14 +7,14 @@ using Object = UnityEngine.Object;
 /// </summary>
 public class XPopUpWindow : MonoBehaviour
 {
-	public delegate void OnAns(bool YesOrNo, object age);
+	public delegate void OnAns(bool YesOrNo, object arg);
 	public OnAns m_onAnsDel;
 
 	private XScalePopUpAnimator _m_scalePopUpAnimator;
 
 	private bool _m_ans;
 	private bool _m_manualluClose;
-	private object _m_tempAge;
+	private object _m_tempArg;
 
 	private bool _m_isFinished;
 	/// <summary>
@@ -40,7 +40,7 @@ public class XPopUpWindow : MonoBehaviour
 	
 	//-----
 	
-	public void Show(string title, string desc, bool manuallyClose, OnAns del, object age = null)
+	public void Show(string title, string desc, bool manuallyClose, OnAns del, object arg = null)
 	{
 		if (!gameObject.activeSelf)
 		{
@@ -62,7 +62,7 @@ public class XPopUpWindow : MonoBehaviour
 
             WindowFrame.transform.localPosition += new Vector3(0, bufferHeight / (float)2);
 			_m_manualluClose = manuallyClose;
-			_m_tempAge = age;
+			_m_tempArg = arg;
 
 			// A null delegate keeps the previous one, so an earlier caller can still receive the
 			// answer.
@@ -94,7 +94,7 @@ public class XPopUpWindow : MonoBehaviour
         
         _m_pressEhanceFirst = 1;
         _m_ans = true;
-		if (m_onAnsDel != null) m_onAnsDel(_m_ans, _m_tempAge);
+		if (m_onAnsDel != null) m_onAnsDel(_m_ans, _m_tempArg);
 
 		// With manual close the dialog stays open and shows the loading fan. The caller must call
 		// Close itself.
@@ -123,7 +123,7 @@ public class XPopUpWindow : MonoBehaviour
         _m_pressEhanceFirst = -1;
         
 		_m_ans = false;
-		if (m_onAnsDel != null) m_onAnsDel(_m_ans, _m_tempAge);
+		if (m_onAnsDel != null) m_onAnsDel(_m_ans, _m_tempArg);
 		Close();
 	}
 	
