@@ -165,15 +165,15 @@ public class MailItem : MonoBehaviour {
         // least as long. Codes 01, 02 and 03 mean player card, item and player debris.
         for (int i = 0; i < rowCount; i++) {
             // special
-            if (vo.RewardTypes[i].Equals("01")) {
+            if (vo.RewardTypes[i].Equals(MailVOExt.REWARDTYPES_PLAYER)) {
                 // player
                 reward += "球員卡, " + XMain.instance.usrMgr.GetPlayerVOByPlayerID(vo.RewardIds[i]).PlayerName + "(" + XMain.instance.usrMgr.GetPlayerVOByPlayerID(vo.RewardIds[i]).Star.ToString() + "星) * " + vo.RewardCounts[i] + "\n";
             }
-            else if (vo.RewardTypes[i].Equals("02")) {
+            else if (vo.RewardTypes[i].Equals(MailVOExt.REWARDTYPES_ITEM)) {
                 // items
                 reward += "道具, " + XMain.instance.usrMgr.GetItemByID(vo.RewardIds[i]).ItemName + " * " + vo.RewardCounts[i] + "\n";
             }
-            else if (vo.RewardTypes[i].Equals("03")) {
+            else if (vo.RewardTypes[i].Equals(MailVOExt.REWARDTYPES_PLAYERDEBRIS)) {
                 // player debris
                 reward += "碎片, " + XMain.instance.usrMgr.GetPlayerDebris(vo.RewardIds[i]).PlayerName + "(" + XMain.instance.usrMgr.GetPlayerDebris(vo.RewardIds[i]).Star.ToString() + "星) * " + vo.RewardCounts[i] + "\n";
             }

@@ -174,10 +174,10 @@ public class QuestInfo : MonoBehaviour
             _PlayerNameToSet = value;
 
             FlipEffect fe;
-            // Value 0 is AwayAttack, so the left panel flips on Top and the right panel on Bottom.
-            fe = (((int)m_GameState) == 0) ? 
-                (teamPlayerName_L.transform as Transform).parent.gameObject.GetComponent<FlipEffect>() :
-                (teamPlayerName_R.transform as Transform).parent.gameObject.GetComponent<FlipEffect>();
+            // The left panel flips on Top (AwayAttack) and the right panel on Bottom.
+            fe = (m_GameState == GameState.AwayAttack) ? 
+                teamPlayerName_L.transform.parent.gameObject.GetComponent<FlipEffect>() :
+                teamPlayerName_R.transform.parent.gameObject.GetComponent<FlipEffect>();
 
             // The name is applied in the middle of the flip, so the change happens while the panel
             // is turned away.
@@ -199,9 +199,9 @@ public class QuestInfo : MonoBehaviour
         _PlayerOrderToSet = playerOrder;
 
         FlipEffect fe;
-        fe = (((int)m_GameState) == 0) ?
-            (teamPlayerName_L.transform as Transform).parent.gameObject.GetComponent<FlipEffect>() :
-            (teamPlayerName_R.transform as Transform).parent.gameObject.GetComponent<FlipEffect>();
+        fe = (m_GameState == GameState.AwayAttack) ?
+            teamPlayerName_L.transform.parent.gameObject.GetComponent<FlipEffect>() :
+            teamPlayerName_R.transform.parent.gameObject.GetComponent<FlipEffect>();
 
         fe.SetAction(null, delegate
         {
@@ -350,7 +350,7 @@ public class QuestInfo : MonoBehaviour
 
     public void SetOrder(string order_num)
     {
-        if ((int)m_GameState == 0)
+        if (m_GameState == GameState.AwayAttack)
         {
             // Builds the key "quest_" plus order_num, so every batting order value needs a
             // matching localization key.

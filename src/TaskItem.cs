@@ -83,15 +83,15 @@ public class TaskItem : MonoBehaviour
                 if(i < vo.RewardIds.Count)
                 {
                     if (!RewardList[i].gameObject.activeInHierarchy) RewardList[i].gameObject.SetActive(true);
-                    if (vo.RewardTypes[i].Equals("01"))
+                    if (vo.RewardTypes[i].Equals(TeamTaskVO.REWARDTYPES_PLAYER))
                     {
                         RewardList[i].GetComponent<CommonItem>().SetPlayerData(XMain.instance.usrMgr.GetPlayerVOByPlayerID(vo.RewardIds[i]));
                     }
-                    else if (vo.RewardTypes[i].Equals("02"))
+                    else if (vo.RewardTypes[i].Equals(TeamTaskVO.REWARDTYPES_ITEM))
                     {
                         RewardList[i].GetComponent<CommonItem>().SetItemData(XMain.instance.usrMgr.GetItemByID(vo.RewardIds[i]));
                     }
-                    else if (vo.RewardTypes[i].Equals("03"))
+                    else if (vo.RewardTypes[i].Equals(TeamTaskVO.REWARDTYPES_PLAYERDEBRIS))
                     {
                         RewardList[i].GetComponent<CommonItem>().SetPlayerDebrisData(XMain.instance.usrMgr.GetPlayerDebris(vo.RewardIds[i]));
                     }

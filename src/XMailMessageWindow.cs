@@ -68,12 +68,12 @@ public class XMailMessageWindow : MonoBehaviour
 		{
 			// Types other than 01, 02 and 03 add nothing; if every type is unknown the plain
 			// Message is shown.
-			if( vo.RewardTypes[i].Equals("01") ){
+			if( vo.RewardTypes[i].Equals(MailVOExt.REWARDTYPES_PLAYER) ){
                 // Result looks like "球員卡, Name(3星) * 2"; the player is looked up twice per line.
                 info += "球員卡, " + XMain.instance.usrMgr.GetPlayerVOByPlayerID(vo.RewardIds[i]).PlayerName + "(" + XMain.instance.usrMgr.GetPlayerVOByPlayerID(vo.RewardIds[i]).Star.ToString() + "星) * " + vo.RewardCounts[i] + "\n";
-			}else if( vo.RewardTypes[i].Equals("02") ){
+			}else if( vo.RewardTypes[i].Equals(MailVOExt.REWARDTYPES_ITEM) ){
                 info += "道具, " + XMain.instance.usrMgr.GetItemByID(vo.RewardIds[i]).ItemName + " * " + vo.RewardCounts[i] + "\n";
-			}else if( vo.RewardTypes[i].Equals("03") ){
+			}else if( vo.RewardTypes[i].Equals(MailVOExt.REWARDTYPES_PLAYERDEBRIS) ){
                 info += "碎片, " + XMain.instance.usrMgr.GetPlayerDebris(vo.RewardIds[i]).PlayerName + "(" + XMain.instance.usrMgr.GetPlayerDebris(vo.RewardIds[i]).Star.ToString() + "星) * " + vo.RewardCounts[i] + "\n";
 			}
 		}

@@ -264,14 +264,11 @@ namespace ServerUtils.VO {
 			get { return bossState; }
 			set { bossState = value; }
 		}
-		/// <summary>
-		/// Compares against the same literals as BOSSSTATE_CLEAR and BOSSSTATE_UNCLEAR.
-		/// </summary>
 		public bool IsBossStateClear() {
-			return ("00".Equals (bossState));
+			return (QuestVO.BOSSSTATE_CLEAR.Equals (bossState));
 		}
 		public bool IsBossStateUnclear() {
-			return ("01".Equals (bossState));
+			return (QuestVO.BOSSSTATE_UNCLEAR.Equals (bossState));
 		}
 		/// <summary>
 		/// Rows keyed by the BOSSSTATE_ constants.
