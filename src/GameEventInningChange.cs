@@ -103,8 +103,7 @@ public class GameEventInningChange : GameEventObject
 	/// half-inning plays no inning-change animation.
 	/// </summary>
 	private bool Isfirst() {
-		bool isTop = true;
-		return inning == 1 && GameEventObject.AwayTeamAtk == isTop;
+		return inning == 1 && GameEventObject.AwayTeamAtk;
 	}
 	/// <summary>
 	/// Uses the same check as Play, so inning(true) runs only when Play called inning(false).

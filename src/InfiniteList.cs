@@ -352,7 +352,7 @@ public class InfiniteList : MonoBehaviour {
 				if (infItem != null && infItem.VerifyVisibility()) {
 					// Integer division: extraBuffer 3 gives 1, so checking starts one item above
 					// the hidden one.
-					indexToCheck = itemDataIndex-(int)(extraBuffer/2);
+					indexToCheck = itemDataIndex-extraBuffer/2;
 					if( dataTracker.ContainsKey(indexToCheck)) {
 						// Walks up through tracked indices. The first untracked index marks the
 						// top of the rows in use.
@@ -387,7 +387,7 @@ public class InfiniteList : MonoBehaviour {
 				infItem = itemsPool[(int)dataTracker[itemDataIndex - 1]].GetComponent<InfiniteItem>();
 	
 				if (infItem != null && infItem.VerifyVisibility()) {				
-					indexToCheck = itemDataIndex+(int)(extraBuffer/2); 
+					indexToCheck = itemDataIndex+extraBuffer/2; 
 					if( dataTracker.ContainsKey(indexToCheck)) {
 						for (int i = indexToCheck; i < dataList.Count; i++) {
 	

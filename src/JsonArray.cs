@@ -92,7 +92,6 @@ public class JsonArray {
 
 	public override string ToString ()
 	{
-		string text = Json.Serialize (jsonList);
-		return text;
+		return Json.Serialize (jsonList);
 	}
 }

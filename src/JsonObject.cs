@@ -97,7 +97,6 @@ public class JsonObject
 
 	public override string ToString ()
 	{
-		string text = Json.Serialize (jsonDict);
-		return text;
+		return Json.Serialize (jsonDict);
 	}
 }

@@ -42,7 +42,7 @@ public class NewAccountSelectPlayer : MonoBehaviour
 				// Modulo wraps the forward counter, e.g. counter 7 over 5 players shows index 2;
 				// an empty list throws on divide by zero.
 				int fielderIndex = rollingCnt % TestData.NewAccountFielderList().Count;
-				m_card.SetPlayerData(new PlayerVOExt((PlayerVO)TestData.NewAccountFielderList()[fielderIndex]));
+				m_card.SetPlayerData(new PlayerVOExt(TestData.NewAccountFielderList()[fielderIndex]));
 			}
 			else
 			{
@@ -56,7 +56,7 @@ public class NewAccountSelectPlayer : MonoBehaviour
 			if(XMain.instance.usrMgr.NewPitcherList == null)
 			{
 				int pitcherIndex = rollingCnt % TestData.NewAccountPitcherList().Count;
-				m_card.SetPlayerData(new PlayerVOExt((PlayerVO)TestData.NewAccountPitcherList()[pitcherIndex]));
+				m_card.SetPlayerData(new PlayerVOExt(TestData.NewAccountPitcherList()[pitcherIndex]));
 			}
 			else
 			{

@@ -15,8 +15,7 @@ public class XBuffProtocol : MonoBehaviour
 
 		// The value must be a dictionary holding "vo" (PlayerVOExt) and "tags" (ManagementTags). A
 		// missing key or a wrong type throws here.
-		object target = val.Value;
-		Dictionary<string, object> vo = (Dictionary<string, object>)target;
+		Dictionary<string, object> vo = (Dictionary<string, object>)val.Value;
 
 		SetPlayerData((PlayerVOExt)vo["vo"], (XManagementPage.ManagementTags)vo["tags"]);
 	}

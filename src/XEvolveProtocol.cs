@@ -13,8 +13,7 @@ public class XEvolveProtocol : MonoBehaviour
 		
 		// The value must be a dictionary with "vo" and "tags" entries. The casts and lookups throw
 		// if either is missing or of another type.
-		object target = val.Value;
-		Dictionary<string, object> vo = (Dictionary<string, object>)target;
+		Dictionary<string, object> vo = (Dictionary<string, object>)val.Value;
 		
 		SetPlayerData((PlayerVOExt)vo["vo"], (XManagementPage.ManagementTags)vo["tags"]);
 	}

@@ -13,8 +13,7 @@ public class XLevelUpProtocol : MonoBehaviour
 		
 		// Expects the same dictionary shape as the evolve and buff pages: "vo" as PlayerVOExt and
 		// "tags" as ManagementTags, else a cast or lookup throws.
-		object target = val.Value;
-		Dictionary<string, object> vo = (Dictionary<string, object>)target;
+		Dictionary<string, object> vo = (Dictionary<string, object>)val.Value;
 		
 		SetPlayerData((PlayerVOExt)vo["vo"], (XManagementPage.ManagementTags)vo["tags"]);
 	}

@@ -60,7 +60,7 @@ public class XPopUpWindow : MonoBehaviour
             // origin, so Show must not run again before that.
             bufferHeight = m_des.height;
 
-            WindowFrame.transform.localPosition += new Vector3(0, bufferHeight / (float)2);
+            WindowFrame.transform.localPosition += new Vector3(0, bufferHeight / 2);
 			_m_manualluClose = manuallyClose;
 			_m_tempArg = arg;
 

@@ -30,8 +30,7 @@ public class XRecruitPage : XPage {
         SearchingState.SetActive(true);
         // This loads a random portrait from Resources under OfflineData. A name with no matching
         // sprite leaves SearchingPhoto with a null sprite.
-        Sprite tmp = Resources.Load(@"OfflineData/" + getAPlayerName(), typeof(Sprite)) as Sprite;
-        SearchingPhoto.nextSprite = tmp;
+        SearchingPhoto.nextSprite = Resources.Load(@"OfflineData/" + getAPlayerName(), typeof(Sprite)) as Sprite;
 
         // The searching state stays up for 2 seconds before the fixed result dialog appears and
         // the normal state returns.

@@ -23,8 +23,6 @@ public class XTodoCameraFixedWidth : MonoBehaviour
 		// Keeps the visible width at m_width units, e.g. 640 on a 1080x1920 screen gives height
 		// 1137.8 and size 568.9.
 		float heightWithoutSafeZone = m_width * (float)Screen.height/(float)Screen.width;
-		float oh = heightWithoutSafeZone / 2.0f;
-		
-		m_camera.orthographicSize = oh;
+		m_camera.orthographicSize = heightWithoutSafeZone / 2.0f;
 	}
 }

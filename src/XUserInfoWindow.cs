@@ -126,9 +126,7 @@ public class XUserInfoWindow : MonoBehaviour
 	
 	string MySignatureString()
 	{
-		string sig = XMain.instance.usrMgr.teamVO.Signature;
-		string str = Localization.Get("home_window_signature_titledesc") + sig;
-		return str;
+		return Localization.Get("home_window_signature_titledesc") + XMain.instance.usrMgr.teamVO.Signature;
 	}
 	
 	public void OpenSelectHeadWindow()

@@ -70,7 +70,6 @@ public class XUtility : MonoBehaviour
 	public static Vector3 FromCamToCam(Camera from, Camera to, Vector3 pos)
 	{
 		Vector3 screenPos = from.WorldToScreenPoint(pos);
-		Vector3 sheepPos = to.ScreenToWorldPoint(screenPos);
-		return sheepPos;
+		return to.ScreenToWorldPoint(screenPos);
 	}
 }

@@ -39,8 +39,7 @@ namespace Galtevio.Utils
 			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 			// Not cached, so every call goes through the Java bridge again.
 			AndroidJavaObject SDK = new AndroidJavaObject("com.dalritec.unity.SysUtils");
-			string account = SDK.CallStatic<string>("getAccount",jo);
-			return account;
+			return SDK.CallStatic<string>("getAccount",jo);
 		}
 
 		//return pushID
