@@ -61,13 +61,13 @@ public class XFielderTagPage : XPage
 
     void Update()
     {
-        // The loop parses each integer into a PlayerPosition and skips values that have no card.
+        // The loop casts each integer to a PlayerPosition and skips values that have no card.
         // With nine cards it checks the values 0 to 9.
         for (int i = 0; i < playerCardList.Count + 1; i++)
         {
-            if (playerCardList.ContainsKey((PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString())))
+            if (playerCardList.ContainsKey((PlayerPosition)i))
             {
-                PlayerPosition pp = (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString());
+                PlayerPosition pp = (PlayerPosition)i;
                 playerCardList[pp].SetCollisionState(playerCardList[pp].GetComponent<DragAndDropItem>().IsCollisioned);
             }
         }
@@ -78,9 +78,9 @@ public class XFielderTagPage : XPage
     {
         for (int i = 0; i < playerCardList.Count + 1; i++)
         {
-            if (playerCardList.ContainsKey((PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString())))
+            if (playerCardList.ContainsKey((PlayerPosition)i))
             {
-                PlayerPosition pp = (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString());
+                PlayerPosition pp = (PlayerPosition)i;
                 playerCardList[pp].GetComponent<BoxCollider>().enabled = false;
             }
         }
@@ -268,12 +268,12 @@ public class XFielderTagPage : XPage
             // card's collider is turned off so it cannot be grabbed again during the drag.
             for (int i = 0; i < playerCardList.Count + 1; i++)
             {
-                if (playerCardList.ContainsKey((PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString())))
+                if (playerCardList.ContainsKey((PlayerPosition)i))
                 {
-                    if (playerCardList[(PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString())].GetComponent<DragAndDropItem>().IsDragUp)
+                    if (playerCardList[(PlayerPosition)i].GetComponent<DragAndDropItem>().IsDragUp)
                     {
-                        onSelectedPosition = (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString());
-                        playerCardList[(PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString())].GetComponent<DragAndDropItem>().IsDragUp = false;
+                        onSelectedPosition = (PlayerPosition)i;
+                        playerCardList[(PlayerPosition)i].GetComponent<DragAndDropItem>().IsDragUp = false;
 
                         OnHoldPlayerCard = Instantiate(Resources.Load("Prefabs/PlayerCardLite")) as GameObject;
                         OnHoldPlayerCard.transform.parent = Container.transform;
@@ -341,11 +341,11 @@ public class XFielderTagPage : XPage
         // Only the first card that reports a collision is swapped with the dragged position.
         for (int i = 0; i < playerCardList.Count + 1; i++)
         {
-            if (playerCardList.ContainsKey((PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString())))
+            if (playerCardList.ContainsKey((PlayerPosition)i))
             {
-                if (playerCardList[(PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString())].GetComponent<DragAndDropItem>().IsCollisioned)
+                if (playerCardList[(PlayerPosition)i].GetComponent<DragAndDropItem>().IsCollisioned)
                 {
-                    switchPlayers(onSelectedPosition, (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString()));
+                    switchPlayers(onSelectedPosition, (PlayerPosition)i);
                     break;
                 }
             }
@@ -375,7 +375,7 @@ public class XFielderTagPage : XPage
         // positions. Every one of those values must be a key in playerDataList.
         for (int i = 1; i < playerCardList.Count + 1; i++)
         {
-            getFielderArrayList.Add(playerDataList[(PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), i.ToString())].PlayerID);
+            getFielderArrayList.Add(playerDataList[(PlayerPosition)i].PlayerID);
         }
         XMain.instance.usrMgr.SetAllFielder(getFielderArrayList, submitFielderListCallback);
 

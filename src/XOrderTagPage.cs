@@ -70,10 +70,9 @@ public class XOrderTagPage : XPage
         // integers starting at zero; ContainsKey skips any value that is not a key.
         for (int i = 0; i < playerCardList.Count; i++)
         {
-            // int.Parse(i.ToString()) round-trips to the same value as i.
-            if (playerCardList.ContainsKey((BatOrder)(int.Parse(i.ToString()))))
+            if (playerCardList.ContainsKey((BatOrder)i))
             {
-                BatOrder order = (BatOrder)(int.Parse(i.ToString()));
+                BatOrder order = (BatOrder)i;
                 playerCardList[order].SetCollisionState(playerCardList[order].gameObject.GetComponent<DragAndDropItem>().IsCollisioned);
             }
         }
@@ -86,9 +85,9 @@ public class XOrderTagPage : XPage
     {
         for (int i = 0; i < playerCardList.Count; i++)
         {
-            if (playerCardList.ContainsKey((BatOrder)(int.Parse(i.ToString()))))
+            if (playerCardList.ContainsKey((BatOrder)i))
             {
-                BatOrder order = (BatOrder)(int.Parse(i.ToString()));
+                BatOrder order = (BatOrder)i;
                 playerCardList[order].GetComponent<BoxCollider>().enabled = false;
             }
         }
@@ -168,9 +167,9 @@ public class XOrderTagPage : XPage
         {
             // Compares by reference; if no card holds this player, toggleOrder stays None and the
             // lookup below throws.
-            if (selectedPlayer == orderPlayerVOList[(BatOrder)(int.Parse(i.ToString()))])
+            if (selectedPlayer == orderPlayerVOList[(BatOrder)i])
             {
-                toggleOrder = (BatOrder)(int.Parse(i.ToString()));
+                toggleOrder = (BatOrder)i;
             }
         }
 
@@ -224,9 +223,9 @@ public class XOrderTagPage : XPage
         {
             for (int i = 0; i < playerCardList.Count; i++)
             {
-                if (playerCardList[(BatOrder)(int.Parse(i.ToString()))].gameObject.GetComponent<DragAndDropItem>().IsDragUp)
+                if (playerCardList[(BatOrder)i].gameObject.GetComponent<DragAndDropItem>().IsDragUp)
                 {
-                    onSelectedNumber = (BatOrder)(int.Parse(i.ToString()));
+                    onSelectedNumber = (BatOrder)i;
                     playerCardList[onSelectedNumber].gameObject.GetComponent<DragAndDropItem>().IsDragUp = false;
 
                     // A 0.7-alpha copy of the card follows the finger while the real card stays in
@@ -297,11 +296,11 @@ public class XOrderTagPage : XPage
         // Swaps the dragged card's player with the first card that reports IsCollisioned.
         for (int i = 0; i < playerCardList.Count; i++)
         {
-            if (playerCardList.ContainsKey((BatOrder)(int.Parse(i.ToString()))))
+            if (playerCardList.ContainsKey((BatOrder)i))
             {
-                if (playerCardList[(BatOrder)(int.Parse(i.ToString()))].gameObject.GetComponent<DragAndDropItem>().IsCollisioned)
+                if (playerCardList[(BatOrder)i].gameObject.GetComponent<DragAndDropItem>().IsCollisioned)
                 {
-                    switchOrders(onSelectedNumber, (BatOrder)(int.Parse(i.ToString())));
+                    switchOrders(onSelectedNumber, (BatOrder)i);
                     break;
                 }
             }

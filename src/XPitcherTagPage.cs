@@ -122,9 +122,9 @@ public class XPitcherTagPage : XPage
 			// Cards are looked up by enum value i + 10, so this assumes the pitcher positions take
 			// consecutive numeric values starting at 10. ContainsKey skips any value that has no
 			// card.
-			if (playerCardList.ContainsKey((PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString())))
+			if (playerCardList.ContainsKey((PlayerPosition)(i + (int)PlayerPosition.PositionSP1)))
 			{
-				PlayerPosition key = (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString());
+				PlayerPosition key = (PlayerPosition)(i + (int)PlayerPosition.PositionSP1);
 				// The collision highlight is taken from DragAndDropItem.IsCollisioned again on
 				// every frame, so it follows whatever the drag component reports.
 				playerCardList[key].SetCollisionState(playerCardList[key].GetComponent<DragAndDropItem>().IsCollisioned);
@@ -142,9 +142,9 @@ public class XPitcherTagPage : XPage
         // was being dragged.
         for (int i = 0; i< playerCardList.Count; i++)
         {
-			if (playerCardList.ContainsKey((PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString())))
+			if (playerCardList.ContainsKey((PlayerPosition)(i + (int)PlayerPosition.PositionSP1)))
             {				
-				PlayerPosition key = (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString()); 
+				PlayerPosition key = (PlayerPosition)(i + (int)PlayerPosition.PositionSP1); 
 				playerCardList[key].GetComponent<BoxCollider>().enabled = false;
             }
         }
@@ -382,16 +382,16 @@ public class XPitcherTagPage : XPage
 			for(int i=0;i<this.playerCardList.Count+1 ;i++)
 			{
 				// 判斷特定位置是否有 player card (有可能剛好是最後一格)
-				if (playerCardList.ContainsKey((PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString()) ))
+				if (playerCardList.ContainsKey((PlayerPosition)(i + (int)PlayerPosition.PositionSP1) ))
 				{
 					// 由於最後一格現在並沒有踢除位置時的應有值，先暫時鎖定在最後一格.
-					if(playerCardList[(PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString()) ].GetComponent<DragAndDropItem>().IsDragUp )
+					if(playerCardList[(PlayerPosition)(i + (int)PlayerPosition.PositionSP1) ].GetComponent<DragAndDropItem>().IsDragUp )
 					{
 						// 紀錄那次的球員位置.
-						onSelectedPosition = (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString());
+						onSelectedPosition = (PlayerPosition)(i + (int)PlayerPosition.PositionSP1);
 						
 						// 紀錄完成後列表中的位置還原預設值.
-						playerCardList[(PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString()) ].GetComponent<DragAndDropItem>().IsDragUp = false;
+						playerCardList[(PlayerPosition)(i + (int)PlayerPosition.PositionSP1) ].GetComponent<DragAndDropItem>().IsDragUp = false;
 																																								
 						// 生成被拖拉中的球員卡實體.
 						OnHoldPlayerCard = Instantiate(Resources.Load("Prefabs/PlayerCardLite")) as GameObject;
@@ -472,11 +472,11 @@ public class XPitcherTagPage : XPage
 		// Only the first card flagged as colliding is swapped with the picked position.
 		for (int i = 0; i < this.playerCardList.Count + 1; i++)
 		{
-			if (playerCardList.ContainsKey( (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString()) ))
+			if (playerCardList.ContainsKey( (PlayerPosition)(i + (int)PlayerPosition.PositionSP1) ))
             {				
-				if(playerCardList[(PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString()) ].GetComponent<DragAndDropItem>().IsCollisioned )
+				if(playerCardList[(PlayerPosition)(i + (int)PlayerPosition.PositionSP1) ].GetComponent<DragAndDropItem>().IsCollisioned )
 				{					
-					this.switchPlayers(this.onSelectedPosition, (PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i + 10).ToString()));
+					this.switchPlayers(this.onSelectedPosition, (PlayerPosition)(i + (int)PlayerPosition.PositionSP1));
 					break;
 				}
 			}
@@ -509,12 +509,11 @@ public class XPitcherTagPage : XPage
 
         // 送伺服器更新.
         List<string> newList = new List<string>();
-		// PlayerPosition.Count.GetHashCode() gives the enum's integer value, so the list covers
-		// positions 10 up to Count - 1, in enum order. The server receives IDs ordered by
-		// position.
-		for (int i = 10; i < PlayerPosition.Count.GetHashCode(); i++)
+		// The list covers positions PositionSP1 up to Count - 1, in enum order. The server
+		// receives IDs ordered by position.
+		for (int i = (int)PlayerPosition.PositionSP1; i < (int)PlayerPosition.Count; i++)
         {
-            newList.Add(playerDataList[(PlayerPosition)System.Enum.Parse(typeof(PlayerPosition), (i).ToString())].PlayerID);
+            newList.Add(playerDataList[(PlayerPosition)i].PlayerID);
         }
         // The server update is sent without waiting for the reply, and the local swap is already
         // applied. A failure is only logged.
