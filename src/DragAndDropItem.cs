@@ -88,11 +88,11 @@ public class DragAndDropItem : MonoBehaviour
 		}
 	}
 
-	public void SetDelegate(OnDragUpDelegate dele1, OnDropDownDelegate dele2, OnCollisionDelegate dele3)
+	public void SetDelegate(OnDragUpDelegate onDragUp, OnDropDownDelegate onDropDown, OnCollisionDelegate onCollision)
 	{
-		OnDragUp = ((dele1 != null) ? dele1 : null);
-		OnDropDown = ((dele2 != null) ? dele2 : null);
-		OnCollision = ((dele3 != null) ? dele3 : null);
+		OnDragUp = ((onDragUp != null) ? onDragUp : null);
+		OnDropDown = ((onDropDown != null) ? onDropDown : null);
+		OnCollision = ((onCollision != null) ? onCollision : null);
 	}
 	
 	/// <summary>

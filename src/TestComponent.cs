@@ -31,11 +31,11 @@ public class TestComponent : MonoBehaviour
     #endregion
 
     // 設定事件
-    public void SetAction(System.Action act1, System.Action act2, System.Action act3)
+    public void SetAction(System.Action onStart, System.Action onRotated, System.Action onComplete)
     {
-        this.onStartAction = act1 != null ? act1 : null;
-        this.onRotatedAction = act2 != null ? act2 : null;
-        this.onCompleteAction = act3 != null ? act3 : null;
+        this.onStartAction = onStart != null ? onStart : null;
+        this.onRotatedAction = onRotated != null ? onRotated : null;
+        this.onCompleteAction = onComplete != null ? onComplete : null;
     }
 
 	// 開始翻轉

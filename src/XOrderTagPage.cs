@@ -309,9 +309,8 @@ public class XOrderTagPage : XPage
 
     void switchOrders(BatOrder p1, BatOrder p2)
     {
-        // The value read is p2's player, kept before p2 is overwritten, so the swap needs no third
-        // slot.
-        PlayerVOExt p1PlayerVO = orderPlayerVOList[p2];
+        // p2's player is kept before p2 is overwritten.
+        PlayerVOExt p2PlayerVO = orderPlayerVOList[p2];
 
         // Remove and re-add moves the key to the end of the dictionary's insertion order, and
         // ConfirmOrderListData reads that order.
@@ -319,7 +318,7 @@ public class XOrderTagPage : XPage
         orderPlayerVOList[p2] = orderPlayerVOList[p1];
 
         orderPlayerVOList.Remove(p1);
-        orderPlayerVOList[p1] = p1PlayerVO;
+        orderPlayerVOList[p1] = p2PlayerVO;
 
         lastSelectedOrder = p2;
 
