@@ -27,9 +27,9 @@ public class XQuestListPage : XPage {
 		XMain.instance.m_waitForServerWindow.Close();
 		m_QuestType = QuestType.Normal;	
 		
-		// Runs before SetReference, and GetQuestList touches none of the labels that SetReference
+		// Runs before SetReference, and ShowQuestList touches none of the labels that SetReference
 		// looks up.
-		GetQuestList(XMain.instance.QuestMgr.GetCurrentQuestList());
+		ShowQuestList(XMain.instance.QuestMgr.GetCurrentQuestList());
 		SetReference();
 		
 		dailyChallengeTimes.text = XMain.instance.usrMgr.teamVO.DailyBossLeft.ToString();
@@ -46,7 +46,7 @@ public class XQuestListPage : XPage {
 	}
 	
 	#region Request and Reply From Server
-	void GetQuestList(List<QuestVOExt> voList) {
+	void ShowQuestList(List<QuestVOExt> voList) {
 		XMain.instance.m_waitForServerWindow.Close();
 		QuestList.SetData(voList, m_QuestType);
 		
@@ -63,14 +63,14 @@ public class XQuestListPage : XPage {
 	public void NormalType(UIToggle toggle) {
 		if (toggle.value) {
 			m_QuestType = QuestType.Normal;
-			GetQuestList(XMain.instance.QuestMgr.GetCurrentQuestList());
+			ShowQuestList(XMain.instance.QuestMgr.GetCurrentQuestList());
 		}
 	}
 	
 	public void SpecialType(UIToggle toggle) {
 		if (toggle.value) {
 			m_QuestType = QuestType.Special;
-			GetQuestList(XMain.instance.QuestMgr.GetCurrentEliteQuestList());	
+			ShowQuestList(XMain.instance.QuestMgr.GetCurrentEliteQuestList());	
 		}
 	}
 	
