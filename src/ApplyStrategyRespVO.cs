@@ -13,8 +13,7 @@ public class ApplyStrategyRespVO : BaseTeamRespVO
 	/// </summary>
 	public new JsonObject FromJSON(string jsonText)
 	{
-		JsonObject jsonObject = base.FromJSON(jsonText);
-		return jsonObject;
+		return base.FromJSON(jsonText);
 	}
 
 

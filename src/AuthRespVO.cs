@@ -48,8 +48,7 @@ public class AuthRespVO : BaseBackpackRespVO
 				// array.
 				if (jsonObject2 == null)
 					continue;
-				StrategyVO strategyVO1 = new StrategyVO(jsonObject2);
-				StrategyList.Add(strategyVO1);
+				StrategyList.Add(new StrategyVO(jsonObject2));
 			}
 		}
 		JsonArray jsonArray2 = jsonObject.OptJsonArray("SkillList");
@@ -63,8 +62,7 @@ public class AuthRespVO : BaseBackpackRespVO
 				JsonObject jsonObject3 = jsonArray2.OptJsonObject(i);
 				if (jsonObject3 == null)
 					continue;
-				SkillVO skillVO1 = new SkillVO(jsonObject3);
-				SkillList.Add(skillVO1);
+				SkillList.Add(new SkillVO(jsonObject3));
 			}
 		}
 		JsonArray jsonArray3 = jsonObject.OptJsonArray("SignList");
@@ -78,8 +76,7 @@ public class AuthRespVO : BaseBackpackRespVO
 				JsonObject jsonObject4 = jsonArray3.OptJsonObject(i);
 				if (jsonObject4 == null)
 					continue;
-				SignVO signVO1 = new SignVO(jsonObject4);
-				SignList.Add(signVO1);
+				SignList.Add(new SignVO(jsonObject4));
 			}
 		}
 		// The pitcher and fielder lists are parsed the same way into separate PlayerVO lists.
@@ -94,8 +91,7 @@ public class AuthRespVO : BaseBackpackRespVO
 				JsonObject jsonObject5 = jsonArray4.OptJsonObject(i);
 				if (jsonObject5 == null)
 					continue;
-				PlayerVO playerVO1 = new PlayerVO(jsonObject5);
-				NewbiePitcherList.Add(playerVO1);
+				NewbiePitcherList.Add(new PlayerVO(jsonObject5));
 			}
 		}
 		JsonArray jsonArray5 = jsonObject.OptJsonArray("NewbieFielderList");
@@ -109,8 +105,7 @@ public class AuthRespVO : BaseBackpackRespVO
 				JsonObject jsonObject6 = jsonArray5.OptJsonObject(i);
 				if (jsonObject6 == null)
 					continue;
-				PlayerVO playerVO2 = new PlayerVO(jsonObject6);
-				NewbieFielderList.Add(playerVO2);
+				NewbieFielderList.Add(new PlayerVO(jsonObject6));
 			}
 		}
 		return jsonObject;

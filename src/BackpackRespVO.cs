@@ -10,8 +10,7 @@ public class BackpackRespVO : BaseBackpackRespVO
 	/// </summary>
 	public new JsonObject FromJSON(string jsonText)
 	{
-		JsonObject jsonObject = base.FromJSON(jsonText);
-		return jsonObject;
+		return base.FromJSON(jsonText);
 	}
 
 

@@ -31,8 +31,7 @@ public class BaseBackpackRespVO : BaseTeamPlayerRespVO
 				// Non-object entries are dropped, so list indexes may not match array indexes.
 				if (jsonObject2 == null)
 					continue;
-				PlayerDebrisVO playerDebrisVO1 = new PlayerDebrisVO(jsonObject2);
-				PlayerDebris.Add(playerDebrisVO1);
+				PlayerDebris.Add(new PlayerDebrisVO(jsonObject2));
 			}
 		}
 		JsonArray jsonArray2 = jsonObject.OptJsonArray("Item");
@@ -46,8 +45,7 @@ public class BaseBackpackRespVO : BaseTeamPlayerRespVO
 				JsonObject jsonObject3 = jsonArray2.OptJsonObject(i);
 				if (jsonObject3 == null)
 					continue;
-				ItemVO itemVO1 = new ItemVO(jsonObject3);
-				Item.Add(itemVO1);
+				Item.Add(new ItemVO(jsonObject3));
 			}
 		}
 		JsonArray jsonArray3 = jsonObject.OptJsonArray("ConvertPlayerDebris");
@@ -63,8 +61,7 @@ public class BaseBackpackRespVO : BaseTeamPlayerRespVO
 				JsonObject jsonObject4 = jsonArray3.OptJsonObject(i);
 				if (jsonObject4 == null)
 					continue;
-				PlayerDebrisVO playerDebrisVO2 = new PlayerDebrisVO(jsonObject4);
-				ConvertPlayerDebris.Add(playerDebrisVO2);
+				ConvertPlayerDebris.Add(new PlayerDebrisVO(jsonObject4));
 			}
 		}
 		return jsonObject;

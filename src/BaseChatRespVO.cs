@@ -27,8 +27,7 @@ public class BaseChatRespVO : BaseTeamRespVO
 				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
 				if (jsonObject2 == null)
 					continue;
-				ChatVO chatVO1 = new ChatVO(jsonObject2);
-				ChatList.Add(chatVO1);
+				ChatList.Add(new ChatVO(jsonObject2));
 			}
 		}
 		return jsonObject;

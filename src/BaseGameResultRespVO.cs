@@ -52,8 +52,7 @@ public class BaseGameResultRespVO : GameStatsRespVO
 				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
 				if (jsonObject2 == null)
 					continue;
-				PlayerVO playerVO1 = new PlayerVO(jsonObject2);
-				AwayPlayerVoList.Add(playerVO1);
+				AwayPlayerVoList.Add(new PlayerVO(jsonObject2));
 			}
 		}
 		JsonArray jsonArray2 = jsonObject.OptJsonArray("AwayPitchingStatsVoList");
@@ -67,8 +66,7 @@ public class BaseGameResultRespVO : GameStatsRespVO
 				JsonObject jsonObject3 = jsonArray2.OptJsonObject(i);
 				if (jsonObject3 == null)
 					continue;
-				PitchingStatsVO pitchingStatsVO1 = new PitchingStatsVO(jsonObject3);
-				AwayPitchingStatsVoList.Add(pitchingStatsVO1);
+				AwayPitchingStatsVoList.Add(new PitchingStatsVO(jsonObject3));
 			}
 		}
 		JsonArray jsonArray3 = jsonObject.OptJsonArray("AwayHittingStatsVoList");
@@ -82,8 +80,7 @@ public class BaseGameResultRespVO : GameStatsRespVO
 				JsonObject jsonObject4 = jsonArray3.OptJsonObject(i);
 				if (jsonObject4 == null)
 					continue;
-				HittingStatsVO hittingStatsVO1 = new HittingStatsVO(jsonObject4);
-				AwayHittingStatsVoList.Add(hittingStatsVO1);
+				AwayHittingStatsVoList.Add(new HittingStatsVO(jsonObject4));
 			}
 		}
 		// The home side mirrors the away side key by key.
@@ -103,8 +100,7 @@ public class BaseGameResultRespVO : GameStatsRespVO
 				JsonObject jsonObject5 = jsonArray4.OptJsonObject(i);
 				if (jsonObject5 == null)
 					continue;
-				PlayerVO playerVO2 = new PlayerVO(jsonObject5);
-				HomePlayerVoList.Add(playerVO2);
+				HomePlayerVoList.Add(new PlayerVO(jsonObject5));
 			}
 		}
 		JsonArray jsonArray5 = jsonObject.OptJsonArray("HomePitchingStatsVoList");
@@ -118,8 +114,7 @@ public class BaseGameResultRespVO : GameStatsRespVO
 				JsonObject jsonObject6 = jsonArray5.OptJsonObject(i);
 				if (jsonObject6 == null)
 					continue;
-				PitchingStatsVO pitchingStatsVO2 = new PitchingStatsVO(jsonObject6);
-				HomePitchingStatsVoList.Add(pitchingStatsVO2);
+				HomePitchingStatsVoList.Add(new PitchingStatsVO(jsonObject6));
 			}
 		}
 		JsonArray jsonArray6 = jsonObject.OptJsonArray("HomeHittingStatsVoList");
@@ -133,8 +128,7 @@ public class BaseGameResultRespVO : GameStatsRespVO
 				JsonObject jsonObject7 = jsonArray6.OptJsonObject(i);
 				if (jsonObject7 == null)
 					continue;
-				HittingStatsVO hittingStatsVO2 = new HittingStatsVO(jsonObject7);
-				HomeHittingStatsVoList.Add(hittingStatsVO2);
+				HomeHittingStatsVoList.Add(new HittingStatsVO(jsonObject7));
 			}
 		}
 		return jsonObject;

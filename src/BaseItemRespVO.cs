@@ -26,8 +26,7 @@ public class BaseItemRespVO : BaseTeamRespVO
 				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
 				if (jsonObject2 == null)
 					continue;
-				ItemVO itemVO1 = new ItemVO(jsonObject2);
-				ItemList.Add(itemVO1);
+				ItemList.Add(new ItemVO(jsonObject2));
 			}
 		}
 		return jsonObject;

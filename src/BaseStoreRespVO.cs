@@ -26,8 +26,7 @@ public class BaseStoreRespVO : BaseBackpackRespVO
 				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
 				if (jsonObject2 == null)
 					continue;
-				ProductVO productVO1 = new ProductVO(jsonObject2);
-				ProductList.Add(productVO1);
+				ProductList.Add(new ProductVO(jsonObject2));
 			}
 		}
 		return jsonObject;

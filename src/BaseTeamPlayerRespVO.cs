@@ -27,8 +27,7 @@ public class BaseTeamPlayerRespVO : BaseTeamRespVO
 				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
 				if (jsonObject2 == null)
 					continue;
-				PlayerVO playerVO1 = new PlayerVO(jsonObject2);
-				PlayerVoList.Add(playerVO1);
+				PlayerVoList.Add(new PlayerVO(jsonObject2));
 			}
 		}
 		return jsonObject;

@@ -26,8 +26,7 @@ public class BaseUserTeamPlayerRespVO : BaseUserTeamRespVO
 				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
 				if (jsonObject2 == null)
 					continue;
-				PlayerVO playerVO1 = new PlayerVO(jsonObject2);
-				PlayerVoList.Add(playerVO1);
+				PlayerVoList.Add(new PlayerVO(jsonObject2));
 			}
 		}
 		return jsonObject;

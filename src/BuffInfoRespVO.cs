@@ -27,10 +27,9 @@ public class BuffInfoRespVO : BaseTeamRespVO
 			PowerList = new List<int>();
 			for (int i = 0; i < jsonArray1.Count; i++)
 			{
-				// Every index gives a value, even where an entry is not an integer. The cast to
-				// int cuts off anything beyond the int range.
-				int num = (int) jsonArray1.OptInteger(i);
-				PowerList.Add(num);
+				// Every index gives a value, even where an entry is not an integer. OptInteger cuts
+				// off anything beyond the int range.
+				PowerList.Add(jsonArray1.OptInteger(i));
 			}
 		}
 		JsonArray jsonArray2 = jsonObject.OptJsonArray("SkillList");
@@ -41,8 +40,7 @@ public class BuffInfoRespVO : BaseTeamRespVO
 			SkillList = new List<int>();
 			for (int i = 0; i < jsonArray2.Count; i++)
 			{
-				int num2 = (int) jsonArray2.OptInteger(i);
-				SkillList.Add(num2);
+				SkillList.Add(jsonArray2.OptInteger(i));
 			}
 		}
 		JsonArray jsonArray3 = jsonObject.OptJsonArray("AgileList");
@@ -53,8 +51,7 @@ public class BuffInfoRespVO : BaseTeamRespVO
 			AgileList = new List<int>();
 			for (int i = 0; i < jsonArray3.Count; i++)
 			{
-				int num3 = (int) jsonArray3.OptInteger(i);
-				AgileList.Add(num3);
+				AgileList.Add(jsonArray3.OptInteger(i));
 			}
 		}
 		JsonArray jsonArray4 = jsonObject.OptJsonArray("SpiritList");
@@ -65,8 +62,7 @@ public class BuffInfoRespVO : BaseTeamRespVO
 			SpiritList = new List<int>();
 			for (int i = 0; i < jsonArray4.Count; i++)
 			{
-				int num4 = (int) jsonArray4.OptInteger(i);
-				SpiritList.Add(num4);
+				SpiritList.Add(jsonArray4.OptInteger(i));
 			}
 		}
 		// Strings are added as OptString returns them, so null entries can appear.
@@ -78,8 +74,7 @@ public class BuffInfoRespVO : BaseTeamRespVO
 			CodeList = new List<string>();
 			for (int i = 0; i < jsonArray5.Count; i++)
 			{
-				string text1 = jsonArray5.OptString(i);
-				CodeList.Add(text1);
+				CodeList.Add(jsonArray5.OptString(i));
 			}
 		}
 		return jsonObject;

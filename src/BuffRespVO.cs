@@ -12,8 +12,7 @@ public class BuffRespVO : BaseTeamRespVO
 	/// </summary>
 	public new JsonObject FromJSON(string jsonText)
 	{
-		JsonObject jsonObject = base.FromJSON(jsonText);
-		return jsonObject;
+		return base.FromJSON(jsonText);
 	}
 
 

@@ -28,8 +28,7 @@ public class GameSetRespVO : BaseGameEndRespVO
 				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
 				if (jsonObject2 == null)
 					continue;
-				QuestVO questVO1 = new QuestVO(jsonObject2);
-				QuestList.Add(questVO1);
+				QuestList.Add(new QuestVO(jsonObject2));
 			}
 		}
 		// Read as a plain string, not parsed further.

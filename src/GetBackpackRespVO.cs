@@ -32,8 +32,7 @@ public class GetBackpackRespVO : BaseUserTeamPlayerRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new PlayerVO(jsonItem);
-				GetBackpack.Add(item);
+				GetBackpack.Add(new PlayerVO(jsonItem));
 			}
 		}
 		return json;

@@ -7,7 +7,6 @@ public class LevelUpRespVO : BaseTeamPlayerRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// Reads only the fields of the base reply; this reply adds none of its own.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

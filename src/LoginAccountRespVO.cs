@@ -7,7 +7,6 @@ public class LoginAccountRespVO : AuthRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// All fields come from the base auth reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

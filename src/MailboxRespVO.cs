@@ -28,8 +28,7 @@ public class MailboxRespVO : BaseBackpackRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new MailVO(jsonItem);
-				Mailbox.Add(item);
+				Mailbox.Add(new MailVO(jsonItem));
 			}
 		}
 		return json;

@@ -28,8 +28,7 @@ public class MarqueeRespVO : BaseBackpackRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new MarqueeVO(jsonItem);
-				Marquee.Add(item);
+				Marquee.Add(new MarqueeVO(jsonItem));
 			}
 		}
 		return json;

@@ -10,7 +10,6 @@ public class PlayBossRespVO : BaseTeamRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// Reads only the fields of the base team reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

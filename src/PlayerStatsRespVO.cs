@@ -26,8 +26,7 @@ public class PlayerStatsRespVO : BaseTeamRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new HittingStatsVO(jsonItem);
-				HittingStatsList.Add(item);
+				HittingStatsList.Add(new HittingStatsVO(jsonItem));
 			}
 		}
 		// A separate variable keeps this array apart from the hitting list above.
@@ -42,8 +41,7 @@ public class PlayerStatsRespVO : BaseTeamRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new PitchingStatsVO(jsonItem);
-				PitchingStatsList.Add(item);
+				PitchingStatsList.Add(new PitchingStatsVO(jsonItem));
 			}
 		}
 		return json;

@@ -10,7 +10,6 @@ public class PurchaseRespVO : BaseStoreRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// Reads only the fields of the base store reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

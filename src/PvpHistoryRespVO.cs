@@ -28,8 +28,7 @@ public class PvpHistoryRespVO : BaseTeamRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new PvpLogVO(jsonItem);
-				PvpLogList.Add(item);
+				PvpLogList.Add(new PvpLogVO(jsonItem));
 			}
 		}
 		return json;

@@ -27,8 +27,7 @@ public class PvpOpponentRespVO : BaseTeamRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new TeamVO(jsonItem);
-				Team1.Add(item);
+				Team1.Add(new TeamVO(jsonItem));
 			}
 		}
 		// A separate variable per list keeps each array apart from the others.
@@ -43,8 +42,7 @@ public class PvpOpponentRespVO : BaseTeamRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new TeamVO(jsonItem);
-				Team2.Add(item);
+				Team2.Add(new TeamVO(jsonItem));
 			}
 		}
 		// The third list follows the same rule: null when missing, empty when the array is empty.
@@ -59,8 +57,7 @@ public class PvpOpponentRespVO : BaseTeamRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new TeamVO(jsonItem);
-				Team3.Add(item);
+				Team3.Add(new TeamVO(jsonItem));
 			}
 		}
 		return json;

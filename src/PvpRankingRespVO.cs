@@ -28,8 +28,7 @@ public class PvpRankingRespVO : BaseTeamRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new TeamVO(jsonItem);
-				RankList.Add(item);
+				RankList.Add(new TeamVO(jsonItem));
 			}
 		}
 		return json;

@@ -10,7 +10,6 @@ public class PvpRefreshStoreRespVO : PvpStoreRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// Reads only the fields of the parent store reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

@@ -28,8 +28,7 @@ public class QuestListRespVO : BaseTeamRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new QuestVO(jsonItem);
-				QuestList.Add(item);
+				QuestList.Add(new QuestVO(jsonItem));
 			}
 		}
 		return json;

@@ -10,7 +10,6 @@ public class QuestRespVO : BaseGameResultRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// Reads only the fields of the base game result reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

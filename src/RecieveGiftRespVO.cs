@@ -29,8 +29,7 @@ public class RecieveGiftRespVO : DeleteMailRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new PlayerDebrisVO(jsonItem);
-				ConvertPlayerDebris.Add(item);
+				ConvertPlayerDebris.Add(new PlayerDebrisVO(jsonItem));
 			}
 		}
 		return json;

@@ -10,7 +10,6 @@ public class RefreshStoreRespVO : PvpRefreshStoreRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// Reads only the fields of the parent store refresh reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

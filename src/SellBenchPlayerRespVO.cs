@@ -11,7 +11,6 @@ public class SellBenchPlayerRespVO : GetBackpackRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// The backpack list is read by the parent reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

@@ -8,7 +8,6 @@ public class SellPlayerRespVO : BackpackRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// Reads only the fields of the parent backpack reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

@@ -7,7 +7,6 @@ public class SetAllPitcherRespVO : BaseTeamPlayerRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// Reads only the fields of the base team and player reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

@@ -28,8 +28,7 @@ public class SignRespVO : BaseBackpackRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new SignVO(jsonItem);
-				SignList.Add(item);
+				SignList.Add(new SignVO(jsonItem));
 			}
 		}
 		return json;

@@ -36,8 +36,7 @@ public class SignRewardRespVO : BaseBackpackRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new SignVO(jsonItem);
-				SignList.Add(item);
+				SignList.Add(new SignVO(jsonItem));
 			}
 		}
 		// Read between the two lists; the order of reads has no effect on the result.
@@ -54,8 +53,7 @@ public class SignRewardRespVO : BaseBackpackRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new PlayerDebrisVO(jsonItem);
-				ConvertPlayerDebris.Add(item);
+				ConvertPlayerDebris.Add(new PlayerDebrisVO(jsonItem));
 			}
 		}
 		return json;

@@ -28,8 +28,7 @@ public class TaskRespVO : BaseBackpackRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new TeamTaskVO(jsonItem);
-				TaskList.Add(item);
+				TaskList.Add(new TeamTaskVO(jsonItem));
 			}
 		}
 		return json;

@@ -28,8 +28,7 @@ public class TeamStatsRespVO : BaseTeamRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new TeamStatsVO(jsonItem);
-				TeamStatsList.Add(item);
+				TeamStatsList.Add(new TeamStatsVO(jsonItem));
 			}
 		}
 		return json;

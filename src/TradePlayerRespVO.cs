@@ -28,8 +28,7 @@ public class TradePlayerRespVO : BackpackRespVO {
 				if (jsonItem ==  null) {
 					continue;
 				}
-				var item = new PlayerVO(jsonItem);
-				RewardPlayerList.Add(item);
+				RewardPlayerList.Add(new PlayerVO(jsonItem));
 			}
 		}
 		return json;

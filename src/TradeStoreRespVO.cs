@@ -7,7 +7,6 @@ public class TradeStoreRespVO : BaseStoreRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// Reads only the fields of the base store reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }

@@ -10,7 +10,6 @@ public class UseItemRespVO : BaseItemRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		// Reads only the fields of the base item reply.
-		var json = base.FromJSON(jsonText);
-		return json;
+		return base.FromJSON(jsonText);
 	}
 }
