@@ -21,91 +21,91 @@ public class AuthRespVO : BaseBackpackRespVO
 	public new JsonObject FromJSON(string jsonText)
 	{
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonObject json1 = jsonObject.OptJsonObject("UserVO");
+		JsonObject userJson = jsonObject.OptJsonObject("UserVO");
 		// A missing object sets the field to null instead of keeping an older value, so reusing an
 		// instance never leaves stale data.
-		if (json1 == null)
+		if (userJson == null)
 			UserVO = null;
 		else
-			UserVO = new UserVO(json1);
-		JsonObject json2 = jsonObject.OptJsonObject("Setting");
-		if (json2 == null)
+			UserVO = new UserVO(userJson);
+		JsonObject settingJson = jsonObject.OptJsonObject("Setting");
+		if (settingJson == null)
 			Setting = null;
 		else
-			Setting = new SettingVO(json2);
-		JsonArray jsonArray1 = jsonObject.OptJsonArray("StrategyList");
+			Setting = new SettingVO(settingJson);
+		JsonArray strategiesJson = jsonObject.OptJsonArray("StrategyList");
 		// A missing array gives null, while an empty array gives an empty list, so callers can
 		// tell the two apart.
-		if (jsonArray1 == null)
+		if (strategiesJson == null)
 			StrategyList = null;
 		else
 		{
 			StrategyList = new List<StrategyVO>();
-			for (int i = 0; i < jsonArray1.Count; i++)
+			for (int i = 0; i < strategiesJson.Count; i++)
 			{
-				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
+				JsonObject strategyJson = strategiesJson.OptJsonObject(i);
 				// Entries that are not objects are skipped, so the list can be shorter than the
 				// array.
-				if (jsonObject2 == null)
+				if (strategyJson == null)
 					continue;
-				StrategyList.Add(new StrategyVO(jsonObject2));
+				StrategyList.Add(new StrategyVO(strategyJson));
 			}
 		}
-		JsonArray jsonArray2 = jsonObject.OptJsonArray("SkillList");
-		if (jsonArray2 == null)
+		JsonArray skillsJson = jsonObject.OptJsonArray("SkillList");
+		if (skillsJson == null)
 			SkillList = null;
 		else
 		{
 			SkillList = new List<SkillVO>();
-			for (int i = 0; i < jsonArray2.Count; i++)
+			for (int i = 0; i < skillsJson.Count; i++)
 			{
-				JsonObject jsonObject3 = jsonArray2.OptJsonObject(i);
-				if (jsonObject3 == null)
+				JsonObject skillJson = skillsJson.OptJsonObject(i);
+				if (skillJson == null)
 					continue;
-				SkillList.Add(new SkillVO(jsonObject3));
+				SkillList.Add(new SkillVO(skillJson));
 			}
 		}
-		JsonArray jsonArray3 = jsonObject.OptJsonArray("SignList");
-		if (jsonArray3 == null)
+		JsonArray signsJson = jsonObject.OptJsonArray("SignList");
+		if (signsJson == null)
 			SignList = null;
 		else
 		{
 			SignList = new List<SignVO>();
-			for (int i = 0; i < jsonArray3.Count; i++)
+			for (int i = 0; i < signsJson.Count; i++)
 			{
-				JsonObject jsonObject4 = jsonArray3.OptJsonObject(i);
-				if (jsonObject4 == null)
+				JsonObject signJson = signsJson.OptJsonObject(i);
+				if (signJson == null)
 					continue;
-				SignList.Add(new SignVO(jsonObject4));
+				SignList.Add(new SignVO(signJson));
 			}
 		}
 		// The pitcher and fielder lists are parsed the same way into separate PlayerVO lists.
-		JsonArray jsonArray4 = jsonObject.OptJsonArray("NewbiePitcherList");
-		if (jsonArray4 == null)
+		JsonArray newbiePitchersJson = jsonObject.OptJsonArray("NewbiePitcherList");
+		if (newbiePitchersJson == null)
 			NewbiePitcherList = null;
 		else
 		{
 			NewbiePitcherList = new List<PlayerVO>();
-			for (int i = 0; i < jsonArray4.Count; i++)
+			for (int i = 0; i < newbiePitchersJson.Count; i++)
 			{
-				JsonObject jsonObject5 = jsonArray4.OptJsonObject(i);
-				if (jsonObject5 == null)
+				JsonObject pitcherJson = newbiePitchersJson.OptJsonObject(i);
+				if (pitcherJson == null)
 					continue;
-				NewbiePitcherList.Add(new PlayerVO(jsonObject5));
+				NewbiePitcherList.Add(new PlayerVO(pitcherJson));
 			}
 		}
-		JsonArray jsonArray5 = jsonObject.OptJsonArray("NewbieFielderList");
-		if (jsonArray5 == null)
+		JsonArray newbieFieldersJson = jsonObject.OptJsonArray("NewbieFielderList");
+		if (newbieFieldersJson == null)
 			NewbieFielderList = null;
 		else
 		{
 			NewbieFielderList = new List<PlayerVO>();
-			for (int i = 0; i < jsonArray5.Count; i++)
+			for (int i = 0; i < newbieFieldersJson.Count; i++)
 			{
-				JsonObject jsonObject6 = jsonArray5.OptJsonObject(i);
-				if (jsonObject6 == null)
+				JsonObject fielderJson = newbieFieldersJson.OptJsonObject(i);
+				if (fielderJson == null)
 					continue;
-				NewbieFielderList.Add(new PlayerVO(jsonObject6));
+				NewbieFielderList.Add(new PlayerVO(fielderJson));
 			}
 		}
 		return jsonObject;

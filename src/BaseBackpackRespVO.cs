@@ -18,50 +18,50 @@ public class BaseBackpackRespVO : BaseTeamPlayerRespVO
 	{
 		// The base call fills TeamVO and PlayerVoList before these lists are read.
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonArray jsonArray1 = jsonObject.OptJsonArray("PlayerDebris");
+		JsonArray playerDebrisJson = jsonObject.OptJsonArray("PlayerDebris");
 		// Null means the key was absent, and an empty list means the array was empty.
-		if (jsonArray1 == null)
+		if (playerDebrisJson == null)
 			PlayerDebris = null;
 		else
 		{
 			PlayerDebris = new List<PlayerDebrisVO>();
-			for (int i = 0; i < jsonArray1.Count; i++)
+			for (int i = 0; i < playerDebrisJson.Count; i++)
 			{
-				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
+				JsonObject debrisJson = playerDebrisJson.OptJsonObject(i);
 				// Non-object entries are dropped, so list indexes may not match array indexes.
-				if (jsonObject2 == null)
+				if (debrisJson == null)
 					continue;
-				PlayerDebris.Add(new PlayerDebrisVO(jsonObject2));
+				PlayerDebris.Add(new PlayerDebrisVO(debrisJson));
 			}
 		}
-		JsonArray jsonArray2 = jsonObject.OptJsonArray("Item");
-		if (jsonArray2 == null)
+		JsonArray itemsJson = jsonObject.OptJsonArray("Item");
+		if (itemsJson == null)
 			Item = null;
 		else
 		{
 			Item = new List<ItemVO>();
-			for (int i = 0; i < jsonArray2.Count; i++)
+			for (int i = 0; i < itemsJson.Count; i++)
 			{
-				JsonObject jsonObject3 = jsonArray2.OptJsonObject(i);
-				if (jsonObject3 == null)
+				JsonObject itemJson = itemsJson.OptJsonObject(i);
+				if (itemJson == null)
 					continue;
-				Item.Add(new ItemVO(jsonObject3));
+				Item.Add(new ItemVO(itemJson));
 			}
 		}
-		JsonArray jsonArray3 = jsonObject.OptJsonArray("ConvertPlayerDebris");
-		if (jsonArray3 == null)
+		JsonArray convertPlayerDebrisJson = jsonObject.OptJsonArray("ConvertPlayerDebris");
+		if (convertPlayerDebrisJson == null)
 			ConvertPlayerDebris = null;
 		else
 		{
 			// Filled from its own key and kept apart from PlayerDebris, even though both hold
 			// PlayerDebrisVO.
 			ConvertPlayerDebris = new List<PlayerDebrisVO>();
-			for (int i = 0; i < jsonArray3.Count; i++)
+			for (int i = 0; i < convertPlayerDebrisJson.Count; i++)
 			{
-				JsonObject jsonObject4 = jsonArray3.OptJsonObject(i);
-				if (jsonObject4 == null)
+				JsonObject debrisJson = convertPlayerDebrisJson.OptJsonObject(i);
+				if (debrisJson == null)
 					continue;
-				ConvertPlayerDebris.Add(new PlayerDebrisVO(jsonObject4));
+				ConvertPlayerDebris.Add(new PlayerDebrisVO(debrisJson));
 			}
 		}
 		return jsonObject;

@@ -16,18 +16,18 @@ public class BaseChatRespVO : BaseTeamRespVO
 	{
 		JsonObject jsonObject = base.FromJSON(jsonText);
 		// Null when the key is absent. Non-object entries are skipped.
-		JsonArray jsonArray1 = jsonObject.OptJsonArray("ChatList");
-		if (jsonArray1 == null)
+		JsonArray chatsJson = jsonObject.OptJsonArray("ChatList");
+		if (chatsJson == null)
 			ChatList = null;
 		else
 		{
 			ChatList = new List<ChatVO>();
-			for (int i = 0; i < jsonArray1.Count; i++)
+			for (int i = 0; i < chatsJson.Count; i++)
 			{
-				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
-				if (jsonObject2 == null)
+				JsonObject chatJson = chatsJson.OptJsonObject(i);
+				if (chatJson == null)
 					continue;
-				ChatList.Add(new ChatVO(jsonObject2));
+				ChatList.Add(new ChatVO(chatJson));
 			}
 		}
 		return jsonObject;

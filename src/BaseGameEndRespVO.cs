@@ -14,11 +14,11 @@ public class BaseGameEndRespVO : BaseBackpackRespVO
 	public new JsonObject FromJSON(string jsonText)
 	{
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonObject json1 = jsonObject.OptJsonObject("GameVO");
-		if (json1 == null)
+		JsonObject gameJson = jsonObject.OptJsonObject("GameVO");
+		if (gameJson == null)
 			GameVO = null;
 		else
-			GameVO = new GameVO(json1);
+			GameVO = new GameVO(gameJson);
 		return jsonObject;
 	}
 

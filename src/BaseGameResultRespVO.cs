@@ -25,110 +25,110 @@ public class BaseGameResultRespVO : GameStatsRespVO
 	{
 		// The base call fills TeamVO and the per-hour stats first.
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonObject json1 = jsonObject.OptJsonObject("GameVO");
-		if (json1 == null)
+		JsonObject gameJson = jsonObject.OptJsonObject("GameVO");
+		if (gameJson == null)
 			GameVO = null;
 		else
-			GameVO = new GameVO(json1);
+			GameVO = new GameVO(gameJson);
 		// Kept as an unparsed string, so callers parse it themselves.
 		GameLogJSON = jsonObject.OptString("GameLogJSON");
-		JsonObject json2 = jsonObject.OptJsonObject("AwayTeamVO");
+		JsonObject awayTeamJson = jsonObject.OptJsonObject("AwayTeamVO");
 		// Each side is read the same way: a missing object or array gives null, and non-object
 		// array entries are skipped.
-		if (json2 == null)
+		if (awayTeamJson == null)
 			AwayTeamVO = null;
 		else
-			AwayTeamVO = new TeamVO(json2);
-		JsonArray jsonArray1 = jsonObject.OptJsonArray("AwayPlayerVoList");
-		if (jsonArray1 == null)
+			AwayTeamVO = new TeamVO(awayTeamJson);
+		JsonArray awayPlayersJson = jsonObject.OptJsonArray("AwayPlayerVoList");
+		if (awayPlayersJson == null)
 			AwayPlayerVoList = null;
 		else
 		{
 			AwayPlayerVoList = new List<PlayerVO>();
 			// Indexes here may not line up with the pitching and hitting stat lists, because
 			// skipped entries shift the later ones.
-			for (int i = 0; i < jsonArray1.Count; i++)
+			for (int i = 0; i < awayPlayersJson.Count; i++)
 			{
-				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
-				if (jsonObject2 == null)
+				JsonObject playerJson = awayPlayersJson.OptJsonObject(i);
+				if (playerJson == null)
 					continue;
-				AwayPlayerVoList.Add(new PlayerVO(jsonObject2));
+				AwayPlayerVoList.Add(new PlayerVO(playerJson));
 			}
 		}
-		JsonArray jsonArray2 = jsonObject.OptJsonArray("AwayPitchingStatsVoList");
-		if (jsonArray2 == null)
+		JsonArray awayPitchingStatsJson = jsonObject.OptJsonArray("AwayPitchingStatsVoList");
+		if (awayPitchingStatsJson == null)
 			AwayPitchingStatsVoList = null;
 		else
 		{
 			AwayPitchingStatsVoList = new List<PitchingStatsVO>();
-			for (int i = 0; i < jsonArray2.Count; i++)
+			for (int i = 0; i < awayPitchingStatsJson.Count; i++)
 			{
-				JsonObject jsonObject3 = jsonArray2.OptJsonObject(i);
-				if (jsonObject3 == null)
+				JsonObject pitchingStatsJson = awayPitchingStatsJson.OptJsonObject(i);
+				if (pitchingStatsJson == null)
 					continue;
-				AwayPitchingStatsVoList.Add(new PitchingStatsVO(jsonObject3));
+				AwayPitchingStatsVoList.Add(new PitchingStatsVO(pitchingStatsJson));
 			}
 		}
-		JsonArray jsonArray3 = jsonObject.OptJsonArray("AwayHittingStatsVoList");
-		if (jsonArray3 == null)
+		JsonArray awayHittingStatsJson = jsonObject.OptJsonArray("AwayHittingStatsVoList");
+		if (awayHittingStatsJson == null)
 			AwayHittingStatsVoList = null;
 		else
 		{
 			AwayHittingStatsVoList = new List<HittingStatsVO>();
-			for (int i = 0; i < jsonArray3.Count; i++)
+			for (int i = 0; i < awayHittingStatsJson.Count; i++)
 			{
-				JsonObject jsonObject4 = jsonArray3.OptJsonObject(i);
-				if (jsonObject4 == null)
+				JsonObject hittingStatsJson = awayHittingStatsJson.OptJsonObject(i);
+				if (hittingStatsJson == null)
 					continue;
-				AwayHittingStatsVoList.Add(new HittingStatsVO(jsonObject4));
+				AwayHittingStatsVoList.Add(new HittingStatsVO(hittingStatsJson));
 			}
 		}
 		// The home side mirrors the away side key by key.
-		JsonObject json3 = jsonObject.OptJsonObject("HomeTeamVO");
-		if (json3 == null)
+		JsonObject homeTeamJson = jsonObject.OptJsonObject("HomeTeamVO");
+		if (homeTeamJson == null)
 			HomeTeamVO = null;
 		else
-			HomeTeamVO = new TeamVO(json3);
-		JsonArray jsonArray4 = jsonObject.OptJsonArray("HomePlayerVoList");
-		if (jsonArray4 == null)
+			HomeTeamVO = new TeamVO(homeTeamJson);
+		JsonArray homePlayersJson = jsonObject.OptJsonArray("HomePlayerVoList");
+		if (homePlayersJson == null)
 			HomePlayerVoList = null;
 		else
 		{
 			HomePlayerVoList = new List<PlayerVO>();
-			for (int i = 0; i < jsonArray4.Count; i++)
+			for (int i = 0; i < homePlayersJson.Count; i++)
 			{
-				JsonObject jsonObject5 = jsonArray4.OptJsonObject(i);
-				if (jsonObject5 == null)
+				JsonObject playerJson = homePlayersJson.OptJsonObject(i);
+				if (playerJson == null)
 					continue;
-				HomePlayerVoList.Add(new PlayerVO(jsonObject5));
+				HomePlayerVoList.Add(new PlayerVO(playerJson));
 			}
 		}
-		JsonArray jsonArray5 = jsonObject.OptJsonArray("HomePitchingStatsVoList");
-		if (jsonArray5 == null)
+		JsonArray homePitchingStatsJson = jsonObject.OptJsonArray("HomePitchingStatsVoList");
+		if (homePitchingStatsJson == null)
 			HomePitchingStatsVoList = null;
 		else
 		{
 			HomePitchingStatsVoList = new List<PitchingStatsVO>();
-			for (int i = 0; i < jsonArray5.Count; i++)
+			for (int i = 0; i < homePitchingStatsJson.Count; i++)
 			{
-				JsonObject jsonObject6 = jsonArray5.OptJsonObject(i);
-				if (jsonObject6 == null)
+				JsonObject pitchingStatsJson = homePitchingStatsJson.OptJsonObject(i);
+				if (pitchingStatsJson == null)
 					continue;
-				HomePitchingStatsVoList.Add(new PitchingStatsVO(jsonObject6));
+				HomePitchingStatsVoList.Add(new PitchingStatsVO(pitchingStatsJson));
 			}
 		}
-		JsonArray jsonArray6 = jsonObject.OptJsonArray("HomeHittingStatsVoList");
-		if (jsonArray6 == null)
+		JsonArray homeHittingStatsJson = jsonObject.OptJsonArray("HomeHittingStatsVoList");
+		if (homeHittingStatsJson == null)
 			HomeHittingStatsVoList = null;
 		else
 		{
 			HomeHittingStatsVoList = new List<HittingStatsVO>();
-			for (int i = 0; i < jsonArray6.Count; i++)
+			for (int i = 0; i < homeHittingStatsJson.Count; i++)
 			{
-				JsonObject jsonObject7 = jsonArray6.OptJsonObject(i);
-				if (jsonObject7 == null)
+				JsonObject hittingStatsJson = homeHittingStatsJson.OptJsonObject(i);
+				if (hittingStatsJson == null)
 					continue;
-				HomeHittingStatsVoList.Add(new HittingStatsVO(jsonObject7));
+				HomeHittingStatsVoList.Add(new HittingStatsVO(hittingStatsJson));
 			}
 		}
 		return jsonObject;

@@ -15,18 +15,18 @@ public class BaseItemRespVO : BaseTeamRespVO
 	public new JsonObject FromJSON(string jsonText)
 	{
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonArray jsonArray1 = jsonObject.OptJsonArray("ItemList");
-		if (jsonArray1 == null)
+		JsonArray itemsJson = jsonObject.OptJsonArray("ItemList");
+		if (itemsJson == null)
 			ItemList = null;
 		else
 		{
 			ItemList = new List<ItemVO>();
-			for (int i = 0; i < jsonArray1.Count; i++)
+			for (int i = 0; i < itemsJson.Count; i++)
 			{
-				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
-				if (jsonObject2 == null)
+				JsonObject itemJson = itemsJson.OptJsonObject(i);
+				if (itemJson == null)
 					continue;
-				ItemList.Add(new ItemVO(jsonObject2));
+				ItemList.Add(new ItemVO(itemJson));
 			}
 		}
 		return jsonObject;

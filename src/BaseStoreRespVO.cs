@@ -15,18 +15,18 @@ public class BaseStoreRespVO : BaseBackpackRespVO
 	public new JsonObject FromJSON(string jsonText)
 	{
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonArray jsonArray1 = jsonObject.OptJsonArray("ProductList");
-		if (jsonArray1 == null)
+		JsonArray productsJson = jsonObject.OptJsonArray("ProductList");
+		if (productsJson == null)
 			ProductList = null;
 		else
 		{
 			ProductList = new List<ProductVO>();
-			for (int i = 0; i < jsonArray1.Count; i++)
+			for (int i = 0; i < productsJson.Count; i++)
 			{
-				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
-				if (jsonObject2 == null)
+				JsonObject productJson = productsJson.OptJsonObject(i);
+				if (productJson == null)
 					continue;
-				ProductList.Add(new ProductVO(jsonObject2));
+				ProductList.Add(new ProductVO(productJson));
 			}
 		}
 		return jsonObject;

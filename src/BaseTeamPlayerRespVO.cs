@@ -16,18 +16,18 @@ public class BaseTeamPlayerRespVO : BaseTeamRespVO
 	public new JsonObject FromJSON(string jsonText)
 	{
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonArray jsonArray1 = jsonObject.OptJsonArray("PlayerVoList");
-		if (jsonArray1 == null)
+		JsonArray playersJson = jsonObject.OptJsonArray("PlayerVoList");
+		if (playersJson == null)
 			PlayerVoList = null;
 		else
 		{
 			PlayerVoList = new List<PlayerVO>();
-			for (int i = 0; i < jsonArray1.Count; i++)
+			for (int i = 0; i < playersJson.Count; i++)
 			{
-				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
-				if (jsonObject2 == null)
+				JsonObject playerJson = playersJson.OptJsonObject(i);
+				if (playerJson == null)
 					continue;
-				PlayerVoList.Add(new PlayerVO(jsonObject2));
+				PlayerVoList.Add(new PlayerVO(playerJson));
 			}
 		}
 		return jsonObject;

@@ -14,11 +14,11 @@ public class BaseUserRespVO : BaseRespVO
 	public new JsonObject FromJSON(string jsonText)
 	{
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonObject json1 = jsonObject.OptJsonObject("UserVO");
-		if (json1 == null)
+		JsonObject userJson = jsonObject.OptJsonObject("UserVO");
+		if (userJson == null)
 			UserVO = null;
 		else
-			UserVO = new UserVO(json1);
+			UserVO = new UserVO(userJson);
 		return jsonObject;
 	}
 

@@ -14,11 +14,11 @@ public class BaseUserTeamRespVO : BaseUserRespVO
 	public new JsonObject FromJSON(string jsonText)
 	{
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonObject json1 = jsonObject.OptJsonObject("TeamVO");
-		if (json1 == null)
+		JsonObject teamJson = jsonObject.OptJsonObject("TeamVO");
+		if (teamJson == null)
 			TeamVO = null;
 		else
-			TeamVO = new TeamVO(json1);
+			TeamVO = new TeamVO(teamJson);
 		return jsonObject;
 	}
 

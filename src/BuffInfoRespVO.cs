@@ -19,62 +19,62 @@ public class BuffInfoRespVO : BaseTeamRespVO
 	public new JsonObject FromJSON(string jsonText)
 	{
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonArray jsonArray1 = jsonObject.OptJsonArray("PowerList");
-		if (jsonArray1 == null)
+		JsonArray powerValuesJson = jsonObject.OptJsonArray("PowerList");
+		if (powerValuesJson == null)
 			PowerList = null;
 		else
 		{
 			PowerList = new List<int>();
-			for (int i = 0; i < jsonArray1.Count; i++)
+			for (int i = 0; i < powerValuesJson.Count; i++)
 			{
 				// Every index gives a value, even where an entry is not an integer. OptInteger cuts
 				// off anything beyond the int range.
-				PowerList.Add(jsonArray1.OptInteger(i));
+				PowerList.Add(powerValuesJson.OptInteger(i));
 			}
 		}
-		JsonArray jsonArray2 = jsonObject.OptJsonArray("SkillList");
-		if (jsonArray2 == null)
+		JsonArray skillValuesJson = jsonObject.OptJsonArray("SkillList");
+		if (skillValuesJson == null)
 			SkillList = null;
 		else
 		{
 			SkillList = new List<int>();
-			for (int i = 0; i < jsonArray2.Count; i++)
+			for (int i = 0; i < skillValuesJson.Count; i++)
 			{
-				SkillList.Add(jsonArray2.OptInteger(i));
+				SkillList.Add(skillValuesJson.OptInteger(i));
 			}
 		}
-		JsonArray jsonArray3 = jsonObject.OptJsonArray("AgileList");
-		if (jsonArray3 == null)
+		JsonArray agileValuesJson = jsonObject.OptJsonArray("AgileList");
+		if (agileValuesJson == null)
 			AgileList = null;
 		else
 		{
 			AgileList = new List<int>();
-			for (int i = 0; i < jsonArray3.Count; i++)
+			for (int i = 0; i < agileValuesJson.Count; i++)
 			{
-				AgileList.Add(jsonArray3.OptInteger(i));
+				AgileList.Add(agileValuesJson.OptInteger(i));
 			}
 		}
-		JsonArray jsonArray4 = jsonObject.OptJsonArray("SpiritList");
-		if (jsonArray4 == null)
+		JsonArray spiritValuesJson = jsonObject.OptJsonArray("SpiritList");
+		if (spiritValuesJson == null)
 			SpiritList = null;
 		else
 		{
 			SpiritList = new List<int>();
-			for (int i = 0; i < jsonArray4.Count; i++)
+			for (int i = 0; i < spiritValuesJson.Count; i++)
 			{
-				SpiritList.Add(jsonArray4.OptInteger(i));
+				SpiritList.Add(spiritValuesJson.OptInteger(i));
 			}
 		}
 		// Strings are added as OptString returns them, so null entries can appear.
-		JsonArray jsonArray5 = jsonObject.OptJsonArray("CodeList");
-		if (jsonArray5 == null)
+		JsonArray codesJson = jsonObject.OptJsonArray("CodeList");
+		if (codesJson == null)
 			CodeList = null;
 		else
 		{
 			CodeList = new List<string>();
-			for (int i = 0; i < jsonArray5.Count; i++)
+			for (int i = 0; i < codesJson.Count; i++)
 			{
-				CodeList.Add(jsonArray5.OptString(i));
+				CodeList.Add(codesJson.OptString(i));
 			}
 		}
 		return jsonObject;

@@ -17,18 +17,18 @@ public class GameSetRespVO : BaseGameEndRespVO
 	public new JsonObject FromJSON(string jsonText)
 	{
 		JsonObject jsonObject = base.FromJSON(jsonText);
-		JsonArray jsonArray1 = jsonObject.OptJsonArray("QuestList");
-		if (jsonArray1 == null)
+		JsonArray questsJson = jsonObject.OptJsonArray("QuestList");
+		if (questsJson == null)
 			QuestList = null;
 		else
 		{
 			QuestList = new List<QuestVO>();
-			for (int i = 0; i < jsonArray1.Count; i++)
+			for (int i = 0; i < questsJson.Count; i++)
 			{
-				JsonObject jsonObject2 = jsonArray1.OptJsonObject(i);
-				if (jsonObject2 == null)
+				JsonObject questJson = questsJson.OptJsonObject(i);
+				if (questJson == null)
 					continue;
-				QuestList.Add(new QuestVO(jsonObject2));
+				QuestList.Add(new QuestVO(questJson));
 			}
 		}
 		// Read as a plain string, not parsed further.

@@ -19,14 +19,14 @@ public class GetBackpackRespVO : BaseUserTeamPlayerRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
-		var jsonList = json.OptJsonArray("GetBackpack");
+		var backpackJson = json.OptJsonArray("GetBackpack");
 		// No array under this key leaves the list null, not empty, so callers must check for null.
-		if (jsonList == null) {
+		if (backpackJson == null) {
 			GetBackpack = null;
 		} else {
 			GetBackpack = new List<PlayerVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < backpackJson.Count; i++) {
+				var jsonItem = backpackJson.OptJsonObject(i);
 				// Entries that are not objects are skipped, so the list can be shorter than the
 				// array.
 				if (jsonItem ==  null) {

@@ -16,14 +16,14 @@ public class MailboxRespVO : BaseBackpackRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
-		var jsonList = json.OptJsonArray("Mailbox");
+		var mailboxJson = json.OptJsonArray("Mailbox");
 		// No array under this key leaves the list null; an empty array gives an empty list.
-		if (jsonList == null) {
+		if (mailboxJson == null) {
 			Mailbox = null;
 		} else {
 			Mailbox = new List<MailVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < mailboxJson.Count; i++) {
+				var jsonItem = mailboxJson.OptJsonObject(i);
 				// Non-object entries are dropped, so list indexes may not match array indexes.
 				if (jsonItem ==  null) {
 					continue;

@@ -16,14 +16,14 @@ public class MarqueeRespVO : BaseBackpackRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
-		var jsonList = json.OptJsonArray("Marquee");
+		var marqueeJson = json.OptJsonArray("Marquee");
 		// No array under this key leaves the list null; an empty array gives an empty list.
-		if (jsonList == null) {
+		if (marqueeJson == null) {
 			Marquee = null;
 		} else {
 			Marquee = new List<MarqueeVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < marqueeJson.Count; i++) {
+				var jsonItem = marqueeJson.OptJsonObject(i);
 				// Non-object entries are dropped, so list indexes may not match array indexes.
 				if (jsonItem ==  null) {
 					continue;

@@ -15,13 +15,13 @@ public class PlayerStatsRespVO : BaseTeamRespVO {
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
 		// The two lists are read on their own; a missing key nulls only that list.
-		var jsonList = json.OptJsonArray("HittingStatsList");
-		if (jsonList == null) {
+		var hittingStatsJson = json.OptJsonArray("HittingStatsList");
+		if (hittingStatsJson == null) {
 			HittingStatsList = null;
 		} else {
 			HittingStatsList = new List<HittingStatsVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < hittingStatsJson.Count; i++) {
+				var jsonItem = hittingStatsJson.OptJsonObject(i);
 				// Non-object entries are dropped, so the list can be shorter than the array.
 				if (jsonItem ==  null) {
 					continue;
@@ -29,14 +29,13 @@ public class PlayerStatsRespVO : BaseTeamRespVO {
 				HittingStatsList.Add(new HittingStatsVO(jsonItem));
 			}
 		}
-		// A separate variable keeps this array apart from the hitting list above.
-		var jsonList0 = json.OptJsonArray("PitchingStatsList");
-		if (jsonList0 == null) {
+		var pitchingStatsJson = json.OptJsonArray("PitchingStatsList");
+		if (pitchingStatsJson == null) {
 			PitchingStatsList = null;
 		} else {
 			PitchingStatsList = new List<PitchingStatsVO>();
-			for (int i = 0; i < jsonList0.Count; i++) {
-				var jsonItem = jsonList0.OptJsonObject(i);
+			for (int i = 0; i < pitchingStatsJson.Count; i++) {
+				var jsonItem = pitchingStatsJson.OptJsonObject(i);
 				// Non-object entries are dropped; the two lists need not have the same length.
 				if (jsonItem ==  null) {
 					continue;

@@ -16,14 +16,14 @@ public class PvpHistoryRespVO : BaseTeamRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
-		var jsonList = json.OptJsonArray("PvpLogList");
+		var pvpLogsJson = json.OptJsonArray("PvpLogList");
 		// No array under this key leaves the list null; an empty array gives an empty list.
-		if (jsonList == null) {
+		if (pvpLogsJson == null) {
 			PvpLogList = null;
 		} else {
 			PvpLogList = new List<PvpLogVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < pvpLogsJson.Count; i++) {
+				var jsonItem = pvpLogsJson.OptJsonObject(i);
 				// Non-object entries are dropped, so list indexes may not match array indexes.
 				if (jsonItem ==  null) {
 					continue;

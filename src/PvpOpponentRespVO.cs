@@ -16,13 +16,13 @@ public class PvpOpponentRespVO : BaseTeamRespVO {
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
 		// The three team lists are read on their own; a missing key nulls only that list.
-		var jsonList = json.OptJsonArray("Team1");
-		if (jsonList == null) {
+		var team1Json = json.OptJsonArray("Team1");
+		if (team1Json == null) {
 			Team1 = null;
 		} else {
 			Team1 = new List<TeamVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < team1Json.Count; i++) {
+				var jsonItem = team1Json.OptJsonObject(i);
 				// Non-object entries are dropped, so the list can be shorter than the array.
 				if (jsonItem ==  null) {
 					continue;
@@ -30,14 +30,13 @@ public class PvpOpponentRespVO : BaseTeamRespVO {
 				Team1.Add(new TeamVO(jsonItem));
 			}
 		}
-		// A separate variable per list keeps each array apart from the others.
-		var jsonList0 = json.OptJsonArray("Team2");
-		if (jsonList0 == null) {
+		var team2Json = json.OptJsonArray("Team2");
+		if (team2Json == null) {
 			Team2 = null;
 		} else {
 			Team2 = new List<TeamVO>();
-			for (int i = 0; i < jsonList0.Count; i++) {
-				var jsonItem = jsonList0.OptJsonObject(i);
+			for (int i = 0; i < team2Json.Count; i++) {
+				var jsonItem = team2Json.OptJsonObject(i);
 				// Non-object entries are dropped, so the list can be shorter than the array.
 				if (jsonItem ==  null) {
 					continue;
@@ -46,13 +45,13 @@ public class PvpOpponentRespVO : BaseTeamRespVO {
 			}
 		}
 		// The third list follows the same rule: null when missing, empty when the array is empty.
-		var jsonList1 = json.OptJsonArray("Team3");
-		if (jsonList1 == null) {
+		var team3Json = json.OptJsonArray("Team3");
+		if (team3Json == null) {
 			Team3 = null;
 		} else {
 			Team3 = new List<TeamVO>();
-			for (int i = 0; i < jsonList1.Count; i++) {
-				var jsonItem = jsonList1.OptJsonObject(i);
+			for (int i = 0; i < team3Json.Count; i++) {
+				var jsonItem = team3Json.OptJsonObject(i);
 				// Non-object entries are dropped; the three lists need not have the same length.
 				if (jsonItem ==  null) {
 					continue;

@@ -16,14 +16,14 @@ public class PvpRankingRespVO : BaseTeamRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
-		var jsonList = json.OptJsonArray("RankList");
+		var ranksJson = json.OptJsonArray("RankList");
 		// No array under this key leaves the list null; an empty array gives an empty list.
-		if (jsonList == null) {
+		if (ranksJson == null) {
 			RankList = null;
 		} else {
 			RankList = new List<TeamVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < ranksJson.Count; i++) {
+				var jsonItem = ranksJson.OptJsonObject(i);
 				// Non-object entries are dropped, so list order is kept but positions may shift.
 				if (jsonItem ==  null) {
 					continue;

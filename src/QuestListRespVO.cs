@@ -16,14 +16,14 @@ public class QuestListRespVO : BaseTeamRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
-		var jsonList = json.OptJsonArray("QuestList");
+		var questsJson = json.OptJsonArray("QuestList");
 		// No array under this key leaves the list null; an empty array gives an empty list.
-		if (jsonList == null) {
+		if (questsJson == null) {
 			QuestList = null;
 		} else {
 			QuestList = new List<QuestVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < questsJson.Count; i++) {
+				var jsonItem = questsJson.OptJsonObject(i);
 				// Non-object entries are dropped, so list indexes may not match array indexes.
 				if (jsonItem ==  null) {
 					continue;

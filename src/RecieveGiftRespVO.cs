@@ -17,14 +17,14 @@ public class RecieveGiftRespVO : DeleteMailRespVO {
 	public JsonObject FromJSON(string jsonText) {
 		// Mail fields are read by the parent first, then the converted debris list.
 		var json = base.FromJSON(jsonText);
-		var jsonList = json.OptJsonArray("ConvertPlayerDebris");
+		var convertPlayerDebrisJson = json.OptJsonArray("ConvertPlayerDebris");
 		// No array under this key leaves the list null, so callers must check for null.
-		if (jsonList == null) {
+		if (convertPlayerDebrisJson == null) {
 			ConvertPlayerDebris = null;
 		} else {
 			ConvertPlayerDebris = new List<PlayerDebrisVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < convertPlayerDebrisJson.Count; i++) {
+				var jsonItem = convertPlayerDebrisJson.OptJsonObject(i);
 				// Non-object entries are dropped, so the list can be shorter than the array.
 				if (jsonItem ==  null) {
 					continue;

@@ -16,14 +16,14 @@ public class SignRespVO : BaseBackpackRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
-		var jsonList = json.OptJsonArray("SignList");
+		var signsJson = json.OptJsonArray("SignList");
 		// No array under this key leaves the list null; an empty array gives an empty list.
-		if (jsonList == null) {
+		if (signsJson == null) {
 			SignList = null;
 		} else {
 			SignList = new List<SignVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < signsJson.Count; i++) {
+				var jsonItem = signsJson.OptJsonObject(i);
 				// Non-object entries are dropped, so list indexes may not match array indexes.
 				if (jsonItem ==  null) {
 					continue;

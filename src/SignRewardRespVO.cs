@@ -25,13 +25,13 @@ public class SignRewardRespVO : BaseBackpackRespVO {
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
 		// Each list is read on its own; a missing key nulls only that list.
-		var jsonList = json.OptJsonArray("SignList");
-		if (jsonList == null) {
+		var signsJson = json.OptJsonArray("SignList");
+		if (signsJson == null) {
 			SignList = null;
 		} else {
 			SignList = new List<SignVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < signsJson.Count; i++) {
+				var jsonItem = signsJson.OptJsonObject(i);
 				// Non-object entries are dropped, so the list can be shorter than the array.
 				if (jsonItem ==  null) {
 					continue;
@@ -41,14 +41,13 @@ public class SignRewardRespVO : BaseBackpackRespVO {
 		}
 		// Read between the two lists; the order of reads has no effect on the result.
 		this.RewardID = json.OptString("RewardID");
-		// A separate variable keeps this array apart from the sign list above.
-		var jsonList0 = json.OptJsonArray("ConvertPlayerDebris");
-		if (jsonList0 == null) {
+		var convertPlayerDebrisJson = json.OptJsonArray("ConvertPlayerDebris");
+		if (convertPlayerDebrisJson == null) {
 			ConvertPlayerDebris = null;
 		} else {
 			ConvertPlayerDebris = new List<PlayerDebrisVO>();
-			for (int i = 0; i < jsonList0.Count; i++) {
-				var jsonItem = jsonList0.OptJsonObject(i);
+			for (int i = 0; i < convertPlayerDebrisJson.Count; i++) {
+				var jsonItem = convertPlayerDebrisJson.OptJsonObject(i);
 				// Non-object entries are dropped, so the list can be shorter than the array.
 				if (jsonItem ==  null) {
 					continue;

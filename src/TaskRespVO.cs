@@ -16,14 +16,14 @@ public class TaskRespVO : BaseBackpackRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
-		var jsonList = json.OptJsonArray("TaskList");
+		var tasksJson = json.OptJsonArray("TaskList");
 		// No array under this key leaves the list null; an empty array gives an empty list.
-		if (jsonList == null) {
+		if (tasksJson == null) {
 			TaskList = null;
 		} else {
 			TaskList = new List<TeamTaskVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < tasksJson.Count; i++) {
+				var jsonItem = tasksJson.OptJsonObject(i);
 				// Non-object entries are dropped, so list indexes may not match array indexes.
 				if (jsonItem ==  null) {
 					continue;

@@ -17,13 +17,13 @@ public class TeamStatsRespVO : BaseTeamRespVO {
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
 		// No array under this key leaves the list null; an empty array gives an empty list.
-		var jsonList = json.OptJsonArray("TeamStatsList");
-		if (jsonList == null) {
+		var teamStatsJson = json.OptJsonArray("TeamStatsList");
+		if (teamStatsJson == null) {
 			TeamStatsList = null;
 		} else {
 			TeamStatsList = new List<TeamStatsVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < teamStatsJson.Count; i++) {
+				var jsonItem = teamStatsJson.OptJsonObject(i);
 				// Non-object entries are dropped, so list indexes may not match array indexes.
 				if (jsonItem ==  null) {
 					continue;

@@ -16,14 +16,14 @@ public class TradePlayerRespVO : BackpackRespVO {
 
 	public JsonObject FromJSON(string jsonText) {
 		var json = base.FromJSON(jsonText);
-		var jsonList = json.OptJsonArray("RewardPlayerList");
+		var rewardPlayersJson = json.OptJsonArray("RewardPlayerList");
 		// No array under this key leaves the list null; an empty array gives an empty list.
-		if (jsonList == null) {
+		if (rewardPlayersJson == null) {
 			RewardPlayerList = null;
 		} else {
 			RewardPlayerList = new List<PlayerVO>();
-			for (int i = 0; i < jsonList.Count; i++) {
-				var jsonItem = jsonList.OptJsonObject(i);
+			for (int i = 0; i < rewardPlayersJson.Count; i++) {
+				var jsonItem = rewardPlayersJson.OptJsonObject(i);
 				// Non-object entries are dropped, so list indexes may not match array indexes.
 				if (jsonItem ==  null) {
 					continue;

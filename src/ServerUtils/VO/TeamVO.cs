@@ -922,17 +922,17 @@ namespace ServerUtils.VO
 			this.signUpCount = json.OptLong(JSON_SIGNUPCOUNT);
 			this.seekCount = json.OptLong(JSON_SEEKCOUNT);
 			this.identify = json.OptString(JSON_IDENTIFY);
-			JsonArray jSONArray3 = null;
+			JsonArray playersJson = null;
 			// The player list is cleared on every load, unlike the string lists. Repeating
 			// FromJSON on the same object therefore never doubles the players.
 			this.playerList.Clear();
-			jSONArray3 = json.OptJsonArray(JSON_PLAYER_LIST);
-			if (jSONArray3 != null)
+			playersJson = json.OptJsonArray(JSON_PLAYER_LIST);
+			if (playersJson != null)
 			{
-				int count = jSONArray3.Count;
+				int count = playersJson.Count;
 				for (int i = 0; i < count; ++i)
 				{
-					JsonObject jsonObj = jSONArray3.OptJsonObject(i);
+					JsonObject jsonObj = playersJson.OptJsonObject(i);
 					// Array entries that are not JSON objects are skipped, so the list can be
 					// shorter than the array.
 					if (jsonObj != null)
@@ -1065,12 +1065,12 @@ namespace ServerUtils.VO
 			// list both produce no key.
 			if (this.playerList != null && this.playerList.Count != 0)
 			{
-				JsonArray jSONArray3 = new JsonArray();
+				JsonArray playersJson = new JsonArray();
 				foreach (PlayerVO playerVO in this.playerList)
 				{
-					jSONArray3.Add(playerVO.ToJSON());
+					playersJson.Add(playerVO.ToJSON());
 				}
-				jsonObj.Add(JSON_PLAYER_LIST, jSONArray3);
+				jsonObj.Add(JSON_PLAYER_LIST, playersJson);
 			}
 			// The nested user record is serialised through its own ToJSON and only when set.
 			if (this.userIDVo != null) jsonObj.Add(JSON_USERID_VO, this.userIDVo.ToJSON());
