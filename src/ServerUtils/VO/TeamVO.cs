@@ -821,7 +821,7 @@ namespace ServerUtils.VO
 		/// </summary>
 		protected void FromJSON(JsonObject json)
 		{
-			long longValue = (long)0;
+			long longValue = 0;
 			this.teamID = json.OptString(JSON_TEAMID);
 			this.teamName = json.OptString(JSON_TEAMNAME);
 			this.teamLogo = json.OptString(JSON_TEAMLOGO);
