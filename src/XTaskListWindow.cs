@@ -203,12 +203,7 @@ public class XTaskListWindow : MonoBehaviour
         // tab shorter than that leaves items to hide.
         for (int i = 0; i < bufferList.Count; i++)
         {
-            GameObject item = (GameObject)Instantiate(Resources.Load("Prefabs/TaskItem"));
-            ListGrid.AddChild(item.transform);
-            item.transform.localScale = Vector3.one;
-            item.transform.localPosition = Vector3.zero;
-            item.GetComponent<UIDragScrollView>().scrollView = ListGrid.GetComponent<UIScrollView>();
-            itemList.Add(item.GetComponent<TaskItem>());
+            addItem();
             yield return new WaitForEndOfFrame();
         }//end for 
 
@@ -223,6 +218,18 @@ public class XTaskListWindow : MonoBehaviour
         {
             callback();
         }//end if
+    }
+
+    //-----
+
+    private void addItem()
+    {
+        GameObject item = (GameObject)Instantiate(Resources.Load("Prefabs/TaskItem"));
+        ListGrid.AddChild(item.transform);
+        item.transform.localScale = Vector3.one;
+        item.transform.localPosition = Vector3.zero;
+        item.GetComponent<UIDragScrollView>().scrollView = ListGrid.GetComponent<UIScrollView>();
+        itemList.Add(item.GetComponent<TaskItem>());
     }
 
     //-----
@@ -312,12 +319,7 @@ public class XTaskListWindow : MonoBehaviour
         prepareData();
         while (itemList.Count < bufferList.Count)
         {
-            GameObject item = (GameObject)Instantiate(Resources.Load("Prefabs/TaskItem"));
-            ListGrid.AddChild(item.transform);
-            item.transform.localScale = Vector3.one;
-            item.transform.localPosition = Vector3.zero;
-            item.GetComponent<UIDragScrollView>().scrollView = ListGrid.GetComponent<UIScrollView>();
-            itemList.Add(item.GetComponent<TaskItem>());
+            addItem();
         }
         Debug.Log("refreshList....");
 
