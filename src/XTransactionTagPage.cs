@@ -386,6 +386,11 @@ public class XTransactionTagPage : XPage
 
             // 刷新美分
         }
+        else
+        {
+            // No animation plays, so ResetTradeFlag will not run: trading opens again here.
+            tradeFlag = false;
+        }
         // Money is refreshed on both success and failure.
         XTransactionPage.Instance.m_moneyState.RefreshData();
         cardSelectTableInfo.text = cardTransactionTableInfo.text =
@@ -470,10 +475,9 @@ public class XTransactionTagPage : XPage
 
     private void createData()
     {
-        // The card objects are created once here; refreshData later reuses them.
+        // Cards are created here for the players who have none yet; refreshData reuses them.
         List<PlayerVOExt> pageData = pageList[currentPage];
-        cardList.Clear();
-        for (int i = 0; i < pageData.Count; i++)
+        for (int i = cardList.Count; i < pageData.Count; i++)
         {
             GameObject obj = Instantiate(
                 Resources.Load("Prefabs/PlayerCardLite")) as GameObject;
@@ -539,9 +543,8 @@ public class XTransactionTagPage : XPage
     private void refreshData()
     {
         prepareData();
+        createData();
         List<PlayerVOExt> pageData = pageList[currentPage];
-        // The loop reuses existing cards by index; if the bench grew since createData, cardList[i]
-        // can run past the end.
         for (int i = 0; i < pageData.Count; i++)
         {
             cardList[i].gameObject.SetActive(true);

@@ -165,6 +165,46 @@ public class ShopTests
         }
     }
 
+    // A refused trade leaves trading open; a trade that gives two players for one still lists
+    // every bench player.
+    [Fact]
+    public void AfterARefusedTradeTheNextGoesAndAGrownBenchIsListed()
+    {
+        string reply = null;
+        using (Play play = OpenTrade(new Play(data => {
+            reply = Path.Combine(data, "api", "tradeplayer.json");
+            var json = JsonNode.Parse(File.ReadAllText(reply)).AsObject();
+            JsonNode second = json["RewardPlayerList"][0].DeepClone();
+            second["PlayerID"] = "pl025";
+            second["PlayerName"] = "黃蓋";
+            json["RewardPlayerList"].AsArray().Add(second);
+            json["PlayerVoList"].AsArray().RemoveAt(2);
+            json["PlayerVoList"].AsArray().RemoveAt(1);
+            File.WriteAllText(reply + ".off", json.ToJsonString());
+            File.Delete(reply);
+        })))
+        {
+            play.Do("click Main/m_teachWindow/m_okImgBut");
+            for (int i = 0; i < 2; i++)
+            {
+                play.Do("click " + Tag + "/cardTransactionTable/SelectButton");
+                play.Click(Cards()[0]);
+                play.Do("click " + Tag + "/cardSelectTable/CheckButton", "click " + Tag + "/cardTransactionTable/transBtn", "wait 1");
+                if (i == 0)
+                {
+                    Assert.True(play.IsOpen("Main/m_checkWindow"));
+                    play.Do("click Main/m_checkWindow/m_okImgBut");
+                    File.Move(reply + ".off", reply);
+                }
+            }
+            Assert.Equal(2, play.Sent().Count(p => p == "api/tradeplayer"));
+
+            play.Do("send " + Tag + "/tradeAni Sign_a_end", "wait 1", "click " + Tag + "/cardTransactionTable/SelectButton");
+            Assert.Equal(new[] { "黃忠", "黃蓋", "夏侯惇", "孫權" }, Cards().Select(c => c.NameLabel.text));
+            Assert.DoesNotContain(Engine.Errors, e => e.Contains("Exception"));
+        }
+    }
+
     // Four more bench players (copies of pl021), seven in all.
     static void SevenOnTheBench(string data)
     {
