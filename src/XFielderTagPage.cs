@@ -395,6 +395,8 @@ public class XFielderTagPage : XPage
         else
         {
             Debug.LogError("ERROR : " + error);
+            // The lineup has been put back; the cards show it even if the flip has already ended.
+            RefreshPlayerCardData();
         }
     }
 

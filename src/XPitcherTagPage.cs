@@ -516,7 +516,7 @@ public class XPitcherTagPage : XPage
             newList.Add(playerDataList[(PlayerPosition)i].PlayerID);
         }
         // The server update is sent without waiting for the reply, and the local swap is already
-        // applied. A failure is only logged.
+        // applied. A failure puts the lineup back.
         XMain.instance.usrMgr.SetAllPitcher(newList, this.submitPitcherListCallback);
 
 		// 碰撞到的兩個位置加上翻轉動畫.
@@ -542,6 +542,8 @@ public class XPitcherTagPage : XPage
         else
         {
             Debug.LogError("ERROR : " + error);
+            // The lineup has been put back; the cards show it even if the flip has already ended.
+            RefreshPlayerCardData();
         }
     }
 

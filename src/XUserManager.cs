@@ -618,10 +618,12 @@ public class XUserManager : MonoBehaviour
     /// <summary>
     /// playerIDs hold the fielders of positions 1..9 in order. They are written into teamVO at
     /// once (the pages have already swapped them), and each player who left the field hands his
-    /// batting-order slot to one who came in; a reply team overrides them.
+    /// batting-order slot to one who came in; a reply team overrides them, a failed reply puts
+    /// the lineup back.
     /// </summary>
     public void SetAllFielder(List<string> playerIDs, HttpStringDelegate callBack)
     {
+        callBack = _RestoreLineupOnFailure(callBack);
         for (int i = 0; i < playerIDs.Count && i + 1 < (int)PlayerPosition.PositionSP1; i++)
         {
             _SetPositionPlayerID((PlayerPosition)(i + 1), playerIDs[i]);
@@ -644,10 +646,12 @@ public class XUserManager : MonoBehaviour
     }
 
     /// <summary>
-    /// playerIDs hold the pitchers of positions 10..Count-1 in order.
+    /// playerIDs hold the pitchers of positions 10..Count-1 in order; a failed reply puts the
+    /// lineup back.
     /// </summary>
     public void SetAllPitcher(List<string> playerIDs, HttpStringDelegate callBack)
     {
+        callBack = _RestoreLineupOnFailure(callBack);
         for (int i = 0; i < playerIDs.Count && i + (int)PlayerPosition.PositionSP1 < (int)PlayerPosition.Count; i++)
         {
             _SetPositionPlayerID((PlayerPosition)(i + (int)PlayerPosition.PositionSP1), playerIDs[i]);
@@ -1061,6 +1065,37 @@ public class XUserManager : MonoBehaviour
     /// <summary>
     /// Refills the position table (same object) from teamVO's position fields and the players.
     /// </summary>
+    /// <summary>
+    /// Keeps the lineup (positions and batting order) as it stands, before a change is written,
+    /// and gives the callback that writes it back and rebuilds the defence, which the pages swap
+    /// in place, when the reply fails; then callBack runs.
+    /// </summary>
+    HttpStringDelegate _RestoreLineupOnFailure(HttpStringDelegate callBack)
+    {
+        List<string> positions = new List<string>();
+        for (int i = 1; i < (int)PlayerPosition.Count; i++)
+        {
+            positions.Add(_GetPositionPlayerID((PlayerPosition)i));
+        }
+        List<string> orders = teamVO.BatOrders;
+        return delegate(bool isSuccess, string responseText, string errorText)
+        {
+            if (!isSuccess)
+            {
+                for (int i = 1; i < (int)PlayerPosition.Count; i++)
+                {
+                    _SetPositionPlayerID((PlayerPosition)i, positions[i - 1]);
+                }
+                teamVO.BatOrders = orders;
+                _RebuildDefence();
+            }
+            if (callBack != null)
+            {
+                callBack(isSuccess, responseText, errorText);
+            }
+        };
+    }
+
     void _RebuildDefence()
     {
         _m_defence.Clear();

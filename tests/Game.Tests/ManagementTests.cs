@@ -109,6 +109,28 @@ public class ManagementTests
         }
     }
 
+    // A refused lineup change leaves the lineup as the server keeps it.
+    [Fact]
+    public void RefusedLineupChangesLeaveTheLineupAsItWas()
+    {
+        using (Play play = new Play(data => { File.Delete(Path.Combine(data, "api", "setallpitcher.json")); File.Delete(Path.Combine(data, "api", "setallfielder.json")); }))
+        {
+            string[] pitchers = { "諸葛亮", "司馬懿", "周瑜", "陸遜", "郭嘉", "龐統", "荀彧", "魯肅", "賈詡", "徐庶", "曹操" };
+            Open(play).Do("drag " + Pitcher + "/PositionSP1 " + Pitcher + "/PositionCP", "wait 1");
+            Assert.Equal("連線失敗", play.Label("Main/m_checkWindow/m_title"));
+            Assert.Equal(pitchers, Cards(play, Pitcher));
+
+            string[] fielders = { "許褚", "趙雲", "馬超", "張飛", "黃忠", "關羽", "典韋", "呂布", "張遼" };
+            play.Do("click Main/m_checkWindow/m_okImgBut", "click " + Page + "/m_fielderToggle", "wait 1",
+                "drag " + Fielder + "/Position1B " + Fielder + "/PositionC", "wait 1");
+            Assert.Equal(fielders, Cards(play, Fielder));
+            play.Do("click Main/m_checkWindow/m_okImgBut", "click " + Fielder + "/AutoFormatingButton", "wait 1");
+            Assert.Equal(fielders, Cards(play, Fielder));
+            Assert.Equal("pl001", XMain.instance.usrMgr.teamVO.PositionC);
+            Assert.Equal("pl010", XMain.instance.usrMgr.teamVO.PositionSP1);
+        }
+    }
+
     // The bench fielder 魏延 (pl021) made stronger than 典韋 (pl008): he takes 典韋's field place and batting slot.
     [Fact]
     public void AutoArrangePutsTheStrongestInTheLineupAndTheNewcomerInTheLeaversBattingSlot()
