@@ -124,6 +124,7 @@ public class XPlayerDebirsTagPage : XPage
         else
         {
             Debug.Log("FourFilter Non-Active");
+			this.refreshList();
         }
     }
 
@@ -137,6 +138,7 @@ public class XPlayerDebirsTagPage : XPage
         else
         {
             Debug.Log("FiveFilter Non-Active");
+			this.refreshList();
         }
     }
 
@@ -159,10 +161,6 @@ public class XPlayerDebirsTagPage : XPage
         }
         this.ScrollBar.value = 0;
 		List<PlayerDebrisVOExt> tmpList = starDict[star];
-		
-		// An empty filter result returns before the old items are cleared, so the previous entries
-		// stay visible.
-		if (tmpList.Count == 0) return;
 		
 		// 列表中的數量大於配置的List數量的時候，先將前面符合的排進去，後面多出來的就刪掉，這邊判斷started件做調整(四星/五星)時會將要刪去的list中的項目減少.
 		if (this.itemList.Count > tmpList.Count)

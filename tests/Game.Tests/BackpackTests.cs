@@ -212,6 +212,19 @@ public class BackpackTests
         }
     }
 
+    // 孫尚香 made three-star: the five-star filter finds no fragment.
+    [Fact]
+    public void AnEmptyStarFilterShowsNoFragmentAndUntickingItShowsThemAll()
+    {
+        using (Play play = new Play(data => Play.Replace(data, "registerfast.json", "\"Star\": 5, \"Count\": 8", "\"Star\": 3, \"Count\": 8")))
+        {
+            OpenBackpack(play).Do("click " + Page + "/PlayerDebirsToggle", "wait 1", "click " + Debris + "/FiveStarToggle", "wait 1");
+            Assert.Empty(play.Labels(Debris + "/PageGrid", "NameLabel"));
+            play.Do("click " + Debris + "/FiveStarToggle", "wait 1");
+            Assert.Equal(4, play.Labels(Debris + "/PageGrid", "NameLabel").Count);
+        }
+    }
+
     [Fact]
     public void CombiningFragmentsGivesTheCard()
     {
