@@ -214,8 +214,7 @@ public class GameEventSteal : GameEventObject {
 	}
 
 	/// <summary>
-	/// Only Stolen12 and Stolen23 move runners. Every other StealType moves none. For Stolen23 the
-	/// 1→2 move is issued before 2→3.
+	/// Only Stolen12 and Stolen23 move runners. Every other StealType moves none.
 	/// </summary>
 	public override void OnPlayEnd()
 	{
@@ -227,7 +226,6 @@ public class GameEventSteal : GameEventObject {
 			}
 			else if (this.stolen == GameEnums.StealType.Stolen23)
 			{
-				GameEventObject.sceneController.PlayRunner(1, 2);
 				GameEventObject.sceneController.PlayRunner(2, 3);
 			}
 		}

@@ -63,6 +63,28 @@ public class QuestTests
         }
     }
 
+    // A steal of third moves the runner from second alone (the log gets one after the steal of
+    // second, and the next batter sees him on third).
+    [Fact]
+    public void AStealOfThirdMovesOnlyTheRunnerFromSecond()
+    {
+        System.Func<string, string> log = text => text.Replace("'", "\\\"");
+        string stealOfSecond = log("'Desc':'趙雲 盜上二壘成功！'},");
+        using (Play play = QuestTab(new Play(data => {
+            Play.Replace(data, "api/quest.json", stealOfSecond, stealOfSecond + log("{'Type':'Steal','Duration':2.0,'Stolen':'Stolen23'," +
+                "'Success':true,'Run':'R23','RunnerKey':['','','','pl003'],'StrategyType':'Steal','StrategyState':true," +
+                "'BaseStats':'Base010','Out':'Out0','Desc':'趙雲 盜上三壘成功！'},"));
+            Play.Replace(data, "api/quest.json", log("['pl004','','pl003','']"), log("['pl004','','','pl003']"));
+        })))
+        {
+            while (!Board(play, "趙雲 盜上三壘成功！"))
+                play.Do("wait 0.1");
+            play.Do("wait 4");
+            Assert.Equal(new[] { false, false, true, false },
+                XQuestPagePrefab.Instance.sceneController.runner.Select(r => r.GetComponentsInChildren<UIWidget>(true).Any(w => w.enabled)));
+        }
+    }
+
     [Fact]
     public void StatisticsPanelShowsTheGameDataAndTheInnings()
     {
