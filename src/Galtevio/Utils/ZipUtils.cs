@@ -17,15 +17,8 @@ namespace Galtevio.Utils
 		public static byte[] Zip(string value)
 		{
 						
-			//transfer the string to byte array
-			byte[] arrayOfMessage = new byte[value.Length];
-			// Each char is cast to one byte, so only codes 0 to 255 survive; higher code points
-			// lose their upper bits.
-			int i=0;
-			foreach(char c in value.ToCharArray())
-			{
-				arrayOfMessage[i++]=(byte)c;	
-			}
+			//transfer the string to byte array, as UTF-8 as UnZip reads it
+			byte[] arrayOfMessage = Encoding.UTF8.GetBytes(value);
 			
 			MemoryStream ms = new MemoryStream ();
 			GZipOutputStream afterZipMessageStream = new GZipOutputStream (ms);
@@ -60,8 +53,6 @@ namespace Galtevio.Utils
 			ICSharpCode.SharpZipLib.Core.StreamUtils.Copy(zipReadStream,afterReadData,tempArray);
 			
 			int tLength = (int)afterReadData.Length;
-			// Decodes as UTF-8, while Zip writes one byte per char: text above 127 does not
-			// round-trip unchanged.
 			string message =Encoding.UTF8.GetString(afterReadData.ToArray());
 			//close stream
 			zipReadStream.Close ();
