@@ -107,19 +107,19 @@ public class XPageManager : MonoBehaviour
     /// <param name="arg">Page argument</param>
     public void OnSwitchPage(string name, object arg = null, bool updateHistory = true)//變更頁面（GO NEXT or GO PREVIOUS
     {
-        // While paused, the request is stored in tempPageName/tempArgs/tempHistory and replayed by
-        // OnResumeSwithPage.
+        // While paused, the request is recorded in history here, stored in tempPageName/tempArgs
+        // and replayed by OnResumeSwithPage without recording it again.
         if (isPause)//如果現在是 Pause 中的狀態（不能任意 SWITCH 頁面
         {
             tempPageName = name;//趁現在 Pause 中的暫時頁面
             tempArgs = arg;
-            tempHistory = updateHistory;
+            tempHistory = false;
 
             XPage previousPagePrefab = null;
             foreach (XPage comp in m_pagePrefabList)
             {
-                // The paused branch looks up previousPageName, not the requested name, and records
-                // that name in history.
+                // The paused branch looks up previousPageName, the page that is paused, for the
+                // callback, and records the requested name in history.
                 if (comp.name == previousPageName)
                 {
                     previousPagePrefab = comp;
@@ -135,7 +135,7 @@ public class XPageManager : MonoBehaviour
                                 _m_pageHistory.RemoveAt(_m_pageHistory.Count - 1);
                             }
                         }
-                        _m_pageHistory.Add(previousPageName);
+                        _m_pageHistory.Add(name);
                         _m_currentPageHistoryIndex = _m_pageHistory.Count - 1;
                     }
 

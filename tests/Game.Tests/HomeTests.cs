@@ -114,6 +114,24 @@ public class HomeTests
         }
     }
 
+    // A tab tapped while a page holds the switching (the buff page's pause) opens when switching
+    // resumes, and the history holds each page once.
+    [Fact]
+    public void ATabTappedWhileSwitchingIsHeldOpensOnResumeAndBackGoesThroughEachPageOnce()
+    {
+        using (Play play = new Play())
+        {
+            play.GuestLogin().Do("click " + Menu + "/m_questToggle", "wait 2", "send Lobby SetBuffConfirm true", "click " + Menu + "/m_shopToggle", "wait 2");
+            Assert.False(play.IsOpen(Menu + "/ShopPage(Clone)"));
+            XLobby.instance.m_menuManager.pageMgr.OnResumeSwithPage();
+            play.Do("wait 2");
+            Assert.True(play.IsOpen(Menu + "/ShopPage(Clone)"));
+
+            play.Do("click " + Menu + "/PreviousPage", "wait 2", "click " + Menu + "/PreviousPage", "wait 2");
+            Assert.True(play.IsOpen(Home));
+        }
+    }
+
     [Fact]
     public void EntriesNotBuiltShowTheConstructionHint()
     {
