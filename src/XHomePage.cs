@@ -122,7 +122,8 @@ public class XHomePage : XPage
 
     private void queryMailsCallback(bool isSuccess, string responseText, string errorText)
     {
-        // The wait window is closed only on success. A failed query leaves it open.
+        // The wait window is closed here only on success. On failure the request's auto error
+        // handler (XNetManager) closes it and shows the error.
         if (isSuccess)
         {
             XMain.instance.m_waitForServerWindow.Close();

@@ -59,6 +59,7 @@ public class XPvpPage : XPage
     public void RefreshEnemyTeam()
     {
         // The wait window is shown after the request is sent; these reply handlers never close it.
+        // On failure the auto error handler closes it and shows the error.
         XMain.instance.usrMgr.RefreshPVPTeam(RefreshPVPTeamReply);
         XMain.instance.m_waitForServerWindow.Show();
     }

@@ -158,7 +158,8 @@ public class XPvpTagPage : XPage
             // here.
             SetPvpTagPageData(XMain.instance.usrMgr.GetPVPOpponent()[0], XMain.instance.usrMgr.GetPVPOpponent()[1], XMain.instance.usrMgr.GetPVPOpponent()[2]);
 
-            // The wait window is closed only on success.
+            // The wait window is closed here only on success; on failure the auto error handler
+            // closes it.
             XMain.instance.m_waitForServerWindow.Close();
         }
     }
