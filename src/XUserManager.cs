@@ -1063,9 +1063,6 @@ public class XUserManager : MonoBehaviour
 
     #region Defence positions
     /// <summary>
-    /// Refills the position table (same object) from teamVO's position fields and the players.
-    /// </summary>
-    /// <summary>
     /// Keeps the lineup (positions and batting order) as it stands, before a change is written,
     /// and gives the callback that writes it back and rebuilds the defence, which the pages swap
     /// in place, when the reply fails; then callBack runs.
@@ -1096,6 +1093,9 @@ public class XUserManager : MonoBehaviour
         };
     }
 
+    /// <summary>
+    /// Refills the position table (same object) from teamVO's position fields and the players.
+    /// </summary>
     void _RebuildDefence()
     {
         _m_defence.Clear();
