@@ -77,7 +77,7 @@ public class QuestTests
             Play.Replace(data, "api/quest.json", log("['pl004','','pl003','']"), log("['pl004','','','pl003']"));
         })))
         {
-            while (!Board(play, "趙雲 盜上三壘成功！"))
+            for (int i = 0; i < 600 && !Board(play, "趙雲 盜上三壘成功！"); i++)
                 play.Do("wait 0.1");
             play.Do("wait 4");
             Assert.Equal(new[] { false, false, true, false },
