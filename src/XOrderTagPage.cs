@@ -360,8 +360,8 @@ public class XOrderTagPage : XPage
 
     void changePlayerOrders(bool isSuccess, string respText, string error)
     {
-        // On success nothing changes locally, and failure is only logged, so the screen still
-        // shows the swapped order after a failed submit.
+        // On success nothing changes locally. After a failed submit the team's order has been put
+        // back, and the cards follow it again.
         if (isSuccess)
         {
 
@@ -369,6 +369,12 @@ public class XOrderTagPage : XPage
         else
         {
             Debug.LogError("ERROR : " + error);
+            batOrders = XMain.instance.usrMgr.teamVO.BatOrders;
+            for (int i = 0; i < batOrders.Count; i++)
+            {
+                orderPlayerVOList[(BatOrder)i] = XMain.instance.usrMgr.GetPlayerVOByPlayerID(batOrders[i]);
+            }
+            refreshOrderRowData();
         }
     }
 

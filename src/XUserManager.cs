@@ -609,8 +609,12 @@ public class XUserManager : MonoBehaviour
         _Send(XNetManager.API_PLAYERSTATS, _Params("playerid", playerID), callBack);
     }
 
+    /// <summary>
+    /// The order is written into teamVO at once; a failed reply puts the lineup back.
+    /// </summary>
     public void SubmitTeamConfigurations(List<string> playerIDsInOrder, HttpStringDelegate callBack)
     {
+        callBack = _RestoreLineupOnFailure(callBack);
         teamVO.BatOrders = new List<string>(playerIDsInOrder);
         _Send(XNetManager.API_SWITCHBATTLEORDER, _Params("batorders", _Join(playerIDsInOrder)), callBack);
     }

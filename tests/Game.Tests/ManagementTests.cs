@@ -113,7 +113,7 @@ public class ManagementTests
     [Fact]
     public void RefusedLineupChangesLeaveTheLineupAsItWas()
     {
-        using (Play play = new Play(data => { File.Delete(Path.Combine(data, "api", "setallpitcher.json")); File.Delete(Path.Combine(data, "api", "setallfielder.json")); }))
+        using (Play play = new Play(data => { foreach (string api in new[] { "setallpitcher", "setallfielder", "switchbatterorder" }) File.Delete(Path.Combine(data, "api", api + ".json")); }))
         {
             string[] pitchers = { "諸葛亮", "司馬懿", "周瑜", "陸遜", "郭嘉", "龐統", "荀彧", "魯肅", "賈詡", "徐庶", "曹操" };
             Open(play).Do("drag " + Pitcher + "/PositionSP1 " + Pitcher + "/PositionCP", "wait 1");
@@ -128,6 +128,13 @@ public class ManagementTests
             Assert.Equal(fielders, Cards(play, Fielder));
             Assert.Equal("pl001", XMain.instance.usrMgr.teamVO.PositionC);
             Assert.Equal("pl010", XMain.instance.usrMgr.teamVO.PositionSP1);
+
+            string[] order = { "趙雲", "馬超", "關羽", "呂布", "張遼", "張飛", "許褚", "黃忠", "典韋" };
+            play.Do("click Main/m_checkWindow/m_okImgBut", "click " + Page + "/m_orderToggle", "wait 1", "drag " + Order + "/Order1 " + Order + "/Order3", "wait 1");
+            Assert.Equal(order, Cards(play, Order));
+            play.Do("click Main/m_checkWindow/m_okImgBut", "drag " + Order + "/Order2 " + Order + "/Order4", "wait 1");
+            Assert.Equal(order, Cards(play, Order));
+            Assert.Equal("pl003", XMain.instance.usrMgr.teamVO.BatOrders[0]);
         }
     }
 
